@@ -1,0 +1,16 @@
+using System;
+using System.Xml;
+
+namespace PRINOTRA {
+    public class ReadBoilerCodes {
+        // constructor
+        public ReadBoilerCodes(string InputFile) {
+            Console.WriteLine("***************** Read Boiler Codes *******************");
+            XmlTextReader BoilerCodesXML = new XmlTextReader(InputFile);
+            // With no resolver set, external entities referenced in the file are never resolved.
+            BoilerCodesXML.XmlResolver = null;
+            while (BoilerCodesXML.Read())
+                BoilerCodesXML.Close();
+        }
+    }
+}

@@ -1,0 +1,183 @@
+using System;
+using System.Windows.Forms;
+using InputData;
+using ZenriTia;
+
+
+namespace PRINOTRA
+{
+    /// <summary>
+    /// Opens a saved waste-gas project: it reads the file, rebuilds the inputs and the superheater,
+    /// reruns the design and shows the results form. All of this happens in the constructor.
+    /// </summary>
+    public class ExistPrjFormWG
+    {
+
+        InputData.InputData Input;
+        ZenriTia.Combustion Comb;
+        ZenriTia.Steam Stm;
+        ZenriTia.Water Wat;
+        SuperHeater Econ;
+        ReadOutputDataWG OutputData;
+        OutputFormWG Out1;
+        int GasDen;
+
+        string SelectedFile;
+
+        public ExistPrjFormWG(string SelectedFile)
+        {
+            Console.WriteLine("***************** existing proj - Economiser*******************");
+
+            this.SelectedFile = SelectedFile;
+            // GasDen must be set before OpenProject, because the demo check there reads it.
+            GetGasDen();
+            OpenProject();
+        }
+
+        private void GetGasDen()
+        {
+            double C1, C2;
+            C1 = 942160;
+            C2 = 6317829;
+            double Val1;
+            Val1 = Math.Tan(C1 / C2);
+            GasDen = (int)Math.Exp(Val1);
+
+        }
+
+        public void OpenProject()
+        {
+
+            OutputData = new ReadOutputDataWG(SelectedFile);
+
+            Console.WriteLine("@@OutputData.GasFlowValue,GasDen=" + OutputData.GasFlowValue + "-" + GasDen);
+
+            // A project whose gas flow is exactly 80000 always opens. Any other flow opens only
+            // when the condition below is false.
+            if (OutputData.GasFlowValue != 80000)
+            {
+                if (GasDen != 282220 || DateTime.Now > DateTime.Parse("10/10/2006"))
+                {
+                    MessageBox.Show("Gas flow of the selected project can be only 80000.", "Demo", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    // Returning right after Exit means Initialize never runs and no results form
+                    // is built for the rejected project.
+                    Application.Exit();
+                    return;
+                }
+            }
+
+            // This must come first, because it creates Input, Econ, Comb, Stm and Wat, which the
+            // results form takes.
+            Initialize();
+
+            Out1 = new OutputFormWG(Input, Econ, Comb, Stm, Wat);
+            Out1.OpenProjectFileName = SelectedFile;
+            Console.WriteLine("filename =" + Out1.OpenProjectFileName);
+
+            Out1.Show();
+
+        }
+
+        public void Initialize()
+        {
+            Console.WriteLine("************ Initialize*****************");
+
+            Input = new InputData.InputData();
+            Input.Title = OutputData.Title;
+            Input.Units = OutputData.Units;
+            Input.GasSource = OutputData.GasSource;
+            Input.GasCompositionType = OutputData.GasCompositionType;
+            Input.SteamPressure = OutputData.SteamPressure;
+            Input.SteamOutletTemp = OutputData.SteamOutletTemp;
+            Input.SteamCapacity = OutputData.SteamCapacity;
+            Input.GasFlowValue = OutputData.GasFlowValue;
+
+            Input.GasFlow = OutputData.GasFlow;
+            Input.GasFlowUnitsIndex = OutputData.GasFlowUnitsIndex;
+            Input.GasInletTemp = OutputData.GasInletTemp;
+
+            Input.FinHeight = OutputData.FinHeight;
+            Input.FinThk = OutputData.FinThk;
+            Input.FinDensity = OutputData.FinDensity;
+            Input.FinRootOD = OutputData.FinRootOD;
+            Input.FinTubeOD = OutputData.FinTubeOD;
+            Input.FinUnitArea = OutputData.FinUnitArea;
+            Input.FinSerrationWidth = OutputData.FinSerrationWidth;
+            Input.EconomiserType = OutputData.EconomiserType;
+            Input.FinType = OutputData.FinType;
+
+            Input.FinName = OutputData.FinName;
+            // The saved gas composition uses the same Gas* fields in both cases. Only the type
+            // string decides whether they are loaded as percentages by weight or by volume. Any
+            // value other than "WEIGHT" (ignoring case and surrounding spaces) is treated as by
+            // volume.
+            if (Input.GasCompositionType.Trim().ToUpper() != "WEIGHT")
+            {
+                Input.WGSO2ByVol = OutputData.GasSO2;
+                Input.WGSO3ByVol = OutputData.GasSO3;
+                Input.WGO2ByVol = OutputData.GasO2;
+                Input.WGN2ByVol = OutputData.GasN2;
+                Input.WGH2OByVol = OutputData.GasH2O;
+                Input.WGCOByVol = OutputData.GasCO;
+                Input.WGCO2ByVol = OutputData.GasCO2;
+                Input.WGH2ByVol = OutputData.GasH2;
+            }
+            else
+            {
+                Input.WGSO2ByWt = OutputData.GasSO2;
+                Input.WGSO3ByWt = OutputData.GasSO3;
+                Input.WGO2ByWt = OutputData.GasO2;
+                Input.WGN2ByWt = OutputData.GasN2;
+                Input.WGH2OByWt = OutputData.GasH2O;
+                Input.WGCOByWt = OutputData.GasCO;
+                Input.WGCO2ByWt = OutputData.GasCO2;
+                Input.WGH2ByWt = OutputData.GasH2;
+
+            }
+            Input.InsideFoulingWG = OutputData.Ri;
+            Input.OutsideFoulingWG = OutputData.Ro;
+            Input.RadiationLoss = OutputData.RadiationLoss;
+
+            Stm = new ZenriTia.Steam();
+            Stm.Properties(Input.SteamPressure, Input.SteamOutletTemp);
+            Wat = new ZenriTia.Water();
+            ZenriTia.HeatTransfer HeatTrans = new ZenriTia.HeatTransfer(Input);
+            Comb = new Combustion(Input);
+            ZenriTia.Gas Gase = new ZenriTia.Gas(Comb);
+
+            // The normal density from Gas is stored on Input before SuperHeater is built from that
+            // same Input.
+            Input.GasNormalDensity = Gase.NormalDensity;
+            Econ = new SuperHeater(Input, Gase, HeatTrans, Stm, Comb);
+
+            // The saved tube, pass and duct geometry is applied after construction. Run below then
+            // designs with the stored layout.
+            Econ.TubeOD = OutputData.TubeOD;
+            Econ.TubeLength = OutputData.TubeLength;
+            Econ.TubeThk = OutputData.TubeThk;
+            Econ.St = OutputData.St;
+            Econ.Sl = OutputData.Sl;
+            Econ.NoOfGasPasses = OutputData.GasPasses;
+            Econ.NoOfSteamPassesTotal = OutputData.SteamPassesTotal;
+            Econ.NoOfSteamPassesCounter = OutputData.SteamPassesCounter;
+            Econ.NoOfSteamPassesParallel = OutputData.SteamPassesParallel;
+            Econ.NoOfTubesWide = OutputData.Wide;
+            Econ.NoOfRowsDeep = OutputData.Deep;
+            Econ.PitchType = OutputData.PitchType;
+            Econ.DuctWidth = OutputData.DuctWidth;
+            Econ.DuctLength = OutputData.DuctLength;
+
+            // Steam properties are evaluated again with the same pressure and outlet temperature,
+            // after the geometry is set and before Run.
+            Stm.Properties(Input.SteamPressure, Input.SteamOutletTemp);
+
+            Econ.Run();
+
+
+        }
+
+
+
+    }
+
+}

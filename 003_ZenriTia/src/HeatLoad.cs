@@ -1,8 +1,5 @@
 using System;
 using PRINOTRA;
-using Steam;
-using Water;
-using Combustion;
 
 namespace ZenriTia
 // Class for Heat Load calculation
@@ -12,10 +9,10 @@ namespace ZenriTia
         public double Hsup;
         public double Hsat;
         public double Hsatwat;
-        private Steam.Steam Stm;
-        private Water.Water Wat;
+        private Steam Stm;
+        private Water Wat;
         private PRINOTRA.InputData Input;
-		private Combustion.Combustion Comb;
+		private Combustion Comb;
         public double HSuperStm;
         public double HSatStm;
         public double HSatWater;
@@ -33,7 +30,7 @@ namespace ZenriTia
         /// The constructor runs the whole calculation, and it writes back to the input's
         /// SuperHeaterPresent and FGR values.
         /// </summary>
-        public HeatLoad(Steam.Steam S,Water.Water W,InputData I, Combustion.Combustion C)
+        public HeatLoad(Steam S,Water W,InputData I, Combustion C)
         {
             Stm = S;
             Wat = W;

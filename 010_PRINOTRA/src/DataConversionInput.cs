@@ -1,11 +1,13 @@
 using System;
 using System.Windows.Forms;
+using ZenriTia;
 
 namespace PRINOTRA
 {
 	public class DataConversionInput
 	{
 		private NewProjectForm NewPrjFrm;
+		private NewProjectFormWG NewPrjFrmWG;
 
 		// MKS
 		public double WaterInletTemp;
@@ -22,6 +24,9 @@ namespace PRINOTRA
 		public double FinTubeOD;
 		public double FinUnitArea;
 		public double FuelSensibleHeat;
+		public double TubesideFlow, TubesideInletTemp, TubesideOutletTemp, TubesideFouling;
+		public double ShellsideFlow, ShellsideInletTemp, ShellsideOutletTemp, ShellsideFouling;
+		public double GasFlow, GasInletTemp, GasOutletTemp;
 		
 		public DataConversionInput( NewProjectForm NewPrjFrm)
 		{
@@ -31,6 +36,46 @@ namespace PRINOTRA
 			Run();
 		}
 		// End of Method
+
+		/// <summary>
+		/// The air heater input form: its flows, temperatures, fouling and fins to MKS. The gas
+		/// values are the tube side's, whose flow the demo limits.
+		/// </summary>
+		public DataConversionInput(NewProjectFormWG NewPrjFrmWG, Gas gas)
+		{
+			this.NewPrjFrmWG = NewPrjFrmWG;
+			double flow = 1, fouling = 1;
+			if (NewPrjFrmWG.CbUnits.Text == "SI") fouling = 0.86;
+			else if (NewPrjFrmWG.CbUnits.Text == "FPS") { flow = 2.204; fouling = 4.882; }
+			TubesideFlow		= double.Parse(NewPrjFrmWG.TbTubesideFlow.Text)			/ flow;
+			TubesideInletTemp	= TemperatureWG(NewPrjFrmWG.TbTubesideInletTemp);
+			TubesideOutletTemp	= TemperatureWG(NewPrjFrmWG.TbTubesideOutletTemp);
+			TubesideFouling		= double.Parse(NewPrjFrmWG.TbTubesideFouling.Text)		/ fouling;
+			ShellsideFlow		= double.Parse(NewPrjFrmWG.TbShellsideFlow.Text)			/ flow;
+			ShellsideInletTemp	= TemperatureWG(NewPrjFrmWG.TbShellsideInletTemp);
+			ShellsideOutletTemp	= TemperatureWG(NewPrjFrmWG.TbShellsideOutletTemp);
+			ShellsideFouling	= double.Parse(NewPrjFrmWG.TbShellsideFouling.Text)		/ fouling;
+			GasFlow = TubesideFlow; GasInletTemp = TubesideInletTemp; GasOutletTemp = TubesideOutletTemp;
+			FinHeight			= double.Parse(NewPrjFrmWG.TbFinHeight.Text);
+			FinThk				= double.Parse(NewPrjFrmWG.TbFinThk.Text);
+			FinDensity			= double.Parse(NewPrjFrmWG.TbFinDensity.Text);
+			FinRootOD			= double.Parse(NewPrjFrmWG.TbFinRootOD.Text);
+			FinTubeOD			= double.Parse(NewPrjFrmWG.TbFinTubeOD.Text);
+			FinUnitArea			= double.Parse(NewPrjFrmWG.TbFinUnitArea.Text);
+			if (NewPrjFrmWG.CbUnits.Text == "FPS")
+			{
+				// Inches to mm, fins per inch to fins per metre, ft2/ft to m2/m, as for the fired form.
+				FinHeight *= 25.4; FinThk *= 25.4; FinRootOD *= 25.4; FinTubeOD *= 25.4;
+				FinDensity /= 0.0254; FinUnitArea /= 3.281;
+			}
+		}
+
+		private double TemperatureWG(TextBox Tb)
+		{
+			double t = double.Parse(Tb.Text);
+			return NewPrjFrmWG.CbUnits.Text == "FPS" ? (t - 32.0) / 1.8 : t;
+		}
+
 		public void Run()
 		{
 			Console.WriteLine("***************** Dc Input *******************");

@@ -26,7 +26,6 @@ namespace PRINOTRA
         public string CustomerName = null;
         public string Units = null;
         public string FuelType = null;
-        public string StmTemp = null;
         public string BackEnd = null;
         public String BoilerType = null;
         public string HeatRecovery = null;
@@ -37,6 +36,7 @@ namespace PRINOTRA
         public string FuelComposition = null;
 
         public double StmCapacity = 0;
+        public double StmTemp = 0;
         public double StmCapacityFullLoad = 0;
         public double StmPressure = 0;
         public double SatTemp = 0;
@@ -112,6 +112,19 @@ namespace PRINOTRA
         public double WGCOByWt = 0;
         public double WGCO2ByWt = 0;
         public double WGH2ByWt = 0;
+
+        public string TubesideFluid = null;
+        public double TubesideFlow = 0;
+        public double TubesideInletTemp = 0;
+        public double TubesideOutletTemp = 0;
+        public double TubesideFouling = 0.002;
+        public string ShellsideFluid = null;
+        public double ShellsideFlow = 0;
+        public double ShellsideInletTemp = 0;
+        public double ShellsideOutletTemp = 0;
+        public double ShellsideFouling = 0.0002;
+        public bool SuperHeaterPresent = false;
+        public double HotAirTemp = 26.667;
 
         public double GasFlow = 0;
         public double GasFlowValue = 0;

@@ -4,6 +4,8 @@ namespace PRINOTRA
 {
 	public partial class tabcnt : System.Windows.Forms.Form
 	{
+	private PRINOTRA.OutputForm out1;
+	private TabPage tbp1;
 	/// <summary>
 	/// Adds a tab page and group box to out1, not this form.
 	/// </summary>

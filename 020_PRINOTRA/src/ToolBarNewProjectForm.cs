@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Resources;
 using System.Reflection;
-using ProjectForms;
-using ProjectFormsWG;
 
 	namespace PRINOTRA
 {

@@ -1,5 +1,4 @@
 using System;
-using Combustion;
 
 namespace ZenriTia
 {
@@ -37,7 +36,7 @@ namespace ZenriTia
         double dmu_h2;
 
         public double GasTemp;
-        Combustion.Combustion Comb;
+        Combustion Comb;
 
         public double CO2ByWt, H2OByWt, SO2ByWt, N2ByWt, O2ByWt, SO3ByWt, H2ByWt, COByWt;
         public double CO2ByVol, H2OByVol, SO2ByVol, N2ByVol, O2ByVol, SO3ByVol, H2ByVol, COByVol;
@@ -46,7 +45,7 @@ namespace ZenriTia
         /// The non-Sp properties read composition live from C, so later changes in C show up on the
         /// next read.
         /// </summary>
-        public Gas(Combustion.Combustion C)
+        public Gas(Combustion C)
         {
             Console.WriteLine("Gas obj");
             Comb = C;

@@ -1,9 +1,7 @@
 namespace PRINOTRA
 {
     using System;
-    using AirHeater;
     using System.Drawing;
-    using ProjectFormsWG;
     using System.Windows.Forms;
 
     public class CheckLimitingValues

@@ -10,7 +10,12 @@ namespace PRINOTRA
 	{
 		private InputData Input;
 		private Combustion Comb;
-		private Economiser Econ;
+		private AirHeater Econ;
+		private Economiser Eco;
+		private HeatLoad HL;
+		private Furnace Furn;
+		private SecondPass Sec;
+		private ThirdPass Third;
 		private Steam Stm;
 
 		public double WaterInletTemp;
@@ -85,10 +90,26 @@ namespace PRINOTRA
 		public bool EconIsSteaming;
 		public string EconPitchType;
 
+		// Air heater
+		public double InputTubesideFlow, InputTubesideInletTemp, InputShellsideFlow, InputShellsideInletTemp;
+		public double EconTubesideOutletTempActual, EconShellsideOutletTempActual;
+		public double EconShellMassVelocityActual, EconTubeMassVelocityActual;
+		public double EconShellsidePasses, EconNoOfTubesDeep;
+
+		// Fired boiler
+		public double InputStmCapacity, InputExcessAir, InputUnBurnt, InputUnAccounted;
+		public double CombEfficiencyGCV, CombEfficiencyNCV, CombGCV, CombNCV, CombDryGasLoss, CombMoistLoss,
+			CombMoistAirLoss, CombTotalLoss, CombUnitWetGas, CombUnitWetActAir;
+		public double HLGrossHeatInput, HLNetHeatInput, HLTotalHeatLoad, HLFuelConsumption, HLGasFlow;
+		public double FurnID, FurnLength, FurnQty, FurnExitGasTemp;
+		public double SecTubeOD, SecTubeLength, SecTubeThk, SecNoOfTubes, SecExitGasTemp;
+		public double ThirdTubeOD, ThirdTubeLength, ThirdTubeThk, ThirdNoOfTubes, ThirdExitGasTemp, ThirdGasNormalFlow;
+		public double PressureDrop, TotalHSA;
+
 		public DataConversionOutput(
 			InputData Input, 
 			Combustion Comb, 
-			Economiser Econ,
+			AirHeater Econ,
 			Steam Stm)
 		{
 			this.Input=Input;
@@ -101,6 +122,112 @@ namespace PRINOTRA
 			RunWG();
 		}
 
+
+		/// <summary>
+		/// The fired boiler: the chain's results and its economiser, converted by Run.
+		/// </summary>
+		public DataConversionOutput(InputData Input, Combustion Comb, HeatLoad HL, Furnace Furn,
+			SecondPass Sec, ThirdPass Third, Economiser Eco)
+		{
+			this.Input=Input;
+			this.Comb=Comb;
+			this.HL=HL;
+			this.Furn=Furn;
+			this.Sec=Sec;
+			this.Third=Third;
+			this.Eco=Eco;
+			Run();
+		}
+
+		/// <summary>
+		/// MKS to the units of the input, with the factors of the conversions below.
+		/// </summary>
+		public void Run()
+		{
+			Console.WriteLine("***************** DCO - Fired *******************");
+			bool si = Input.Units == "SI", fps = Input.Units == "FPS";
+			double mass = fps ? 2.204 : 1, press = si ? 0.0981 : fps ? 14.223 : 1, cal = si ? 4.186 : fps ? 1.8 : 1;
+			double heat = si ? 1.16278 : fps ? 1 / 0.252 : 1, draft = fps ? 1 / 25.4 : 1, area = fps ? 10.765 : 1;
+			double small = fps ? 1 / 25.4 : 1, large = fps ? 1 / 304.8 : 1, normal = fps ? 0.6207 : 1, velocity = fps ? 1 / 4.884 : 1;
+
+			InputStmCapacity = Input.StmCapacity * mass;
+			InputStmPressure = Input.StmPressure * press;
+			InputWaterInletTemp = Temperature(Input.WaterInletTemp);
+			InputExcessAir = Input.ExcessAir;
+			InputRadiationLoss = Input.RadiationLoss;
+			InputUnBurnt = Input.UnBurnt;
+			InputUnAccounted = Input.UnAccounted;
+
+			CombEfficiencyGCV = Comb.EfficiencyGCV;
+			CombEfficiencyNCV = Comb.EfficiencyNCV;
+			CombGCV = Comb.GCV * cal;
+			CombNCV = Comb.NCV * cal;
+			CombDryGasLoss = Comb.DryGasLoss;
+			CombMoistLoss = Comb.MoistLoss;
+			CombMoistAirLoss = Comb.MoistAirLoss;
+			CombTotalLoss = Comb.TotalLoss;
+			CombUnitWetGas = Comb.UnitWetGas;
+			CombUnitWetActAir = Comb.UnitWetActAir;
+			CombCO2ByVol = Comb.CO2ByVol; CombH2OByVol = Comb.H2OByVol; CombSO2ByVol = Comb.SO2ByVol; CombN2ByVol = Comb.N2ByVol;
+			CombO2ByVol = Comb.O2ByVol; CombSO3ByVol = Comb.SO3ByVol; CombCOByVol = Comb.COByVol; CombH2ByVol = Comb.H2ByVol;
+			CombCO2ByWt = Comb.CO2ByWt; CombH2OByWt = Comb.H2OByWt; CombSO2ByWt = Comb.SO2ByWt; CombN2ByWt = Comb.N2ByWt;
+			CombO2ByWt = Comb.O2ByWt; CombSO3ByWt = Comb.SO3ByWt; CombCOByWt = Comb.COByWt; CombH2ByWt = Comb.H2ByWt;
+
+			HLGrossHeatInput = HL.GrossHeatInput * heat;
+			HLNetHeatInput = HL.NetHeatInput * heat;
+			HLTotalHeatLoad = HL.TotalHeatLoad * heat;
+			HLFuelConsumption = HL.FuelConsumption * mass;
+			HLGasFlow = HL.GasFlow * mass;
+
+			FurnID = Furn.ID * small;
+			FurnLength = Furn.Length * large;
+			FurnQty = Furn.Qty;
+			FurnExitGasTemp = Temperature(Furn.ExitGasTemp);
+			SecTubeOD = Sec.TubeOD * small;
+			SecTubeLength = Sec.TubeLength * large;
+			SecTubeThk = Sec.TubeThk * small;
+			SecNoOfTubes = Sec.NoOfTubes;
+			SecExitGasTemp = Temperature(Sec.ExitGasTemp);
+			ThirdTubeOD = Third.TubeOD * small;
+			ThirdTubeLength = Third.TubeLength * large;
+			ThirdTubeThk = Third.TubeThk * small;
+			ThirdNoOfTubes = Third.NoOfTubes;
+			ThirdExitGasTemp = Temperature(Third.ExitGasTemp);
+			ThirdGasNormalFlow = Third.GasNormalFlow * normal;
+			PressureDrop = (Sec.PressureDrop + Third.PressureDrop) * draft;
+			TotalHSA = (Furn.GrossArea * Furn.Qty + Sec.Area + Third.Area) * area;
+
+			// The economiser page
+			InputWaterFlow = Input.WaterFlow * mass;
+			InputGasFlow = Input.GasFlow * mass;
+			InputGasInletTemp = Temperature(Input.GasInletTemp);
+			InputGasOutletTemp = Temperature(Input.GasOutletTemp);
+			EconGasOutletTempActual = Temperature(Eco.GasOutletTempActual);
+			EconWaterOutletTempActual = Temperature(Eco.WaterOutletTempActual);
+			EconTubeOD = Eco.TubeOD * small;
+			EconTubeThk = Eco.TubeThk * small;
+			EconSt = Eco.St * small;
+			EconSl = Eco.Sl * small;
+			EconTubeLength = Eco.TubeLength * large;
+			EconDuctWidth = Eco.DuctWidth * large;
+			EconDuctLength = Eco.DuctLength * large;
+			EconNoOfTubesWide = Eco.NoOfTubesWide;
+			EconNoOfRowsDeep = Eco.NoOfRowsDeep;
+			EconNoOfWaterPassesCounter = Eco.NoOfWaterPassesCounter;
+			EconNoOfWaterPassesParallel = Eco.NoOfWaterPassesParallel;
+			EconPressureDrop = Eco.PressureDrop * press;
+			EconDraftLoss = Eco.DraftLoss * draft;
+			EconHeatLoad = Eco.HeatLoad * heat;
+			EconHSARedesigned = Eco.HSARedesigned * area;
+			EconGasMassVelocityActual = Eco.GasMassVelocityActual * velocity;
+			EconIsSteaming = Eco.IsSteaming;
+			EconPitchType = Eco.PitchType;
+		}
+
+		private double Temperature(double t)
+		{
+			return Input.Units == "FPS" ? t * 1.8 + 32.0 : t;
+		}
 
 		public void RunWG()
 		{
@@ -138,11 +265,11 @@ namespace PRINOTRA
 
 			InputGasInletTemp=Input.GasInletTemp;
 			InputGasOutletTemp=Input.GasOutletTemp;
-			EconGasOutletTempActual=Econ.GasOutletTempActual;
+			EconShellsideOutletTempActual=Econ.ShellsideOutletTempActual;
 
-			InputWaterFlow=Input.WaterFlow;
-			InputWaterInletTemp=Input.WaterInletTemp;			
-			EconWaterOutletTempActual=Econ.WaterOutletTempActual;
+			InputTubesideFlow=Input.TubesideFlow;
+			InputTubesideInletTemp=Input.TubesideInletTemp;			
+			EconTubesideOutletTempActual=Econ.TubesideOutletTempActual;
 
 			EconTubeOD=Econ.TubeOD;
 			EconTubeThk=Econ.TubeThk;
@@ -153,7 +280,7 @@ namespace PRINOTRA
 			EconTubeLength=Econ.TubeLength;
 			EconNoOfTubesWide=Econ.NoOfTubesWide;
 
-			EconNoOfRowsDeep=Econ.NoOfRowsDeep;
+			EconNoOfTubesDeep=Econ.NoOfTubesDeep;
 			EconDuctWidth=Econ.DuctWidth;
 
 			EconDuctLength=Econ.DuctLength;
@@ -163,18 +290,16 @@ namespace PRINOTRA
 			EconHeatLoad=Econ.HeatLoad;
 
 			EconHSARedesigned=Econ.HSARedesigned;
-			EconGasMassVelocityActual=Econ.GasMassVelocityActual;
+			EconShellMassVelocityActual=Econ.ShellMassVelocityActual;
 
 			EconPitchType=Econ.PitchType;
-			EconIsSteaming=Econ.IsSteaming;
+			EconTubeMassVelocityActual=Econ.TubeMassVelocityActual;
 
-			EconNoOfWaterPassesCounter=Econ.NoOfWaterPassesCounter;
-			EconNoOfWaterPassesParallel=Econ.NoOfWaterPassesParallel;
-
-			EconNoOfGasPasses=Econ.NoOfGasPasses;
+			EconShellsidePasses=Econ.ShellsidePasses;
 			InputRadiationLoss=Input.RadiationLoss;
 
-			InputGasFlow=Input.GasFlow;
+			InputShellsideFlow=Input.ShellsideFlow;
+			InputShellsideInletTemp=Input.ShellsideInletTemp;
 
 			InputFinHeight=Input.FinHeight;
 			InputFinThk=Input.FinThk;
@@ -210,8 +335,8 @@ namespace PRINOTRA
 			CombCOByWt = Comb.COByWt;
 			CombH2ByWt = Comb.H2ByWt;
 
-			InputInsideFoulingWG=Input.InsideFoulingWG;
-			InputOutsideFoulingWG=Input.OutsideFoulingWG;
+			InputInsideFoulingWG=Input.TubesideFouling;
+			InputOutsideFoulingWG=Input.ShellsideFouling;
 
 		}	// end ConvertMKStoMKSWG()
 
@@ -227,11 +352,11 @@ namespace PRINOTRA
 
 			InputGasInletTemp=Input.GasInletTemp;
 			InputGasOutletTemp=Input.GasOutletTemp;
-			EconGasOutletTempActual=Econ.GasOutletTempActual;
+			EconShellsideOutletTempActual=Econ.ShellsideOutletTempActual;
 
-			InputWaterFlow=Input.WaterFlow;
-			InputWaterInletTemp=Input.WaterInletTemp;			
-			EconWaterOutletTempActual=Econ.WaterOutletTempActual;
+			InputTubesideFlow=Input.TubesideFlow;
+			InputTubesideInletTemp=Input.TubesideInletTemp;			
+			EconTubesideOutletTempActual=Econ.TubesideOutletTempActual;
 
 			EconTubeOD=Econ.TubeOD;
 			EconTubeThk=Econ.TubeThk;
@@ -242,31 +367,27 @@ namespace PRINOTRA
 			EconTubeLength=Econ.TubeLength;
 			EconNoOfTubesWide=Econ.NoOfTubesWide;
 
-			EconNoOfRowsDeep=Econ.NoOfRowsDeep;
+			EconNoOfTubesDeep=Econ.NoOfTubesDeep;
 			EconDuctWidth=Econ.DuctWidth;
 
 			EconDuctLength=Econ.DuctLength;
-			EconPressureDrop=Econ.PressureDrop*0.0981;
+			EconPressureDrop=Econ.PressureDrop;
 
 			EconDraftLoss=Econ.DraftLoss;
-
-			EconWaterOutletTempActual=Econ.WaterOutletTemp;
 			// kcal/h to W. For example, 1,000,000 kcal/h gives about 1,162,780 W.
 			EconHeatLoad=Econ.HeatLoad*1.16278;
 
 			EconHSARedesigned=Econ.HSARedesigned;
-			EconGasMassVelocityActual=Econ.GasMassVelocityActual;
+			EconShellMassVelocityActual=Econ.ShellMassVelocityActual;
 
 			EconPitchType=Econ.PitchType;
-			EconIsSteaming=Econ.IsSteaming;
+			EconTubeMassVelocityActual=Econ.TubeMassVelocityActual;
 
-			EconNoOfWaterPassesCounter=Econ.NoOfWaterPassesCounter;
-			EconNoOfWaterPassesParallel=Econ.NoOfWaterPassesParallel;
-
-			EconNoOfGasPasses=Econ.NoOfGasPasses;
+			EconShellsidePasses=Econ.ShellsidePasses;
 			InputRadiationLoss=Input.RadiationLoss;
 
-			InputGasFlow=Input.GasFlow;
+			InputShellsideFlow=Input.ShellsideFlow;
+			InputShellsideInletTemp=Input.ShellsideInletTemp;
 
 			InputFinHeight=Input.FinHeight;
 			InputFinThk=Input.FinThk;
@@ -304,8 +425,8 @@ namespace PRINOTRA
 		
 			// m²·h·°C/kcal to m²·K/W, because 1 kcal/h is about 1.163 W. For example, 0.001 gives
 			// 0.00086.
-			InputInsideFoulingWG=Input.InsideFoulingWG*0.86;
-			InputOutsideFoulingWG=Input.OutsideFoulingWG*0.86;
+			InputInsideFoulingWG=Input.TubesideFouling*0.86;
+			InputOutsideFoulingWG=Input.ShellsideFouling*0.86;
 	
 		}	// end ConvertMKStoSIWG()
 
@@ -322,12 +443,12 @@ namespace PRINOTRA
 			// °C to °F. For example, 150 °C gives 302 °F.
 			InputGasInletTemp=Input.GasInletTemp*1.8+32.0;
 			InputGasOutletTemp=Input.GasOutletTemp*1.8+32.0;
-			EconGasOutletTempActual=Econ.GasOutletTempActual*1.8+32.0;
+			EconShellsideOutletTempActual=Econ.ShellsideOutletTempActual*1.8+32.0;
 
 			// kg/h to lb/h, using a rounded factor.
-			InputWaterFlow=Input.WaterFlow*2.204;
-			InputWaterInletTemp=Input.WaterInletTemp*1.8+32.0;			
-			EconWaterOutletTempActual=Econ.WaterOutletTempActual*1.8+32.0;
+			InputTubesideFlow=Input.TubesideFlow*2.204;
+			InputTubesideInletTemp=Input.TubesideInletTemp*1.8+32.0;			
+			EconTubesideOutletTempActual=Econ.TubesideOutletTempActual*1.8+32.0;
 
 			// mm to inches.
 			EconTubeOD=Econ.TubeOD/25.4;
@@ -340,11 +461,11 @@ namespace PRINOTRA
 			EconTubeLength=Econ.TubeLength/304.8;
 			EconNoOfTubesWide=Econ.NoOfTubesWide;
 
-			EconNoOfRowsDeep=Econ.NoOfRowsDeep;
+			EconNoOfTubesDeep=Econ.NoOfTubesDeep;
 			EconDuctWidth=Econ.DuctWidth/304.8;
 
 			EconDuctLength=Econ.DuctLength/304.8;
-			EconPressureDrop=Econ.PressureDrop*14.223;
+			EconPressureDrop=Econ.PressureDrop/25.4;
 
 			// mm water gauge to inches water gauge.
 			EconDraftLoss=Econ.DraftLoss/25.4;
@@ -354,18 +475,16 @@ namespace PRINOTRA
 			// m² to ft².
 			EconHSARedesigned=Econ.HSARedesigned*10.765;
 			// kg/m²·h to lb/ft²·h, because 1 lb/ft² is about 4.88 kg/m².
-			EconGasMassVelocityActual=Econ.GasMassVelocityActual/4.884;
+			EconShellMassVelocityActual=Econ.ShellMassVelocityActual/4.884;
 
 			EconPitchType=Econ.PitchType;
-			EconIsSteaming=Econ.IsSteaming;
+			EconTubeMassVelocityActual=Econ.TubeMassVelocityActual/4.884;
 
-			EconNoOfWaterPassesCounter=Econ.NoOfWaterPassesCounter;
-			EconNoOfWaterPassesParallel=Econ.NoOfWaterPassesParallel;
-
-			EconNoOfGasPasses=Econ.NoOfGasPasses;
+			EconShellsidePasses=Econ.ShellsidePasses;
 			InputRadiationLoss=Input.RadiationLoss;
 
-			InputGasFlow=Input.GasFlow*2.204;
+			InputShellsideFlow=Input.ShellsideFlow*2.204;
+			InputShellsideInletTemp=Input.ShellsideInletTemp*1.8+32.0;
 
 			InputFinHeight=Input.FinHeight/25.4;
 			InputFinThk=Input.FinThk/25.4;
@@ -404,8 +523,8 @@ namespace PRINOTRA
 			CombH2ByWt = Comb.H2ByWt;
 
 			// m²·h·°C/kcal to h·ft²·°F/Btu, because 1 of the former is about 4.882 of the latter.
-			InputInsideFoulingWG=Input.InsideFoulingWG*4.882;
-			InputOutsideFoulingWG=Input.OutsideFoulingWG*4.882;
+			InputInsideFoulingWG=Input.TubesideFouling*4.882;
+			InputOutsideFoulingWG=Input.ShellsideFouling*4.882;
 	
 		}	// end ConvertMKStoFPSWG()
 

@@ -1,23 +1,22 @@
 using System;
 using System.Windows.Forms;
-using InputData;
 using ZenriTia;
 
 
 namespace PRINOTRA
 {
     /// <summary>
-    /// Opens a saved waste-gas project: it reads the file, rebuilds the inputs and the superheater,
+    /// Opens a saved waste-gas project: it reads the file, rebuilds the inputs and the air heater,
     /// reruns the design and shows the results form. All of this happens in the constructor.
     /// </summary>
     public class ExistPrjFormWG
     {
 
-        InputData.InputData Input;
+        InputData Input;
         ZenriTia.Combustion Comb;
         ZenriTia.Steam Stm;
         ZenriTia.Water Wat;
-        SuperHeater Econ;
+        AirHeater Econ;
         ReadOutputDataWG OutputData;
         OutputFormWG Out1;
         int GasDen;
@@ -26,7 +25,7 @@ namespace PRINOTRA
 
         public ExistPrjFormWG(string SelectedFile)
         {
-            Console.WriteLine("***************** existing proj - Economiser*******************");
+            Console.WriteLine("***************** existing proj - AirHeater*******************");
 
             this.SelectedFile = SelectedFile;
             // GasDen must be set before OpenProject, because the demo check there reads it.
@@ -82,14 +81,21 @@ namespace PRINOTRA
         {
             Console.WriteLine("************ Initialize*****************");
 
-            Input = new InputData.InputData();
+            Input = new InputData();
             Input.Title = OutputData.Title;
             Input.Units = OutputData.Units;
             Input.GasSource = OutputData.GasSource;
             Input.GasCompositionType = OutputData.GasCompositionType;
-            Input.SteamPressure = OutputData.SteamPressure;
-            Input.SteamOutletTemp = OutputData.SteamOutletTemp;
-            Input.SteamCapacity = OutputData.SteamCapacity;
+            Input.TubesideFluid = OutputData.TubesideFluid;
+            Input.TubesideFlow = OutputData.TubesideFlow;
+            Input.TubesideInletTemp = OutputData.TubesideInletTemp;
+            Input.TubesideOutletTemp = OutputData.TubesideOutletTemp;
+            Input.TubesideFouling = OutputData.TubesideFouling;
+            Input.ShellsideFluid = OutputData.ShellsideFluid;
+            Input.ShellsideFlow = OutputData.ShellsideFlow;
+            Input.ShellsideInletTemp = OutputData.ShellsideInletTemp;
+            Input.ShellsideOutletTemp = OutputData.ShellsideOutletTemp;
+            Input.ShellsideFouling = OutputData.ShellsideFouling;
             Input.GasFlowValue = OutputData.GasFlowValue;
 
             Input.GasFlow = OutputData.GasFlow;
@@ -134,42 +140,35 @@ namespace PRINOTRA
                 Input.WGH2ByWt = OutputData.GasH2;
 
             }
-            Input.InsideFoulingWG = OutputData.Ri;
-            Input.OutsideFoulingWG = OutputData.Ro;
+            Input.InsideFoulingWG = OutputData.InnerRadius;
+            Input.OutsideFoulingWG = OutputData.OuterRadius;
             Input.RadiationLoss = OutputData.RadiationLoss;
 
             Stm = new ZenriTia.Steam();
-            Stm.Properties(Input.SteamPressure, Input.SteamOutletTemp);
             Wat = new ZenriTia.Water();
             ZenriTia.HeatTransfer HeatTrans = new ZenriTia.HeatTransfer(Input);
             Comb = new Combustion(Input);
+            Comb.RunWG();
             ZenriTia.Gas Gase = new ZenriTia.Gas(Comb);
 
-            // The normal density from Gas is stored on Input before SuperHeater is built from that
+            // The normal density from Gas is stored on Input before AirHeater is built from that
             // same Input.
             Input.GasNormalDensity = Gase.NormalDensity;
-            Econ = new SuperHeater(Input, Gase, HeatTrans, Stm, Comb);
+            Econ = new AirHeater(Input, Gase, HeatTrans, Stm, Wat, Comb);
 
             // The saved tube, pass and duct geometry is applied after construction. Run below then
             // designs with the stored layout.
             Econ.TubeOD = OutputData.TubeOD;
             Econ.TubeLength = OutputData.TubeLength;
             Econ.TubeThk = OutputData.TubeThk;
-            Econ.St = OutputData.St;
-            Econ.Sl = OutputData.Sl;
-            Econ.NoOfGasPasses = OutputData.GasPasses;
-            Econ.NoOfSteamPassesTotal = OutputData.SteamPassesTotal;
-            Econ.NoOfSteamPassesCounter = OutputData.SteamPassesCounter;
-            Econ.NoOfSteamPassesParallel = OutputData.SteamPassesParallel;
+            Econ.St = OutputData.TransversePitch;
+            Econ.Sl = OutputData.LongitudinalPitch;
+            Econ.ShellsidePasses = OutputData.GasPasses;
             Econ.NoOfTubesWide = OutputData.Wide;
-            Econ.NoOfRowsDeep = OutputData.Deep;
+            Econ.NoOfTubesDeep = OutputData.Deep;
             Econ.PitchType = OutputData.PitchType;
             Econ.DuctWidth = OutputData.DuctWidth;
             Econ.DuctLength = OutputData.DuctLength;
-
-            // Steam properties are evaluated again with the same pressure and outlet temperature,
-            // after the geometry is set and before Run.
-            Stm.Properties(Input.SteamPressure, Input.SteamOutletTemp);
 
             Econ.Run();
 

@@ -47,20 +47,20 @@ namespace PRINOTRA
             ToolTipUnits.SetToolTip(Out1.TbFinRootOD, "mm");
             // Steam pressure, operating pressure and pressure drop all share the same unit within
             // each system. Keep them aligned when one is changed.
-            ToolTipUnits.SetToolTip(Out1.TbSteamPressure, "Kg/cm2");
+            ToolTipUnits.SetToolTip(Out1.TbPressure, "Kg/cm2");
             ToolTipUnits.SetToolTip(Out1.TbGasInletTemp, "degC");
 
 
             ToolTipUnits.SetToolTip(Out1.TbTitle, "Project Title");
-            ToolTipUnits.SetToolTip(Out1.TbSteamCapacity, "Kg/hr");
+            ToolTipUnits.SetToolTip(Out1.TbTubesideFlow, "Kg/hr");
             ToolTipUnits.SetToolTip(Out1.TbSt, "mm");
             ToolTipUnits.SetToolTip(Out1.TbSl, "mm");
             ToolTipUnits.SetToolTip(Out1.TbTubeLength, "mm");
             ToolTipUnits.SetToolTip(Out1.TbNoWide, "No of Tubes wide");
             ToolTipUnits.SetToolTip(Out1.TbNoDeep, "No of Rows Deep");
-            ToolTipUnits.SetToolTip(Out1.TbNoOfSteamPassesCounter, "No of Steam passes - Counter flow");
-            ToolTipUnits.SetToolTip(Out1.TbNoOfSteamPassesParallel, "No of Steam passes - Parallel flow");
-            ToolTipUnits.SetToolTip(Out1.TbSteamOutletTemp, "degC");
+            ToolTipUnits.SetToolTip(Out1.TbNoOfWaterPassesCounter, "No of Steam passes - Counter flow");
+            ToolTipUnits.SetToolTip(Out1.TbNoOfWaterPassesParallel, "No of Steam passes - Parallel flow");
+            ToolTipUnits.SetToolTip(Out1.TbShellsideInletTemp, "degC");
             ToolTipUnits.SetToolTip(Out1.TbTubeOD, "mm");
             ToolTipUnits.SetToolTip(Out1.TbTubeThk, "mm");
             ToolTipUnits.SetToolTip(Out1.TbSerrationWidth, "mm");
@@ -71,7 +71,7 @@ namespace PRINOTRA
             // Output labels from here on take unit hints the same way the input text boxes do.
             ToolTipUnits.SetToolTip(Out1.LblOPPressureVal, "Kg/cm2");
             ToolTipUnits.SetToolTip(Out1.LblGasSourceVal, "Gas Source name");
-            ToolTipUnits.SetToolTip(Out1.LblPressureDropVal, "Kg/cm2");
+            ToolTipUnits.SetToolTip(Out1.LblPressureDropVal, "mm of WC");
             ToolTipUnits.SetToolTip(Out1.LblHeatOPVal ,"Kcal/hr");
             ToolTipUnits.SetToolTip(Out1.LblTotalHSAVal , "m2");
             ToolTipUnits.SetToolTip(Out1.LblRadLossVal,"Percent");
@@ -105,7 +105,7 @@ namespace PRINOTRA
 
 
             ToolTipUnits.SetToolTip(Out1.LblGasMassVelocityVal, "Kg/hr/m2");
-            ToolTipUnits.SetToolTip(Out1.LblSteamOutletTempActualVal , "degC");
+            ToolTipUnits.SetToolTip(Out1.LblTubesideOutletTempVal , "degC");
 
             ToolTipUnits.SetToolTip(Out1.LblGasOutletTempReqdVal , "degC");
             ToolTipUnits.SetToolTip(Out1.LblGasOutletTempActualVal ,"degC");
@@ -131,20 +131,20 @@ namespace PRINOTRA
             ToolTipUnits.SetToolTip(Out1.TbFinDensity,"Fins/m");
             ToolTipUnits.SetToolTip(Out1.TbFinUnitArea,"M2/m");
             ToolTipUnits.SetToolTip(Out1.TbFinRootOD, "mm");
-            ToolTipUnits.SetToolTip(Out1.TbSteamPressure, "N/mm2");
+            ToolTipUnits.SetToolTip(Out1.TbPressure, "N/mm2");
             ToolTipUnits.SetToolTip(Out1.TbGasInletTemp, "degC");
 
 
             ToolTipUnits.SetToolTip(Out1.TbTitle, "Project Title");
-            ToolTipUnits.SetToolTip(Out1.TbSteamCapacity, "Kg/hr");
+            ToolTipUnits.SetToolTip(Out1.TbTubesideFlow, "Kg/hr");
             ToolTipUnits.SetToolTip(Out1.TbSt, "mm");
             ToolTipUnits.SetToolTip(Out1.TbSl, "mm");
             ToolTipUnits.SetToolTip(Out1.TbTubeLength, "mm");
             ToolTipUnits.SetToolTip(Out1.TbNoWide, "No of Tubes wide");
             ToolTipUnits.SetToolTip(Out1.TbNoDeep, "No of Rows Depp");
-            ToolTipUnits.SetToolTip(Out1.TbNoOfSteamPassesCounter, "No of Steam passes - Counter flow");
-            ToolTipUnits.SetToolTip(Out1.TbNoOfSteamPassesParallel, "No of Steam passes - Parallel flow");
-            ToolTipUnits.SetToolTip(Out1.TbSteamOutletTemp, "degC");
+            ToolTipUnits.SetToolTip(Out1.TbNoOfWaterPassesCounter, "No of Steam passes - Counter flow");
+            ToolTipUnits.SetToolTip(Out1.TbNoOfWaterPassesParallel, "No of Steam passes - Parallel flow");
+            ToolTipUnits.SetToolTip(Out1.TbShellsideInletTemp, "degC");
             ToolTipUnits.SetToolTip(Out1.TbTubeOD, "mm");
             ToolTipUnits.SetToolTip(Out1.TbTubeThk, "mm");
             ToolTipUnits.SetToolTip(Out1.TbSerrationWidth, "mm");
@@ -154,7 +154,7 @@ namespace PRINOTRA
 
             ToolTipUnits.SetToolTip(Out1.LblOPPressureVal, "N/mm2");
             ToolTipUnits.SetToolTip(Out1.LblGasSourceVal, "Gas Source name");
-            ToolTipUnits.SetToolTip(Out1.LblPressureDropVal, "N/mm2");
+            ToolTipUnits.SetToolTip(Out1.LblPressureDropVal, "mm of WC");
             ToolTipUnits.SetToolTip(Out1.LblHeatOPVal, "Watts");
             ToolTipUnits.SetToolTip(Out1.LblTotalHSAVal, "m2");
             ToolTipUnits.SetToolTip(Out1.LblRadLossVal, "Percent");
@@ -186,7 +186,7 @@ namespace PRINOTRA
 
 
             ToolTipUnits.SetToolTip(Out1.LblGasMassVelocityVal, "Kg/hr/m2");
-            ToolTipUnits.SetToolTip(Out1.LblSteamOutletTempActualVal, "degC");
+            ToolTipUnits.SetToolTip(Out1.LblTubesideOutletTempVal, "degC");
 
             ToolTipUnits.SetToolTip(Out1.LblGasOutletTempReqdVal, "degC");
             ToolTipUnits.SetToolTip(Out1.LblGasOutletTempActualVal, "degC");
@@ -212,12 +212,12 @@ namespace PRINOTRA
             ToolTipUnits.SetToolTip(Out1.TbFinDensity, "Fins/Inches");
             ToolTipUnits.SetToolTip(Out1.TbFinUnitArea, "Ft2/ft");
             ToolTipUnits.SetToolTip(Out1.TbFinRootOD, "Inches");
-            ToolTipUnits.SetToolTip(Out1.TbSteamPressure, "Psi");
+            ToolTipUnits.SetToolTip(Out1.TbPressure, "Psi");
             ToolTipUnits.SetToolTip(Out1.TbGasInletTemp, "degF");
 
 
             ToolTipUnits.SetToolTip(Out1.TbTitle, "Project Title");
-            ToolTipUnits.SetToolTip(Out1.TbSteamCapacity, "Lb/hr");
+            ToolTipUnits.SetToolTip(Out1.TbTubesideFlow, "Lb/hr");
             ToolTipUnits.SetToolTip(Out1.TbSt, "Inches");
             ToolTipUnits.SetToolTip(Out1.TbSl, "Inches");
             ToolTipUnits.SetToolTip(Out1.TbTubeLength, "Ft");
@@ -226,9 +226,9 @@ namespace PRINOTRA
             // Only this method gives TbNoOfGasPasses a hint. Under SI or MKS that control keeps
             // whatever hint it had before, if any.
             ToolTipUnits.SetToolTip(Out1.TbNoOfGasPasses, "No of Gas Passes");
-            ToolTipUnits.SetToolTip(Out1.TbNoOfSteamPassesCounter, "No of Steam passes - Counter flow");
-            ToolTipUnits.SetToolTip(Out1.TbNoOfSteamPassesParallel, "No of Steam passes - Parallel flow");
-            ToolTipUnits.SetToolTip(Out1.TbSteamOutletTemp, "degF");
+            ToolTipUnits.SetToolTip(Out1.TbNoOfWaterPassesCounter, "No of Steam passes - Counter flow");
+            ToolTipUnits.SetToolTip(Out1.TbNoOfWaterPassesParallel, "No of Steam passes - Parallel flow");
+            ToolTipUnits.SetToolTip(Out1.TbShellsideInletTemp, "degF");
             ToolTipUnits.SetToolTip(Out1.TbTubeOD, "Inches");
             ToolTipUnits.SetToolTip(Out1.TbTubeThk, "Inches");
             ToolTipUnits.SetToolTip(Out1.TbSerrationWidth, "Inches");
@@ -238,7 +238,7 @@ namespace PRINOTRA
 
             ToolTipUnits.SetToolTip(Out1.LblOPPressureVal, "Psi");
             ToolTipUnits.SetToolTip(Out1.LblGasSourceVal, "Gas Source name");
-            ToolTipUnits.SetToolTip(Out1.LblPressureDropVal, "Psi");
+            ToolTipUnits.SetToolTip(Out1.LblPressureDropVal, "Inches of WC");
             ToolTipUnits.SetToolTip(Out1.LblHeatOPVal, "Btu/hr");
             ToolTipUnits.SetToolTip(Out1.LblTotalHSAVal, "Ft2");
             ToolTipUnits.SetToolTip(Out1.LblRadLossVal, "Percent");
@@ -270,7 +270,7 @@ namespace PRINOTRA
 
 
             ToolTipUnits.SetToolTip(Out1.LblGasMassVelocityVal, "Lb/hr/ft2");
-            ToolTipUnits.SetToolTip(Out1.LblSteamOutletTempActualVal, "degF");
+            ToolTipUnits.SetToolTip(Out1.LblTubesideOutletTempVal, "degF");
 
             ToolTipUnits.SetToolTip(Out1.LblGasOutletTempReqdVal, "degF");
             ToolTipUnits.SetToolTip(Out1.LblGasOutletTempActualVal, "degF");

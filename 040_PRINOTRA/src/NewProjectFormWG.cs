@@ -303,6 +303,7 @@ namespace PRINOTRA
 		        this.CbGasSource.SelectedIndex = SelInd;
 		        this.CbGasSource.SelectedIndexChanged += new System.EventHandler(this.CbGasSource_Selected);
 		        panel.Controls.Add(this.CbGasSource);
+		        AddLinkLabel(LlblDeleteGas, new System.Drawing.Point(240, 230 + q), new System.Drawing.Size(50, 20), "Delete");
 
 		        NewProjMenuWG();
 		        new ToolBarNewProjectForm(this);
@@ -1377,18 +1378,20 @@ namespace PRINOTRA
                     // The combo is then rebuilt from the reloaded data and reset to the first
                     // entry.
                     XmlNodeList nodes = doc.SelectNodes("GASDATA/GAS");
+                    // The combo lists the standard gases first; only the file's gases can go.
+                    int GasNode = CbGasSource.SelectedIndex - new StdFuels().StdGasData.GetLength(0);
 
-                    Console.WriteLine("name" + nodes[CbGasSource.SelectedIndex].Name);
-                    Console.WriteLine("name" + nodes[CbGasSource.SelectedIndex].InnerText);
+                    Console.WriteLine("name" + nodes[GasNode].Name);
+                    Console.WriteLine("name" + nodes[GasNode].InnerText);
 
                     Console.WriteLine("len" + nodes.Count);
-                    string strMessage = "Really delete the Gas\n" + nodes[CbGasSource.SelectedIndex].InnerText + "?";
+                    string strMessage = "Really delete the Gas\n" + nodes[GasNode].InnerText + "?";
 
                     if (System.Windows.Forms.MessageBox.Show(strMessage, "Delete Gas?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
 
                         // Get the node selected in the combo
-                        XmlNode node = nodes[CbGasSource.SelectedIndex];
+                        XmlNode node = nodes[GasNode];
 
                         // Remove node from XML
                         doc.DocumentElement.RemoveChild(node);
@@ -1536,7 +1539,7 @@ namespace PRINOTRA
 					Input.WGH2OByWt  =  double.Parse(TbH2O.Text);
 					Input.WGCOByWt   =  double.Parse(TbCO.Text);
 					Input.WGCO2ByWt  =  double.Parse(TbCO2.Text);
-					Input.WGH2ByVol  =  double.Parse(TbH2.Text);
+					Input.WGH2ByWt   =  double.Parse(TbH2.Text);
                 }
               	Input.Title                      = TbTitle.Text;
 
@@ -1567,6 +1570,7 @@ namespace PRINOTRA
               Input.ShellsideInletTemp = ConvertingunitsInput.ShellsideInletTemp;
               Input.ShellsideOutletTemp = ConvertingunitsInput.ShellsideOutletTemp;
               Input.ShellsideFouling = ConvertingunitsInput.ShellsideFouling;
+              Input.GasFlowValue = double.Parse(TbTubesideFlow.Text);
               Input.FinHeight = ConvertingunitsInput.FinHeight;
               Input.FinThk = ConvertingunitsInput.FinThk;
               Input.FinDensity = ConvertingunitsInput.FinDensity;

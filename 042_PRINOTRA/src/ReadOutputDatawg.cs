@@ -20,12 +20,13 @@ namespace PRINOTRA
 				{"UNITS",1},
 				{"BOILERRATING",2},
 				{"EFFICIENCY",3},
-				{"WATER",4},
+				{"TUBESIDE",4},
 				{"GASSOURCE",5},
 				{"COMPOSITION",6},
 				{"PARAMETERS",7},
 				{"ECONOMISER",8},
-				{"TUBETYPE",9}
+				{"TUBETYPE",9},
+				{"SHELLSIDE",10}
 			};
 
 		public string Title;
@@ -39,6 +40,9 @@ namespace PRINOTRA
 		public double StmPressure;
 		public double WaterFlow;
 		public double WaterInletTemp;
+		public string TubesideFluid, ShellsideFluid;
+		public double TubesideFlow, TubesideInletTemp, TubesideOutletTemp, TubesideFouling;
+		public double ShellsideFlow, ShellsideInletTemp, ShellsideOutletTemp, ShellsideFouling;
 		public double GasFlowValue;         // gas flow value
 		public double GasFlow;              // Could be in kg/hr or Nm3/hr.
 		public double GasInletTemp;
@@ -122,14 +126,25 @@ namespace PRINOTRA
 						}
 						Console.WriteLine("rad=" + RadiationLoss);
 						break;
-				    case 4:	// Water parameters.
+				    case 4:	// Tube side: fluid, flow, inlet and outlet temperatures, fouling.
 						if(datafile.HasAttributes == true) {
-							if(datafile[0] != "") WaterFlow = double.Parse(datafile[0]);
-							// The second attribute must exist. An element with only one attribute
-							// throws an out-of-range exception here.
-							if(datafile[1] != "") WaterInletTemp = double.Parse(datafile[1]);
+							if(datafile[0] != "") TubesideFluid = datafile[0];
+							if(datafile[1] != "") TubesideFlow = double.Parse(datafile[1]);
+							if(datafile[2] != "") TubesideInletTemp = double.Parse(datafile[2]);
+							if(datafile[3] != "") TubesideOutletTemp = double.Parse(datafile[3]);
+							if(datafile[4] != "") TubesideFouling = double.Parse(datafile[4]);
 						}
-						Console.WriteLine("rad=" + RadiationLoss);
+						Console.WriteLine("tube side=" + TubesideFluid + "-" + TubesideFlow);
+						break;
+				    case 10:	// Shell side, as the tube side.
+						if(datafile.HasAttributes == true) {
+							if(datafile[0] != "") ShellsideFluid = datafile[0];
+							if(datafile[1] != "") ShellsideFlow = double.Parse(datafile[1]);
+							if(datafile[2] != "") ShellsideInletTemp = double.Parse(datafile[2]);
+							if(datafile[3] != "") ShellsideOutletTemp = double.Parse(datafile[3]);
+							if(datafile[4] != "") ShellsideFouling = double.Parse(datafile[4]);
+						}
+						Console.WriteLine("shell side=" + ShellsideFluid + "-" + ShellsideFlow);
 						break;
 				    case 5:
 						GasSource = datafile.ReadElementString();
@@ -167,7 +182,7 @@ namespace PRINOTRA
 						
 						break;
 				    case 8:	// boiler tube pitch
-						// Needs at least fourteen attributes. Indices 6 to 11 are counts and must
+						// Needs at least eleven attributes. Indices 6 to 8 are counts and must
 						// parse as integers.
 						if(datafile.HasAttributes == true) {
 							if(datafile[0] != "") PitchType = datafile[0];
@@ -179,11 +194,8 @@ namespace PRINOTRA
 							if(datafile[6] != "") Wide = int.Parse(datafile[6]);
 							if(datafile[7] != "") Deep = int.Parse(datafile[7]);
 							if(datafile[8] != "") GasPasses = int.Parse(datafile[8]);
-							if(datafile[9] != "") WaterPassesTotal = int.Parse(datafile[9]);
-							if(datafile[10] != "") WaterPassesCounter = int.Parse(datafile[10]);
-							if(datafile[11] != "") WaterPassesParallel = int.Parse(datafile[11]);
-							if(datafile[12] != "") DuctWidth = double.Parse(datafile[12]);
-							if(datafile[13] != "") DuctLength = double.Parse(datafile[13]);
+							if(datafile[9] != "") DuctWidth = double.Parse(datafile[9]);
+							if(datafile[10] != "") DuctLength = double.Parse(datafile[10]);
 						}
 						Console.WriteLine("boiler=-" + TubeOD +  "-" + TubeLength + "-" + TubeThk);						
 						break;

@@ -14,7 +14,7 @@ namespace PRINOTRA
 			/// The constructor writes the whole file; on failure it shows a dialog instead of
 			/// throwing, so the caller cannot tell whether the save succeeded.
 			/// </summary>
-			public SaveOutputDataWG(string InputFile, InputData Input, Economiser Econ)
+			public SaveOutputDataWG(string InputFile, InputData Input, AirHeater Econ)
 			{
 				Console.WriteLine("***************** Save op data *******************"); 
 
@@ -46,9 +46,20 @@ namespace PRINOTRA
 				myXmlTextWriter.WriteEndElement();
 
 
-				myXmlTextWriter.WriteStartElement("WATER");
-				myXmlTextWriter.WriteAttributeString("FLOW",Input.WaterFlow.ToString());
-				myXmlTextWriter.WriteAttributeString("INLETTEMP",Input.WaterInletTemp.ToString());
+				myXmlTextWriter.WriteStartElement("TUBESIDE");
+				myXmlTextWriter.WriteAttributeString("FLUID",Input.TubesideFluid);
+				myXmlTextWriter.WriteAttributeString("FLOW",Input.TubesideFlow.ToString());
+				myXmlTextWriter.WriteAttributeString("INLETTEMP",Input.TubesideInletTemp.ToString());
+				myXmlTextWriter.WriteAttributeString("OUTLETTEMP",Input.TubesideOutletTemp.ToString());
+				myXmlTextWriter.WriteAttributeString("FOULING",Input.TubesideFouling.ToString());
+				myXmlTextWriter.WriteEndElement();
+
+				myXmlTextWriter.WriteStartElement("SHELLSIDE");
+				myXmlTextWriter.WriteAttributeString("FLUID",Input.ShellsideFluid);
+				myXmlTextWriter.WriteAttributeString("FLOW",Input.ShellsideFlow.ToString());
+				myXmlTextWriter.WriteAttributeString("INLETTEMP",Input.ShellsideInletTemp.ToString());
+				myXmlTextWriter.WriteAttributeString("OUTLETTEMP",Input.ShellsideOutletTemp.ToString());
+				myXmlTextWriter.WriteAttributeString("FOULING",Input.ShellsideFouling.ToString());
 				myXmlTextWriter.WriteEndElement();
 
 				
@@ -116,11 +127,8 @@ namespace PRINOTRA
 				myXmlTextWriter.WriteAttributeString("ST",Econ.St.ToString());
 				myXmlTextWriter.WriteAttributeString("SL",Econ.Sl.ToString());
 				myXmlTextWriter.WriteAttributeString("WIDE",Econ.NoOfTubesWide.ToString());
-				myXmlTextWriter.WriteAttributeString("DEEP",Econ.NoOfRowsDeep.ToString());
-				myXmlTextWriter.WriteAttributeString("GASPASSES",Econ.NoOfGasPasses.ToString());
-				myXmlTextWriter.WriteAttributeString("WATERPASSESTOTAL",Econ.NoOfWaterPassesTotal.ToString());
-				myXmlTextWriter.WriteAttributeString("WATERPASSESCOUNTER",Econ.NoOfWaterPassesCounter.ToString());
-				myXmlTextWriter.WriteAttributeString("WATERPASSESPARALLEL",Econ.NoOfWaterPassesParallel.ToString());
+				myXmlTextWriter.WriteAttributeString("DEEP",Econ.NoOfTubesDeep.ToString());
+				myXmlTextWriter.WriteAttributeString("SHELLPASSES",Econ.ShellsidePasses.ToString());
 				myXmlTextWriter.WriteAttributeString("DUCTWIDTH",Econ.DuctWidth.ToString());
 				myXmlTextWriter.WriteAttributeString("DUCTLENGTH",Econ.DuctLength.ToString());
 				myXmlTextWriter.WriteEndElement();

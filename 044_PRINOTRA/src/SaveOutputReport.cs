@@ -1,6 +1,4 @@
 using System;
-using InputData;
-using DataConversionOutput;
 using System.IO;
 using System.Windows.Forms;
 
@@ -12,12 +10,12 @@ namespace PRINOTRA {
 	public class SaveOutputReport
 	{
 		StreamWriter sw;
-		InputData.InputData Input;
-		DataConversionOutput.DataConversionOutput dco;
+		InputData Input;
+		DataConversionOutput dco;
 		string units1, units2, units3;
 		
-		public SaveOutputReport (string InputFile, InputData.InputData Input, 
-		                         DataConversionOutput.DataConversionOutput dco) {
+		public SaveOutputReport (string InputFile, InputData Input, 
+		                         DataConversionOutput dco) {
 			Console.WriteLine("***************** Save op Report *******************");
 			this.Input = Input;
 			this.dco = dco;

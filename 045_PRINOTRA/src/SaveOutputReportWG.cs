@@ -30,7 +30,7 @@ namespace PRINOTRA
                 // an existing report file replaces its contents rather than appending.
                 sw = new StreamWriter(InputFile);
                 sw.WriteLine();
-                sw.WriteLine("\t\t **AlriMex - Economiser**");
+                sw.WriteLine("\t\t **AlriMex - AirHeater**");
                 sw.WriteLine("\t\t\t Design Report");
                 // A title of "0" is treated the same as an empty title, so the line is printed
                 // with no text after the label.
@@ -50,31 +50,18 @@ namespace PRINOTRA
 
                 sw.WriteLine("_____________________________________________________________________");
                 sw.WriteLine("");
-                sw.WriteLine("Economiser rating");
+                sw.WriteLine("AirHeater rating");
                 sw.WriteLine("----------------");
-                sw.WriteLine("Water Flow                  \t:\t   {0:N2}", dco.InputWaterFlow);
-                sw.WriteLine("Water InletTemp           \t:\t   {0:N2}", dco.InputWaterInletTemp);
-                sw.WriteLine("Water Outlet Temp        \t:\t   {0:N2}", dco.EconWaterOutletTempActual);
-                sw.WriteLine("Water side Pressure Drop\t:\t   {0:N2}", dco.EconPressureDrop);
-                // Uses Write, not WriteLine, so the units label from the branches below lands on
-                // the same line as the value.
-                sw.Write("Gas Flow                          \t:\t   {0:N2}", Input.GasFlowValue);
-                // Only GasFlowUnitsIndex 0 and 1 get a label and a line break; any other index
-                // leaves the line open, so the next heading is appended to the gas flow line.
-                if (Input.Units != "FPS" && Input.GasFlowUnitsIndex == 0)
-                    sw.WriteLine("     NM3/Hr");
-                else if (Input.Units != "FPS" && Input.GasFlowUnitsIndex == 1)
-                    sw.WriteLine("     Kg/Hr");
-                // Units other than "FPS" fall into the metric branches above, so both MKS and SI
-                // show NM3/Hr or Kg/Hr.
-                if (Input.Units == "FPS" && Input.GasFlowUnitsIndex == 0)
-                    sw.WriteLine("    SCFM");
-                else if (Input.Units == "FPS" && Input.GasFlowUnitsIndex == 1)
-                    sw.WriteLine("    Lb/Hr");
-                sw.WriteLine("Gas Inlet Temp                \t:\t   {0:N2}", dco.InputGasInletTemp);
-                sw.WriteLine("Gas Outlet Temp Reqd       \t:\t   {0:N2}", dco.InputGasOutletTemp);
-                sw.WriteLine("Gas Outlet Temp Actual     \t:\t   {0:N2}", dco.EconGasOutletTempActual);
-                sw.WriteLine("Gas side Draft loss            \t:\t   {0:N2}", dco.EconDraftLoss);
+                sw.WriteLine("Tube side Fluid             \t:\t   {0}", Input.TubesideFluid);
+                sw.WriteLine("Tube side Flow              \t:\t   {0:N2}", dco.InputTubesideFlow);
+                sw.WriteLine("Tube side Inlet Temp       \t:\t   {0:N2}", dco.InputTubesideInletTemp);
+                sw.WriteLine("Tube side Outlet Temp      \t:\t   {0:N2}", dco.EconTubesideOutletTempActual);
+                sw.WriteLine("Tube side Pressure Drop  \t:\t   {0:N2}", dco.EconPressureDrop);
+                sw.WriteLine("Shell side Fluid            \t:\t   {0}", Input.ShellsideFluid);
+                sw.WriteLine("Shell side Flow             \t:\t   {0:N2}", dco.InputShellsideFlow);
+                sw.WriteLine("Shell side Inlet Temp      \t:\t   {0:N2}", dco.InputShellsideInletTemp);
+                sw.WriteLine("Shell side Outlet Temp     \t:\t   {0:N2}", dco.EconShellsideOutletTempActual);
+                sw.WriteLine("Shell side Draft loss      \t:\t   {0:N2}", dco.EconDraftLoss);
 
                 // The order of these calls sets the section order in the file; each writes
                 // straight to the shared writer.
@@ -101,11 +88,11 @@ namespace PRINOTRA
         /// </summary>
         public void PrintEconomiserDetails()
         {
-            sw.WriteLine("Economiser Configuration Details:");
+            sw.WriteLine("AirHeater Configuration Details:");
             sw.WriteLine("----------------");
             // {0:N2} only affects numeric values; for a string or other non-formattable value it
             // is ignored and the value is written as text.
-            sw.WriteLine("Economiser Type              \t:\t {0:N2}", Input.EconomiserType);
+            sw.WriteLine("Tube Type                      \t:\t {0:N2}", Input.EconomiserType);
             sw.WriteLine("Pitch Type                      \t:\t {0:N2}", dco.EconPitchType);
             sw.WriteLine("Tube OD                         \t:\t {0:N2}", dco.EconTubeOD);
             sw.WriteLine("Tube Thickness                \t:\t {0:N2}", dco.EconTubeThk);
@@ -113,10 +100,8 @@ namespace PRINOTRA
             sw.WriteLine("Transverse Pitch               \t:\t {0:N2}", dco.EconSt);
             sw.WriteLine("Longitudinal Pitch              \t:\t {0:N2}", dco.EconSl);
             sw.WriteLine("No of Tube Wide               \t:\t {0:N2}", dco.EconNoOfTubesWide);
-            sw.WriteLine("No of Rows deep               \t:\t {0:N2}", dco.EconNoOfRowsDeep);
-            sw.WriteLine("No of gas passes               \t:\t {0:N2}", dco.EconNoOfGasPasses);
-            sw.WriteLine("No of water passes-Counter \t:\t {0:N2}", dco.EconNoOfWaterPassesCounter);
-            sw.WriteLine("No of water passes-Parallel  \t:\t {0:N2}", dco.EconNoOfWaterPassesParallel);
+            sw.WriteLine("No of Tubes deep              \t:\t {0:N2}", dco.EconNoOfTubesDeep);
+            sw.WriteLine("No of shell passes             \t:\t {0:N2}", dco.EconShellsidePasses);
             sw.WriteLine("Duct Width                       \t:\t {0:N2}", dco.EconDuctWidth);
             sw.WriteLine("Duct Length                      \t:\t {0:N2}", dco.EconDuctLength);
             sw.WriteLine("Fin/Gill details:");
@@ -142,13 +127,11 @@ namespace PRINOTRA
             // 1.235E+006.
             sw.WriteLine("Total Heat Load               \t:\t {0:E3}", dco.EconHeatLoad);
             sw.WriteLine("Heating Surface Area \t:\t {0:N2}", dco.EconHSARedesigned);
-            sw.WriteLine("Gas Mass Flow                  \t:\t {0:N2}", dco.InputGasFlow);
-            sw.WriteLine("Gas Mass Velocity              \t:\t {0:N2}", dco.EconGasMassVelocityActual);
+            sw.WriteLine("Shell side Mass Velocity     \t:\t {0:N2}", dco.EconShellMassVelocityActual);
+            sw.WriteLine("Tube side Mass Velocity      \t:\t {0:N2}", dco.EconTubeMassVelocityActual);
             // Fouling uses four decimals because its values are small; N2 would show many as 0.00.
             sw.WriteLine("Tube Inside Fouling             \t:\t {0:N4}", dco.InputInsideFoulingWG);
             sw.WriteLine("Tube outside Fouling           \t:\t {0:N4}", dco.InputOutsideFoulingWG);
-            if (dco.EconIsSteaming)
-                sw.WriteLine("Economiser may steam. Pl check.");
             sw.WriteLine("");
         }
 
@@ -177,21 +160,21 @@ namespace PRINOTRA
             // including "mks" or an empty string, gets the FPS labels. A null Units throws here.
             if (Input.Units.Equals("MKS"))
             {
-                units1 = "MKS Units: Water Flow-Kg/hr; Temp-degC; Length/Dia = mm; HeatLoad- Kcal/hr; ";
-                units2 = "Draft Loss-mm of WC; Press.Drop-Kg/cm2; Area-Sq.mt;Gas Mass Flow-kg/hr;Fouling-Hr.m2.degC/Kcal";
-                units3 = "GasMassVelocity-kg/hr/m2; Fin Ht/Thk/OD-mm; Density- Fins/Mt; Unit Area- M2/m";
+                units1 = "MKS Units: Flow-Kg/hr; Temp-degC; Length/Dia = mm; HeatLoad- Kcal/hr; ";
+                units2 = "Draft Loss-mm of WC; Press.Drop-mm of WC; Area-Sq.mt;Fouling-Hr.m2.degC/Kcal";
+                units3 = "MassVelocity-kg/hr/m2; Fin Ht/Thk/OD-mm; Density- Fins/Mt; Unit Area- M2/m";
             }
             else if (Input.Units.Equals("SI"))
             {
-                units1 = "SI Units: Water Flow-Kg/hr; Temp-degC; Length/Dia = mm; HeatLoad- Watts;";
-                units2 = "Draft Loss-mm of WC; Press.Drop-N/mm2; Area-Sq.mt;Gas Mass Flow-kg/hr;Fouling-m2.degC/W";
-                units3 = "GasMassVelocity-kg/hr/m2; Fin Ht/Thk/OD-mm; Density- Fins/Mt; Unit Area- M2/m";
+                units1 = "SI Units: Flow-Kg/hr; Temp-degC; Length/Dia = mm; HeatLoad- Watts;";
+                units2 = "Draft Loss-mm of WC; Press.Drop-mm of WC; Area-Sq.mt;Fouling-m2.degC/W";
+                units3 = "MassVelocity-kg/hr/m2; Fin Ht/Thk/OD-mm; Density- Fins/Mt; Unit Area- M2/m";
             }
             else
             {
-                units1 = "FPS Units: Water Flow-Lb/hr; Temp-degF; Length/Dia = Ft/ In ; HeatLoad- BTU/hr;";
-                units2 = "Draft Loss-Inches of WC; Press.Drop-Psi ; Area-Sq.Ft;Gas Mass Flow-Lb/hr;Fouling-Hr.Ft2.degF/BTU";
-                units3 = "GasMassVelocity-Lb/hr/ft2; Fin Ht/Thk/OD-Inches; Density- Fins/Inches; Unit Area- Ft2/ft";
+                units1 = "FPS Units: Flow-Lb/hr; Temp-degF; Length/Dia = Ft/ In ; HeatLoad- BTU/hr;";
+                units2 = "Draft Loss-Inches of WC; Press.Drop-Inches of WC; Area-Sq.Ft;Fouling-Hr.Ft2.degF/BTU";
+                units3 = "MassVelocity-Lb/hr/ft2; Fin Ht/Thk/OD-Inches; Density- Fins/Inches; Unit Area- Ft2/ft";
             }
         }
         #endregion

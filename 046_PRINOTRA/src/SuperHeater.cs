@@ -151,13 +151,13 @@ namespace PRINOTRA
             NoOfSteamPassesParallel = 0;
             // Design steam velocity falls as pressure rises. The bands are below 30, 50, 70 and
             // 105, and 15 applies at 105 and above.
-            if (Input.SteamPressure < 30)
+            if (Input.StmPressure < 30)
                 SteamVelocity = 35;
-            else if (Input.SteamPressure < 50)
+            else if (Input.StmPressure < 50)
                 SteamVelocity = 32;
-            else if (Input.SteamPressure < 70)
+            else if (Input.StmPressure < 70)
                 SteamVelocity = 28;
-            else if (Input.SteamPressure < 105)
+            else if (Input.StmPressure < 105)
                 SteamVelocity = 20;
             else
                 SteamVelocity = 15;
@@ -174,7 +174,7 @@ namespace PRINOTRA
             TubeCrossSection = 3.1416 / 4 * Math.Pow(tubeid, 2);
             // This is in m² because mass velocity is per m². It is scaled by 1e6 below to compare
             // it with the mm² bore.
-            TubeCrossSectionRequired = Input.SteamCapacity / SteamMassVelocity;
+            TubeCrossSectionRequired = Input.StmCapacity / SteamMassVelocity;
             // The cast truncates, and 1 is always added, even when the quotient is already whole.
             // A ratio of 12.0 gives 13 tubes.
             NoOfTubesWidePerPass = NoOfTubesWide = (int)(TubeCrossSectionRequired * 1000000 / TubeCrossSection) + 1;
@@ -193,7 +193,7 @@ namespace PRINOTRA
             // SatDensity is read before Stm.Properties runs for the outlet state. That call may
             // refresh Stm's state, so moving this read after it could change the average.
             double SatDen = Stm.SatDensity;
-            Stm.Properties(Input.SteamPressure, Input.SteamOutletTemp);
+            Stm.Properties(Input.StmPressure, Input.StmTemp);
             double superden = Stm.SuperDensity;
             double SteamAvgDensity = (SatDen + superden) / 2;
             // The factor 3600 turns velocity per second into mass velocity per hour. For example,
@@ -204,7 +204,7 @@ namespace PRINOTRA
 
         void GetHeatLoad()
         {
-            HeatLoad = Input.SteamCapacity * (Stm.SuperEnthalpy - Stm.SatEnthalpy);
+            HeatLoad = Input.StmCapacity * (Stm.SuperEnthalpy - Stm.SatEnthalpy);
             // This is a first estimate of the gas outlet temperature, using a fixed factor of 0.26
             // because the gas properties are not evaluated yet. Performance replaces it with
             // GasOutletTempActual.
@@ -216,7 +216,7 @@ namespace PRINOTRA
         public void GasProperties()
         {
             AvgGasTemp = (Input.GasInletTemp + GasOutletTemp) / 2;
-            AvgSteamTemp = (Input.SteamOutletTemp + Stm.SatTemp) / 2;
+            AvgSteamTemp = (Input.StmTemp + Stm.SatTemp) / 2;
             FilmTemp = (AvgGasTemp + AvgSteamTemp) / 2;
             gas.Properties(AvgGasTemp);
         }
@@ -233,13 +233,13 @@ namespace PRINOTRA
             // of one pass only, so more passes mean a higher tube-side mass velocity.
             priln = Stm.AvgSpHeat * Stm.SuperDynViscosity / Stm.SuperConductivity;
             double TotalArea = 3.1416 / 4 * Math.Pow(TubeOD - 2 * TubeThk, 2) * NoOfTubesWidePerPass;
-            double TotalSteamMassVelocity = Input.SteamCapacity / TotalArea * 1000000;
+            double TotalSteamMassVelocity = Input.StmCapacity / TotalArea * 1000000;
             dynm = TotalSteamMassVelocity / 3600 * (TubeOD - 2 * TubeThk) / 1000 / Stm.SuperDynViscosity;
             conmh = Stm.SuperConductivity * 3600;
-            Console.WriteLine("stm AvgSpHeat,superdynvis,cond,AvgSteamTemp,Input.SteamPressure=" + Stm.AvgSpHeat
+            Console.WriteLine("stm AvgSpHeat,superdynvis,cond,AvgSteamTemp,Input.StmPressure=" + Stm.AvgSpHeat
                 + "-" + Stm.SuperDynViscosity
                 + "-" + Stm.SuperConductivity
-                + "-" + AvgSteamTemp + "-" + Input.SteamPressure);
+                + "-" + AvgSteamTemp + "-" + Input.StmPressure);
             Console.WriteLine("Pri,Rei,ki,dmu=" + priln + "-" + dynm + "-" + conmh + "-" + Stm.SuperDynViscosity);
             // Bare tube evaluates gas properties at film temperature, and the other types at the
             // mean gas temperature.
@@ -290,7 +290,7 @@ namespace PRINOTRA
             double LMTD_APP;
             double HSA;
             double HSA_PER_ROW;
-            GasTemp = Input.GasInletTemp - Input.SteamOutletTemp;
+            GasTemp = Input.GasInletTemp - Input.StmTemp;
             SteamTemp = GasOutletTemp - Stm.SatTemp;
             // This needs both temperature differences positive and unequal. Otherwise the log is
             // undefined or zero.
@@ -309,7 +309,7 @@ namespace PRINOTRA
             gas.Properties(AvgGasTemp);
             double HSADURINGPRPOSAL;
             double GasTemp, SteamTemp;
-            GasTemp = Input.GasInletTemp - Input.SteamOutletTemp;
+            GasTemp = Input.GasInletTemp - Input.StmTemp;
             SteamTemp = GasOutletTemp - Stm.SatTemp;
             // Equal differences would give log(1) = 0 and a division by zero. The nudge makes the
             // log-mean tend to the common difference.
@@ -326,7 +326,7 @@ namespace PRINOTRA
             NoOfRowsDeep = (int)(HeatingSurfaceArea / HSADURINGPRPOSAL) + 1;
             Height = NoOfRowsDeep * Sl;
             heatingsurfaceareaprovided = HSADURINGPRPOSAL * NoOfRowsDeep;
-            Console.WriteLine("hsa,nd,wot,woenthalpy=" + HeatingSurfaceArea + "-" + NoOfRowsDeep + "-" + Input.SteamOutletTemp);
+            Console.WriteLine("hsa,nd,wot,woenthalpy=" + HeatingSurfaceArea + "-" + NoOfRowsDeep + "-" + Input.StmTemp);
         }
 
         public void HSARedesign()
@@ -354,7 +354,7 @@ namespace PRINOTRA
             else
                 ntu1 = HSARedesigned;
             ntu = HT.Uo * ntu1 / (Input.GasFlow * gas.SpHeat);
-            double Swptoprat = Input.GasFlow * gas.SpHeat / (Input.SteamCapacity * Stm.AvgSpHeat);
+            double Swptoprat = Input.GasFlow * gas.SpHeat / (Input.StmCapacity * Stm.AvgSpHeat);
             // Swptoprat is the gas capacity rate divided by the steam capacity rate. eff1 is the
             // counterflow effectiveness and eff2 the parallel-flow one, both based on the gas
             // side.
@@ -370,7 +370,7 @@ namespace PRINOTRA
             // saturation.
             SteamOutletTempActual = Stm.SatTemp + Swptoprat * (Input.GasInletTemp - GasOutletTempActual);
 
-            Console.WriteLine("Input.SteamCapacity,Stm.AvgSpHeat,SteamOutletTempActual,Stm.SatTemp=" + Input.SteamCapacity + "-" + Stm.AvgSpHeat + "-" + SteamOutletTempActual + "-" + Stm.SatTemp);
+            Console.WriteLine("Input.StmCapacity,Stm.AvgSpHeat,SteamOutletTempActual,Stm.SatTemp=" + Input.StmCapacity + "-" + Stm.AvgSpHeat + "-" + SteamOutletTempActual + "-" + Stm.SatTemp);
             // Overwrites the steam-side HeatLoad from GetHeatLoad with the gas-side duty less the
             // radiation loss percentage. For example, RadiationLoss 1 keeps 99%.
             HeatLoad = Input.GasFlow * gas.SpHeat * (Input.GasInletTemp - GasOutletTempActual) * (100 - Input.RadiationLoss) / 100;

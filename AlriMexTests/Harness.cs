@@ -9,6 +9,17 @@ using System.Windows.Forms;
 namespace AlriMexTests
 {
 	/// <summary>
+	/// Tests of the program's forms install its files first.
+	/// </summary>
+	public abstract class ProgramTest
+	{
+		protected ProgramTest()
+		{
+			Harness.Install();
+		}
+	}
+
+	/// <summary>
 	/// The program reads its files from Application.StartupPath, which under the test host is the
 	/// host's folder: the files built beside AlriMex.exe are installed there. Modal dialogs that
 	/// the code under test opens are answered from a timer, and their texts kept.
@@ -40,7 +51,9 @@ namespace AlriMexTests
 			{
 				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
 				{
-					Dialogs.Add(f.Text + ": " + string.Join(" ", Texts(f)));
+					// Mono draws a message box's text itself, from this field.
+					var message = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+					Dialogs.Add(f.Text + ": " + (message != null ? message.GetValue(f) : string.Join(" ", Texts(f))));
 					if (OnDialog == null || !OnDialog(f))
 						f.DialogResult = Answer;
 				}
@@ -58,6 +71,10 @@ namespace AlriMexTests
 				yield return child.Text;
 				foreach (string s in Texts(child)) yield return s;
 			}
+		}
+
+		public static void Install()
+		{
 		}
 
 		public static string DataFile(string name)

@@ -57,7 +57,6 @@ namespace AlriMexTests
 			OutputFormWG output = Design(Fill("FPS", "80000", "752", "70000", "86", "392", "Plant C"));
 			double gasOut = double.Parse(output.LblTubesideOutletTempVal.Text);
 			double airOut = double.Parse(output.LblShellsideOutletTempVal.Text);
-			System.Console.WriteLine("OUT " + gasOut + " " + airOut + " " + output.LblHeatOPVal.Text + " " + output.TbTubesideFlow.Text + " " + output.TbTubeLength.Text);
 			Assert.InRange(gasOut, 86, 752);
 			Assert.InRange(airOut, 86, 752);
 			Assert.Equal("80000", output.TbTubesideFlow.Text);

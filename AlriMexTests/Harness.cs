@@ -45,6 +45,8 @@ namespace AlriMexTests
 		public static List<string> Run(Action action)
 		{
 			Dialogs.Clear();
+			// Takes up a quit message that an earlier Application.Exit left for this thread.
+			Application.DoEvents();
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate

@@ -35,7 +35,7 @@ namespace PRINOTRA
 		public string GasCompositionType;
 		public string PitchType;
 		public string EconomiserType;
-		public string FinType;
+		public string FinType = "";
 		public string FinName;
 		public double StmPressure;
 		public double WaterFlow;

@@ -203,10 +203,15 @@ namespace PRINOTRA
 			fd.Filter = "Report Files (*.Rep)|*.Rep";
 			if (fd.ShowDialog() == DialogResult.OK)
 			{
-				new SaveOutputReport(fd.FileName, Input, dco);
+				SaveReport(fd.FileName);
 				MessageBox.Show("Output report is saved to " + fd.FileName, "Report");
-				IsSaved = true;
 			}
+		}
+
+		public void SaveReport(string FileName)
+		{
+			new SaveOutputReport(FileName, Input, dco);
+			IsSaved = true;
 		}
 
 		public void Print_Clicked(object obj, EventArgs e)

@@ -1,0 +1,39 @@
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using PRINOTRA;
+using Xunit;
+
+namespace AlriMexTests
+{
+	public class ConfigTests : ProgramTest
+	{
+		private static T Field<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+		}
+
+		[Fact]
+		public void SavedUnitsOpenTheNextInputFormsAndTheTipStaysOff()
+		{
+			try
+			{
+				Config cfg = new Config();
+				Field<RadioButton>(cfg, "RbtFPS").Checked = true;
+				Field<CheckBox>(cfg, "ChkTipOfTheDay").Checked = false;
+				Assert.Contains("Default Units are reset to FPS\nTip of the Day is DISABLED", Assert.Single(Harness.Run(() => cfg.BtSave_Click(null, null))));
+
+				Assert.Equal("FPS", new NewProjectFormWG().CbUnits.Text);
+				Assert.Equal("FPS", new NewProjectForm().CbUnits.Text);
+				Config again = new Config();
+				Assert.True(Field<RadioButton>(again, "RbtFPS").Checked);
+				Assert.False(Field<CheckBox>(again, "ChkTipOfTheDay").Checked);
+				Assert.False((bool)typeof(SplashImg).GetMethod("GetTipOfTheDayStatus", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(SplashImg)), null));
+			}
+			finally
+			{
+				File.Delete(Harness.DataFile("Config.xml"));
+			}
+		}
+	}
+}

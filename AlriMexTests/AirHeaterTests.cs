@@ -9,7 +9,10 @@ namespace AlriMexTests
 	{
 		public static NewProjectFormWG Fill(string units, string flow, string tubeIn, string shellFlow, string shellIn, string shellOut, string title)
 		{
+			// Shown as Choose Type shows it: the units box takes the focus and fills the fouling.
 			NewProjectFormWG form = new NewProjectFormWG();
+			form.Show();
+			Application.DoEvents();
 			form.CbUnits.SelectedItem = units;
 			form.TbTubesideFlow.Text = flow;
 			form.TbTubesideInletTemp.Text = tubeIn;

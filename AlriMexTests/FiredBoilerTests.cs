@@ -11,6 +11,8 @@ namespace AlriMexTests
 		public static NewProjectForm Fill(string fuel, string title)
 		{
 			NewProjectForm form = new NewProjectForm();
+			form.Show();
+			Application.DoEvents();
 			form.CbFuel.SelectedItem = fuel;
 			form.TbTitle.Text = title;
 			return form;

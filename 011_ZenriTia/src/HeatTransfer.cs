@@ -91,7 +91,7 @@ namespace ZenriTia
 
         /// <summary>
         /// Bank of gilled tubes: Re on the equivalent diameter de, gill faces without tips,
-        /// gas density from its normal density.
+        /// gas density from its normal density. No row count comes in: a deep bank.
         /// </summary>
         public void HTCGillTube(double od, double thk, double std, double sld, double kin, double rein, double prin, double ri,
             double kout, double reout, double prout, double ro, double kwall, double pc, double pw, double tgas, double tin,
@@ -100,7 +100,7 @@ namespace ZenriTia
         {
             double ree = gmvOut / 3600 * (de / 1000) / muOut;
             FinnedBank(od, thk, std, sld, kin, rein, prin, ri, ree, prout, ro, kwall, pc, pw, tgas, tin, pitch, cpOut,
-                normalDensOut * 273 / (273 + tgas), 4, densIn, gmvIn, gmvOut, false);
+                normalDensOut * 273 / (273 + tgas), 10, densIn, gmvIn, gmvOut, false);
             Console.WriteLine(type + " gill hi,ho,eta,uo=" + Hi + "-" + Ho + "-" + FinEfficiency + "-" + Uo);
         }
 

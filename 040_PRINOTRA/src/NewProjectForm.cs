@@ -17,7 +17,6 @@ namespace PRINOTRA
 		private InputData Input;
 		private string[,] FuelData;
 		private string DefaultUnits;
-		private string EditorName;
 
 		public ComboBox CbUnits, CbFuel, CbStmCapType, CbBackEnd, CbEconomiserType;
 		public TextBox TbStmCapacity, TbStmPressure, TbStmTemp, TbWaterInletTemp, TbBackEndTemp, TbAmbientTemp,
@@ -367,6 +366,14 @@ namespace PRINOTRA
 
 		public void OpenProject_Clicked(object obj, EventArgs e)
 		{
+			OpenProject(this);
+		}
+
+		/// <summary>
+		/// Opens an air heater project, as the air heater forms do, and hides the calling form.
+		/// </summary>
+		public static void OpenProject(Form Caller)
+		{
 			OpenFileDialog d1 = new OpenFileDialog();
 			d1.InitialDirectory = Application.StartupPath + "\\xml";
 			d1.Filter = "AirHeater Data Files (*.aht)|*.aht";
@@ -374,25 +381,27 @@ namespace PRINOTRA
 			if (d1.ShowDialog() == DialogResult.OK)
 			{
 				new ExistPrjFormWG(d1.FileName);
-				this.Hide();
+				Caller.Hide();
 			}
 		}
 
 		public void ViewDesignReports_Clicked(object obj, EventArgs e)
 		{
+			ViewDesignReports();
+		}
+
+		/// <summary>
+		/// Shows a chosen report with Notepad, then WordPad, then an editor the user picks.
+		/// </summary>
+		public static void ViewDesignReports()
+		{
 			OpenFileDialog d1 = new OpenFileDialog();
 			d1.InitialDirectory = Application.StartupPath + "\\xml";
 			d1.Filter = "Report Files (*.Rep)|*.Rep";
 			d1.RestoreDirectory = true;
-			if (d1.ShowDialog() == DialogResult.OK)
-				ViewReport(d1.FileName);
-		}
-
-		/// <summary>
-		/// Notepad first, then WordPad, then an editor the user picks.
-		/// </summary>
-		public void ViewReport(string FileName)
-		{
+			if (d1.ShowDialog() != DialogResult.OK)
+				return;
+			string FileName = d1.FileName, EditorName = null;
 			try
 			{
 				Process.Start("notepad.exe", FileName);
@@ -406,7 +415,7 @@ namespace PRINOTRA
 				catch (Exception)
 				{
 					MessageBox.Show("Editiors like Notepad,wordpad are not available/not in path . Pl select an editor.", "Editor not found", MessageBoxButtons.OK, MessageBoxIcon.Error);
-					OpenFileDialog d1 = new OpenFileDialog();
+					d1 = new OpenFileDialog();
 					d1.Filter = "programs (*.exe)|*.exe";
 					if (d1.ShowDialog() == DialogResult.OK) EditorName = d1.FileName;
 					try
@@ -440,6 +449,14 @@ namespace PRINOTRA
 
 		public void Help_Clicked(object obj, EventArgs e)
 		{
+			ShowHelp(this);
+		}
+
+		/// <summary>
+		/// The fired boiler's help file in hh.exe, or through Help.ShowHelp.
+		/// </summary>
+		public static void ShowHelp(Form Caller)
+		{
 			string FileName = Application.StartupPath + @"\HelpWTPB.chm";
 			try
 			{
@@ -449,7 +466,7 @@ namespace PRINOTRA
 			{
 				try
 				{
-					Help.ShowHelp(this, FileName, HelpNavigator.TableOfContents);
+					Help.ShowHelp(Caller, FileName, HelpNavigator.TableOfContents);
 				}
 				catch (Exception excep)
 				{

@@ -180,15 +180,7 @@ namespace PRINOTRA
 
 		public void OpenProject_Clicked(object obj, EventArgs e)
 		{
-			OpenFileDialog d1 = new OpenFileDialog();
-			d1.InitialDirectory = Application.StartupPath + "\\xml";
-			d1.Filter = "AirHeater Data Files (*.aht)|*.aht";
-			d1.RestoreDirectory = true;
-			if (d1.ShowDialog() == DialogResult.OK)
-			{
-				new ExistPrjFormWG(d1.FileName);
-				this.Hide();
-			}
+			NewProjectForm.OpenProject(this);
 		}
 
 		/// <summary>
@@ -235,28 +227,7 @@ namespace PRINOTRA
 
 		public void ViewDesignReports_Clicked(object obj, EventArgs e)
 		{
-			OpenFileDialog d1 = new OpenFileDialog();
-			d1.InitialDirectory = Application.StartupPath + "\\xml";
-			d1.Filter = "Report Files (*.Rep)|*.Rep";
-			d1.RestoreDirectory = true;
-			if (d1.ShowDialog() == DialogResult.OK)
-			{
-				try
-				{
-					System.Diagnostics.Process.Start("notepad.exe", d1.FileName);
-				}
-				catch (Exception)
-				{
-					try
-					{
-						System.Diagnostics.Process.Start("wordpad.exe", d1.FileName);
-					}
-					catch (Exception)
-					{
-						MessageBox.Show("Editiors like Notepad,wordpad are not available/not in path.", "Editor not found", MessageBoxButtons.OK, MessageBoxIcon.Error);
-					}
-				}
-			}
+			NewProjectForm.ViewDesignReports();
 		}
 
 		public void AddFuel_Clicked(object obj, EventArgs e)
@@ -266,22 +237,7 @@ namespace PRINOTRA
 
 		public void Help_Clicked(object obj, EventArgs e)
 		{
-			string filename = Application.StartupPath + "\\HelpWTPB.chm";
-			try
-			{
-				System.Diagnostics.Process.Start("hh.exe", filename);
-			}
-			catch (Exception)
-			{
-				try
-				{
-					Help.ShowHelp(this, filename, HelpNavigator.TableOfContents);
-				}
-				catch (Exception help)
-				{
-					MessageBox.Show(help.Message, "HH.exe not found to run help file.", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				}
-			}
+			NewProjectForm.ShowHelp(this);
 		}
 
 		public void TipOfTheDay_Clicked(object obj, EventArgs e)

@@ -4,7 +4,7 @@ using System.Xml;
 namespace PRINOTRA
 {
 	/// <summary>
-	/// Loads a boiler and economiser design file. Fields are public and set only by the
+	/// Loads an air heater design file. Fields are public and set only by the
 	/// constructor. Any value the file leaves out or gives as empty keeps its default of 0 or null.
 	/// </summary>
 	public class ReadOutputDataWG

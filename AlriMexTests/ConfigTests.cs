@@ -23,7 +23,11 @@ namespace AlriMexTests
 				Field<CheckBox>(cfg, "ChkTipOfTheDay").Checked = false;
 				Assert.Contains("Default Units are reset to FPS\nTip of the Day is DISABLED", Assert.Single(Harness.Run(() => cfg.BtSave_Click(null, null))));
 
-				Assert.Equal("FPS", new NewProjectFormWG().CbUnits.Text);
+				NewProjectFormWG form = new NewProjectFormWG();
+				Assert.Equal("FPS", form.CbUnits.Text);
+				Harness.OnDialog = f => { (f as Config)?.BtCancel_Click(null, null); return f is Config; };
+				Harness.Run(() => form.Config_Clicked(null, null));
+				Assert.Equal("FPS", form.CbUnits.Text);
 				Assert.Equal("FPS", new NewProjectForm().CbUnits.Text);
 				Config again = new Config();
 				Assert.True(Field<RadioButton>(again, "RbtFPS").Checked);

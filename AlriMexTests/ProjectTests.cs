@@ -61,9 +61,14 @@ namespace AlriMexTests
 			Assert.Contains("can be only 80000", Assert.Single(Harness.Run(() => new ExistPrjFormWG(file))));
 		}
 
+		private static TextBox Box(Form f, string box)
+		{
+			return (TextBox)f.GetType().GetField(box, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
+		}
+
 		private static void Set(Form f, string box, string text)
 		{
-			((TextBox)f.GetType().GetField(box, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f)).Text = text;
+			Box(f, box).Text = text;
 		}
 
 		[Fact]
@@ -90,6 +95,11 @@ namespace AlriMexTests
 			Assert.DoesNotContain("Kiln Gas", form.CbGasSource.Items.Cast<string>());
 			Assert.DoesNotContain("Kiln Gas", File.ReadAllText(Harness.DataFile("GasData.xml")));
 			Assert.Equal(new StdFuels().StdGasData.GetLength(0), form.CbGasSource.Items.Count);
+			// The boxes follow the first gas, and Add Gas then Cancel keeps it.
+			Assert.Equal(new StdFuels().StdGasData[0, 5], Box(form, "TbN2").Text);
+			Harness.OnDialog = f => { (f as SaveAddGas)?.BtCancel_Click(null, null); return f is SaveAddGas; };
+			Harness.Run(() => form.AddGas_Clicked(null, null));
+			Assert.Equal(new StdFuels().StdGasData[0, 0], form.CbGasSource.Text);
 		}
 	}
 }

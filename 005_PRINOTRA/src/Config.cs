@@ -171,6 +171,7 @@ namespace PRINOTRA
 				RbtFPS.Checked=true;
 			else
 				RbtMKS.Checked=true;
+			UnitsIndex = RbtSI.Checked ? 1 : RbtFPS.Checked ? 2 : 0; // Cancel keeps the saved units.
 			// Only the exact text "DISABLE" turns the tip off. A missing or other value leaves it
 			// on.
 			if(status =="DISABLE")

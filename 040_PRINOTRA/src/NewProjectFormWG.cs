@@ -1376,7 +1376,7 @@ namespace PRINOTRA
 
                     // The chosen gas element is removed from GasData.xml and the file is saved.
                     // The combo is then rebuilt from the reloaded data and reset to the first
-                    // entry.
+                    // entry, whose composition the boxes then show.
                     XmlNodeList nodes = doc.SelectNodes("GASDATA/GAS");
                     // The combo lists the standard gases first; only the file's gases can go.
                     int GasNode = CbGasSource.SelectedIndex - new StdFuels().StdGasData.GetLength(0);
@@ -1415,8 +1415,8 @@ namespace PRINOTRA
                         Console.WriteLine("Fuel len" + GasData.GetLength(0));
                         for (int i = 0; i < GasData.GetLength(0); i++)
                             this.CbGasSource.Items.Add(GasData[i, 0]);
-                        this.CbGasSource.SelectedIndex = 0;
                         this.CbGasSource.SelectedIndexChanged += new System.EventHandler(this.CbGasSource_Selected);
+                        this.CbGasSource.SelectedIndex = 0;
                         panel.Controls.Add(CbGasSource);
 
                     }
@@ -1730,8 +1730,8 @@ namespace PRINOTRA
        {		
 			Config cfg = new Config();
 			cfg.ShowDialog();
-            // After the dialog closes, the units combo follows the index chosen there, which
-            // refreshes the fouling and fin displays.
+            // After the dialog closes, the units combo follows the saved units (after Cancel, the
+            // ones saved before), which refreshes the fouling and fin displays.
             this.CbUnits.SelectedIndex = cfg.UnitsIndex;
 				
        } //end of function Config_Click

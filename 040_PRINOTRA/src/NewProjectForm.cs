@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
-using System.IO;
 using System.Diagnostics;
 using ZenriTia;
 
@@ -16,7 +15,6 @@ namespace PRINOTRA
 	{
 		private InputData Input;
 		private string[,] FuelData;
-		private string DefaultUnits;
 
 		public ComboBox CbUnits, CbFuel, CbStmCapType, CbBackEnd, CbEconomiserType;
 		public TextBox TbStmCapacity, TbStmPressure, TbStmTemp, TbWaterInletTemp, TbBackEndTemp, TbAmbientTemp,
@@ -47,7 +45,7 @@ namespace PRINOTRA
 			new ToolBarNewProjectForm(this);
 
 			int y = 40, dy = 24;
-			CbUnits = AddComboBox("Units", 20, y, new string[] { "MKS", "SI", "FPS" }, DefaultUnitsIndex());
+			CbUnits = AddComboBox("Units", 20, y, new string[] { "MKS", "SI", "FPS" }, NewProjectFormWG.DefaultUnitsIndex());
 			CbFuel = AddComboBox("Fuel", 260, y, new string[0], -1);
 			GetFuelData();
 			y += dy;
@@ -345,23 +343,6 @@ namespace PRINOTRA
 			miHelpmenu.MenuItems.Add(miTipOfTheDay);
 			miHelpmenu.MenuItems.Add("-");
 			miHelpmenu.MenuItems.Add(new MenuItem("A&bout AlriMex", new EventHandler(AboutAlriMex_Clicked), Shortcut.CtrlB));
-		}
-
-		private int DefaultUnitsIndex()
-		{
-			string ConfigFile = Application.StartupPath + "\\Config.xml";
-			if (File.Exists(ConfigFile))
-			{
-				XmlTextReader reader = new XmlTextReader(ConfigFile);
-				reader.XmlResolver = null;
-				while (reader.Read())
-					if (reader.Name == "DEFAULTUNITS")
-						DefaultUnits = reader.ReadElementString();
-				reader.Close();
-			}
-			if (DefaultUnits == "SI") return 1;
-			else if (DefaultUnits == "FPS") return 2;
-			return 0;
 		}
 
 		public void OpenProject_Clicked(object obj, EventArgs e)

@@ -28,7 +28,6 @@ namespace PRINOTRA
 		 	private string[,] GillData;
 		 	private string[,] FinData1;
 		 	private string[,] GillData1;
-		 	private string DefaultUnits;
 		 	private string EditorName;
 		 	private int SelInd;
 		 	private int SelectedFinIndex;
@@ -996,9 +995,9 @@ namespace PRINOTRA
       /// When Config.xml holds several DEFAULTUNITS elements, the last one read wins. A missing
       /// file or an unknown value gives index 0, which is MKS.
       /// </summary>
-      private int DefaultUnitsIndex()
+      internal static int DefaultUnitsIndex()
       {
-      
+              string DefaultUnits = null;
               string ConfigFile = Application.StartupPath + "\\Config.xml";
               
               if (File.Exists(ConfigFile))
@@ -1009,8 +1008,8 @@ namespace PRINOTRA
                      switch (reader.Name)
                      {
                         case "DEFAULTUNITS":
-                              this.DefaultUnits = reader.ReadElementString();
-                              Console.WriteLine("DefaultUnits=" + this.DefaultUnits);
+                              DefaultUnits = reader.ReadElementString();
+                              Console.WriteLine("DefaultUnits=" + DefaultUnits);
                              break;
                      } //end of switch               
                  }

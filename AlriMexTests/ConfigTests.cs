@@ -14,6 +14,14 @@ namespace AlriMexTests
 		}
 
 		[Fact]
+		public void CtrlCInATextBoxOpensNoConfig()
+		{
+			NewProjectFormWG form = AirHeaterTests.Fill("MKS", "80000", "400", "70000", "30", "200", "Keys");
+			Message key = Message.Create(form.TbTitle.Handle, 0x100, (System.IntPtr)(int)(Keys.Control | Keys.C), System.IntPtr.Zero);
+			Assert.Empty(Harness.Run(() => form.TbTitle.PreProcessMessage(ref key)));
+		}
+
+		[Fact]
 		public void SavedUnitsOpenTheNextInputFormsAndTheTipStaysOff()
 		{
 			try

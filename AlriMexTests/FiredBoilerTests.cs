@@ -65,16 +65,41 @@ namespace AlriMexTests
 			Assert.Contains("Third Pass Exit Temp    \t:\t " + Value(output.TabPerformance, "Third Pass Exit Temp").ToString("N2"), report);
 		}
 
+		private static TextBox Box(SaveAddFuel add, string box)
+		{
+			return (TextBox)typeof(SaveAddFuel).GetField(box, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(add);
+		}
+
+		[Fact]
+		public void ABackEndTargetBelowTheEconomisersReachStopsNearItsLimit()
+		{
+			NewProjectForm form = Fill("Light Fuel Oil", "Tight");
+			form.TbBackEndTemp.Text = "108";
+			// With feed water at 105, two counterflow passes and a parallel one cannot bring the
+			// gas below about 115.
+			Assert.InRange(Value(Design(form).TabEcon, "Gas Outlet Temp Actual"), 110, 120);
+		}
+
 		[Fact]
 		public void AnAddedFuelAppearsInTheFuelList()
 		{
+			SaveAddFuel rejected = new SaveAddFuel();
+			Box(rejected, "TbC").Text = "";
+			Assert.Contains("Total Fuel Composition should be 100", Assert.Single(Harness.Run(() => rejected.BtSave_Click(null, null))));
+			Box(rejected, "TbFuelName").Text = "Coal";
+			Box(rejected, "TbC").Text = "100";
+			string fuels = Harness.DataFile("Fuel.xml");
+			File.Move(fuels, fuels + ".away");
+			try { Assert.Contains("Error Loading Fuel.Xml", Assert.Single(Harness.Run(() => rejected.BtSave_Click(null, null)))); }
+			finally { File.Move(fuels + ".away", fuels); }
+
 			NewProjectForm form = Fill("Light Fuel Oil", "Fuels");
 			Harness.OnDialog = f =>
 			{
 				SaveAddFuel add = f as SaveAddFuel;
 				if (add == null) return false;
 				foreach (var box in new[] { "TbFuelName:Heavy Oil", "TbC:85", "TbH:11", "TbS:3", "TbH2O:0.5", "TbAsh:0.5", "TbGCV:10200" })
-					((TextBox)typeof(SaveAddFuel).GetField(box.Split(':')[0], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(add)).Text = box.Split(':')[1];
+					Box(add, box.Split(':')[0]).Text = box.Split(':')[1];
 				add.BtSave_Click(null, null);
 				return true;
 			};

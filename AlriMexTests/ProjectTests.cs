@@ -74,6 +74,9 @@ namespace AlriMexTests
 		[Fact]
 		public void AnAddedGasIsListedAndTheDeleteLinkRemovesIt()
 		{
+			SaveAddGas blank = new SaveAddGas();
+			Set(blank, "TbN2", "");
+			Assert.Contains("Total Gas Composition should be 100", Assert.Single(Harness.Run(() => blank.BtSave_Click(null, null))));
 			NewProjectFormWG form = AirHeaterTests.Fill("MKS", "80000", "400", "70000", "30", "200", "Gases");
 			Harness.OnDialog = f =>
 			{

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -38,6 +39,8 @@ namespace AlriMexTests
 			NewProjectFormWG form = AirHeaterTests.Fill("MKS", "80000", "400", "70000", "30", "200", "Sum");
 			Set(form, "TbN2", "50");
 			Assert.Contains("Total gas composition should be 100", Assert.Single(Harness.Run(() => form.BtAutoDesign_Click(null, null))));
+			Set(form, "TbN2", "");
+			Assert.Contains("Total gas composition should be 100", Assert.Single(Harness.Run(() => form.BtAutoDesign_Click(null, null))));
 		}
 
 		[Fact]
@@ -64,6 +67,27 @@ namespace AlriMexTests
 			Assert.Equal(0.001, dci.TubesideFouling, 5);
 		}
 
+		[Fact]
+		public void GillsFollowAFinLaterInTheListFromTheirFirstRow()
+		{
+			string fins = Harness.DataFile("FinData.xml");
+			File.WriteAllText(fins, "<FINDATA><FIN TYPE=\"SOLID\" HT=\"15\" THK=\"1\" DENS=\"200\" ROOT=\"50.8\" OD=\"50.8\">Fin 15x1-200</FIN></FINDATA>");
+			try
+			{
+				NewProjectFormWG form = AirHeaterTests.Fill("MKS", "80000", "400", "70000", "30", "200", "Gills");
+				form.CbEconomiserType.SelectedItem = "Finned Tube";
+				form.CbSelectFin.SelectedIndex = 1;
+				Assert.Equal("15", form.TbFinHeight.Text);
+				form.CbEconomiserType.SelectedItem = "Gilled Tube";
+				form.CbUnits.SelectedItem = "SI";
+				Assert.Equal(new StdFuels().StdGillData[0, 2], form.TbFinHeight.Text);
+			}
+			finally
+			{
+				File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "FinData.xml"), fins, true);
+			}
+		}
+
 		private static HeatLoad Load(string capType)
 		{
 			InputData input = new InputData { FuelType = "LIQUID", FuelC = 85.5, FuelH = 11.5, FuelS = 1.5, FuelN = 0.5, FuelO = 0.5,
@@ -78,6 +102,8 @@ namespace AlriMexTests
 		public void AnActualCapacityCountsTheFeedWaterWhileFromAndAtCountsLatentHeat()
 		{
 			HeatLoad actual = Load("ACTUAL"), fromAndAt = Load("F&A 100C");
+			// Saturated steam at 11 kg/cm2(a) holds 664 kcal/kg (steam tables).
+			Assert.InRange(actual.HSuperStm, 663, 665);
 			Assert.Equal(5000 * 540, fromAndAt.TotalHeatLoad, 6);
 			Assert.Equal(5000 * (actual.HSuperStm - actual.HSatWater + 1.03 * (actual.HSatWater - actual.HWater)), actual.TotalHeatLoad, 6);
 			Assert.True(actual.TotalHeatLoad > fromAndAt.TotalHeatLoad);

@@ -117,9 +117,10 @@ namespace PRINOTRA
 		}
 		public void SaveConfiguration()
 		{	string StrConfigPath = Application.StartupPath+@"\Config.xml";
-			XmlTextWriter xmlTxtWriteToFile = new XmlTextWriter(StrConfigPath,null);
+			XmlTextWriter xmlTxtWriteToFile = null;
 			try
-			{	xmlTxtWriteToFile.Formatting=Formatting.Indented; // Allow me to add white spaces for formatting properly.
+			{	xmlTxtWriteToFile = new XmlTextWriter(StrConfigPath,null);
+				xmlTxtWriteToFile.Formatting=Formatting.Indented; // Allow me to add white spaces for formatting properly.
 				xmlTxtWriteToFile.WriteStartDocument();
 				xmlTxtWriteToFile.WriteStartElement("CONFIG-PRINOTRA");
 				xmlTxtWriteToFile.WriteElementString("DEFAULTUNITS",StrUnits);
@@ -136,7 +137,8 @@ namespace PRINOTRA
 			{	MessageBox.Show(ex.Message, "Error opening file",MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally
-			{	xmlTxtWriteToFile.Close();
+			{	if(xmlTxtWriteToFile != null)
+					xmlTxtWriteToFile.Close();
 			}
 		}
 		/// <summary>
@@ -150,19 +152,26 @@ namespace PRINOTRA
 			{	XmlTextReader xmlTxtReader = new XmlTextReader(strFileName);
 				// No external resources are resolved while reading the file.
 				xmlTxtReader.XmlResolver = null;
-				while(xmlTxtReader.Read())
-				{	switch(xmlTxtReader.Name)
-					{	case "DEFAULTUNITS":
-							strTemp=xmlTxtReader.ReadElementString();
-							Console.WriteLine("StrUnits="+strTemp);
-							break;
-						case "TIPOFTHEDAY":
-							status=xmlTxtReader.ReadElementString();
-							Console.WriteLine("status="+status);
-							break;
+				try
+				{	while(xmlTxtReader.Read())
+					{	switch(xmlTxtReader.Name)
+						{	case "DEFAULTUNITS":
+								strTemp=xmlTxtReader.ReadElementString();
+								Console.WriteLine("StrUnits="+strTemp);
+								break;
+							case "TIPOFTHEDAY":
+								status=xmlTxtReader.ReadElementString();
+								Console.WriteLine("status="+status);
+								break;
+						}
 					}
 				}
-				xmlTxtReader.Close();
+				catch(XmlException)
+				{	// A malformed file keeps the values read before the fault; Save writes it anew.
+				}
+				finally
+				{	xmlTxtReader.Close();
+				}
 			}
 			// A missing file or any unknown value falls back to MKS.
 			if(strTemp=="SI")

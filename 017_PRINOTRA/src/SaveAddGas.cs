@@ -168,10 +168,15 @@ namespace PRINOTRA {
         }
         public void BtSave_Click(object obj, EventArgs e) {
             // double.Parse throws on an empty box or on a string the key filter lets through, such
-            // as "1:2" or "5.", so the handler ends in an unhandled FormatException before any
-            // check. Parsing follows the current culture, so "," and "." do not mean the same in
-            // every locale.
-            double TotalGasPercent = double.Parse(TbSO2.Text) + double.Parse(TbSO3.Text) + double.Parse(TbO2.Text) + double.Parse(TbN2.Text) + double.Parse(TbH2O.Text) + double.Parse(TbCO.Text) + double.Parse(TbCO2.Text) + double.Parse(TbH2.Text);
+            // as "1:2", and such a box counts as a total of 0, which the check below refuses.
+            // Parsing follows the current culture, so "," and "." do not mean the same in every
+            // locale.
+            double TotalGasPercent;
+            try {
+                TotalGasPercent = double.Parse(TbSO2.Text) + double.Parse(TbSO3.Text) + double.Parse(TbO2.Text) + double.Parse(TbN2.Text) + double.Parse(TbH2O.Text) + double.Parse(TbCO.Text) + double.Parse(TbCO2.Text) + double.Parse(TbH2.Text);
+            } catch (FormatException) {
+                TotalGasPercent = 0;
+            }
             // The 0.1 tolerance allows for rounding in eight summed entries, e.g. 33.33 + 33.33 +
             // 33.34 lands near 100.0 without reaching it exactly in floating point.
             if ((TotalGasPercent < 99.9) || (TotalGasPercent > 100.1)) {
@@ -181,25 +186,24 @@ namespace PRINOTRA {
                 MessageBox.Show("Enter Gas Name and Gas Composition", "Gas Data", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             } else {
-                // The form closes after AddGas even when AddGas showed a load error, so that error
-                // is the last thing the user sees.
-                AddGas();
-                Close();
+                // The form stays open when AddGas showed an error, so the entered gas is not lost.
+                if (AddGas())
+                    Close();
             }
         }
 
         public void BtCancel_Click(object obj, EventArgs e) {
             Close();
         }
-        public void AddGas() {
+        public bool AddGas() {
             XmlDocument doc = new XmlDocument();
             // With no resolver, any external DTD or entity that GasData.xml refers to is not
             // fetched while loading.
             doc.XmlResolver = null;
             string GasDataPath = Application.StartupPath + "\\GasData.xml";
             try {
-                // The file must already exist with a root element. A missing file raises
-                // FileNotFoundException, which this catch does not take.
+                // The file must already exist with a root element. A missing, locked or read-only
+                // file is reported below like a malformed one.
                 doc.Load(GasDataPath);
                 XmlElement newGas = doc.CreateElement("GAS");
                 // The gas name goes into the element text and the percentages go into attributes
@@ -226,8 +230,10 @@ namespace PRINOTRA {
                 // come out as loaded, with the new GAS element last under the root.
                 doc.WriteContentTo(xmlWriter);
                 xmlWriter.Close();
-            } catch (XmlException e) {
+                return true;
+            } catch (Exception e) {
                 System.Windows.Forms.MessageBox.Show(e.Message, "Error Loading GasData.Xml. Check PRINOTRA directory.", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
         //---------------------------------

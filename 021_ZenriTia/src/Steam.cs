@@ -26,6 +26,9 @@ namespace ZenriTia
             // Absolute pressure is set first because SatTemp reads StmPressure, e.g. p = 2 bar
             // gauge gives 3 bara.
             StmPressure = p + 1.0;  // bara
+            // A superheat temperature left by an earlier Properties(p, t) call is cleared, so the
+            // properties below are the saturated ones.
+            StmSuperTemp = 0;
             // Must be set before the output line below, because every saturated and fallback
             // property reads StmSatTemp.
             StmSatTemp = SatTemp;    
@@ -221,16 +224,18 @@ namespace ZenriTia
             {
                 double h1, h2;
                 double dts = 10;
+                double t = StmSuperTemp;
 
                 h1 = SuperEnthalpy;
-                // StmSuperTemp is stepped up by dts and restored afterwards. This forward
+                // StmSuperTemp is stepped up by dts from the temperature h1 was read at (the
+                // saturation temperature while it is 0) and restored afterwards. This forward
                 // difference gives cp over a 10 oC step, e.g. (h2 - h1) / 10.
-                StmSuperTemp = StmSuperTemp + dts;
+                StmSuperTemp = (t == 0 ? StmSatTemp : t) + dts;
                 h2 = SuperEnthalpy;
                 double Spcp = (h2 - h1) / dts;
                 // The restore must stay after h2 is read. Without it every later read would see a
                 // temperature 10 oC higher.
-                StmSuperTemp = StmSuperTemp - dts;
+                StmSuperTemp = t;
                 return Spcp;
             }
         }
@@ -293,7 +298,7 @@ namespace ZenriTia
                 //   CP IN DH = CP * DP
                 Cp1 = Cphc + 3.0 * Cppc / System.Math.Pow(dT, 2)
                           + 3.0 * (Cpvc) / System.Math.Pow(dT - Cpba1, 2)
-                          + 2.0 * Cpvc * Cpba1 * System.Math.Pow(dT - Cpba1, 3);
+                          + 2.0 * Cpvc * Cpba1 / System.Math.Pow(dT - Cpba1, 3);
 
                 // The exponents 8 and 14 come from CpcS and CpccS. Each numerator is scaled by
                 // (exponent + 1).
@@ -427,7 +432,7 @@ namespace ZenriTia
             // The temperatures must be ascending and the two arrays the same length, because
             // interpol walks them in pairs.
             double[] tmprtre = new double[] {0, 20, 40, 60, 80, 100, 120, 140, 160, 180, 200, 220, 240, 260, 280, 300 };
-            double[] cp = new double[]{ 1.006, 1.0, 1.0, 1.0, 1.002, 1.008, 1.015, 1.024, 1.038, 1.055, 1.076, 1.202, 1.136, 1.182, 1.249, 1.370};
+            double[] cp = new double[]{ 1.006, 1.0, 1.0, 1.0, 1.002, 1.008, 1.015, 1.024, 1.038, 1.055, 1.076, 1.102, 1.136, 1.182, 1.249, 1.370};
             // For example, t = 90 lies between 80 (1.002) and 100 (1.008), giving 1.005.
             sp = interpol(tmprtre, cp, t);
             return sp;
@@ -453,8 +458,9 @@ namespace ZenriTia
             do
             {
                 // The first upper bound above a selects the segment. A value at or below x[0] is
-                // projected linearly along the first segment.
-                if (a < x[i])
+                // projected linearly along the first segment, and one above the last point along
+                // the last segment.
+                if (a < x[i] || (a > x[i] && i == x.Length - 1))
                 {
                     b = x[i];
                     c = x[i - 1];

@@ -140,6 +140,8 @@ namespace PRINOTRA
 			this.ClientSize = new Size(340,345);
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.AutoScroll = true;
+			// The form sees each key first, so Escape closes it from any box.
+			this.KeyPreview = true;
 			// The icon file is loaded from the startup folder when the form is built.
 			this.Icon = new Icon(Application.StartupPath + "\\icon1.ico");
 			this.Text = "Add a new Fuel to Database";
@@ -396,11 +398,19 @@ namespace PRINOTRA
 		{
 			double sum;
 			// Only the fields of the selected fuel type are summed. double.Parse throws on an
-			// empty box or on text it cannot read, and the exception is not caught here.
-			if(CbFuelType.Text.ToUpper().Trim() != "GAS")
-				sum = double.Parse(TbC.Text)+ double.Parse(TbH.Text) + double.Parse(TbN.Text) + double.Parse(TbO.Text) + double.Parse(TbS.Text) + double.Parse(TbH2O.Text) + double.Parse(TbAsh.Text);
-			else
-				sum= double.Parse(TbCH4.Text) + double.Parse(TbC2H4.Text) + double.Parse(TbC2H6.Text) + double.Parse(TbC3H6.Text) + double.Parse(TbC3H8.Text) + double.Parse(TbC4H10.Text) + double.Parse(TbC5H12.Text) + double.Parse(TbC6H6.Text) + double.Parse(TbH2.Text) + double.Parse(TbCO.Text) + double.Parse(TbH2S.Text) + double.Parse(TbH2OGas.Text) + double.Parse(TbSO2.Text) + double.Parse(TbCO2.Text) + double.Parse(TbN2.Text) + double.Parse(TbO2.Text);
+			// empty box or on text it cannot read, and such a box counts as a total of 0, which
+			// the check below refuses.
+			try
+			{
+				if(CbFuelType.Text.ToUpper().Trim() != "GAS")
+					sum = double.Parse(TbC.Text)+ double.Parse(TbH.Text) + double.Parse(TbN.Text) + double.Parse(TbO.Text) + double.Parse(TbS.Text) + double.Parse(TbH2O.Text) + double.Parse(TbAsh.Text);
+				else
+					sum= double.Parse(TbCH4.Text) + double.Parse(TbC2H4.Text) + double.Parse(TbC2H6.Text) + double.Parse(TbC3H6.Text) + double.Parse(TbC3H8.Text) + double.Parse(TbC4H10.Text) + double.Parse(TbC5H12.Text) + double.Parse(TbC6H6.Text) + double.Parse(TbH2.Text) + double.Parse(TbCO.Text) + double.Parse(TbH2S.Text) + double.Parse(TbH2OGas.Text) + double.Parse(TbSO2.Text) + double.Parse(TbCO2.Text) + double.Parse(TbN2.Text) + double.Parse(TbO2.Text);
+			}
+			catch(FormatException)
+			{
+				sum = 0;
+			}
 
 			// Accepts totals within 0.1 of 100, so rounding in the entered percentages is
 			// tolerated; e.g. 99.95 passes, 99.85 is rejected.
@@ -408,11 +418,8 @@ namespace PRINOTRA
 				MessageBox.Show("Total Fuel Composition should be 100. Pl. check Fuel data", "Fuel Data", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			else if(TbFuelName.Text.Trim()=="" || TbFuelName.Text.Trim()==0.ToString())
 				MessageBox.Show("Enter Fuel Name and Fuel Type", "Fuel Data", MessageBoxButtons.OK, MessageBoxIcon.Error);
-			else
-			{
-				AddFuel();
+			else if(AddFuel())
 				this.Close();
-			}
 			
 		}
 
@@ -422,7 +429,7 @@ namespace PRINOTRA
 		}
 	
 
-		public void AddFuel()
+		public bool AddFuel()
 		{
 			// The fuel database file is read from the application startup folder.
 			XmlDocument document = new XmlDocument();
@@ -483,10 +490,14 @@ namespace PRINOTRA
 				textWritter.Formatting = Formatting.Indented;
 				document.WriteContentTo(textWritter);
 				textWritter.Close();
+				return true;
 			}
-			catch(XmlException e)
+			// A malformed, missing, locked or read-only file is reported, and the dialog stays
+			// open with the entered fuel.
+			catch(Exception e)
 			{
 				System.Windows.Forms.MessageBox.Show(e.Message, "Error Loading Fuel.Xml. Check PRINOTRA directory.",MessageBoxButtons.OK, MessageBoxIcon.Error);   
+				return false;
 			}
 		}
 

@@ -38,8 +38,8 @@ namespace PRINOTRA {
 Console.WriteLine("lpp="+lpp); 
 Console.WriteLine("den="+printFont.GetHeight(ev.Graphics)); 
 			// The page-full test runs before ReadLine, so no line is read and lost at a page
-			// break. When the page fills, strLine still holds the last drawn line, so HasMorePages
-			// stays true.
+			// break. When the page fills, strLine still holds the last drawn line, and another page
+			// follows only if the file has more text.
 			while (count < lpp && 
 				((strLine=streamToPrint.ReadLine()) != null)) 
 			{ 
@@ -50,7 +50,7 @@ Console.WriteLine("den="+printFont.GetHeight(ev.Graphics));
 					yPos, new StringFormat()); 
 				count++; 
 			} 
-			if(strLine != null){
+			if(strLine != null && streamToPrint.Peek() != -1){
 			ev.HasMorePages=true;
 			}//you can't print everything on one page
 			else {
@@ -58,5 +58,11 @@ Console.WriteLine("den="+printFont.GetHeight(ev.Graphics));
 			}
 			Console.WriteLine(" ev.HasMorePages="+ ev.HasMorePages);
 		} // end of OnPrintPage
+		protected override void OnEndPrint(PrintEventArgs ev)
+		{
+			base.OnEndPrint(ev);
+			// OnBeginPrint makes a new font for each print job.
+			printFont.Dispose();
+		}
     }
 }

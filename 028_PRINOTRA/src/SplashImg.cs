@@ -67,15 +67,25 @@ namespace PRINOTRA {
 			{
 				System.Xml.XmlTextReader r =new System.Xml.XmlTextReader(configFilePath);
 				r.XmlResolver = null;
-				while(r.Read())
-					switch (r.Name)
+				try
 				{
-					case "TIPOFTHEDAY":
-						s2 = r.ReadElementString();
-						System.Console.WriteLine("status=" + s2);
-						break;
+					while(r.Read())
+						switch (r.Name)
+					{
+						case "TIPOFTHEDAY":
+							s2 = r.ReadElementString();
+							System.Console.WriteLine("status=" + s2);
+							break;
+					}
 				}
-				r.Close();
+				catch(System.Xml.XmlException)
+				{
+					// A malformed file keeps what was read before the fault, as Config does.
+				}
+				finally
+				{
+					r.Close();
+				}
 			}
 			if(s2 == "DISABLE")
 				return false;

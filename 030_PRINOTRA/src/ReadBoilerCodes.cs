@@ -9,8 +9,13 @@ namespace PRINOTRA {
             XmlTextReader BoilerCodesXML = new XmlTextReader(InputFile);
             // With no resolver set, external entities referenced in the file are never resolved.
             BoilerCodesXML.XmlResolver = null;
-            while (BoilerCodesXML.Read())
+            try {
+                // The whole file is read through, then closed, also when it is malformed.
+                while (BoilerCodesXML.Read()) {
+                }
+            } finally {
                 BoilerCodesXML.Close();
+            }
         }
     }
 }

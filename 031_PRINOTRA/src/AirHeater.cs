@@ -165,10 +165,9 @@ namespace PRINOTRA
 
 			//number of tubes deep(flow direction), number of tubes wide(cross directio), total no of tubes
 			//duct width
-			nooftubesdeep=(int)Math.Pow(TotalNoOfTubes*0.22,0.5);
+			nooftubesdeep=Math.Max(1,(int)Math.Pow(TotalNoOfTubes*0.22,0.5));
 			// Integer square root of 22% of the tube count, truncated. Example: 1000 tubes gives
-			// sqrt(220)=14.8, so 14 deep and 1000/14=71 wide. Fewer than 5 tubes makes this zero
-			// and the next division throws.
+			// sqrt(220)=14.8, so 14 deep and 1000/14=71 wide. Fewer than 5 tubes stand one deep.
 			nooftubeswide=TotalNoOfTubes/NoOfTubesDeep;
 			// Recomputed because integer division drops the remainder, so the count can fall below
 			// the earlier estimate (1000 becomes 71*14=994).
@@ -344,9 +343,8 @@ namespace PRINOTRA
 		/// </summary>
 		private void GetHeatLoad()
 		{
-			// Trim().ToString() does not uppercase, so only exact "AIR" takes the shellside
-			// branch. Any other text uses the tubeside load.
-			if(Input.ShellsideFluid.Trim().ToString()=="AIR")HeatLoad=Input.ShellsideFlow*ShellsideSpHeat*Math.Abs(Input.ShellsideInletTemp-Input.ShellsideOutletTemp);
+			// Air on the shell side takes the shellside load; any other fluid the tubeside load.
+			if(Input.ShellsideFluid.Trim().ToUpper()=="AIR")HeatLoad=Input.ShellsideFlow*ShellsideSpHeat*Math.Abs(Input.ShellsideInletTemp-Input.ShellsideOutletTemp);
 			else HeatLoad=Input.TubesideFlow*TubesideSpHeat*Math.Abs(Input.TubesideInletTemp-Input.TubesideOutletTemp);
 		}
 
@@ -432,7 +430,7 @@ namespace PRINOTRA
 		/// </summary>
 		public void GetHSAProvidedPerPass()
 		{
-			HSAProvidedPerPass=3.1416*TubeOD*TubeLength*TotalNoOfTubes;
+			HSAProvidedPerPass=3.1416*TubeOD*TubeLength*TotalNoOfTubes/1e6;
 			Console.WriteLine("HSAProvidedPerPass"+HSAProvidedPerPass);
 		}
 
@@ -513,7 +511,7 @@ namespace PRINOTRA
 			// Energy balance: the tubeside temperature rise equals c times the shellside drop.
 			TubesideOutletTempActual=Input.TubesideInletTemp+c*(Input.ShellsideInletTemp-ShellsideOutletTempActual);
 
-			if(Input.ShellsideFluid.Trim().ToString()=="AIR")HeatLoad=Input.ShellsideFlow*ShellsideSpHeat*Math.Abs(Input.ShellsideInletTemp-ShellsideOutletTempActual);
+			if(Input.ShellsideFluid.Trim().ToUpper()=="AIR")HeatLoad=Input.ShellsideFlow*ShellsideSpHeat*Math.Abs(Input.ShellsideInletTemp-ShellsideOutletTempActual);
 			else HeatLoad=Input.TubesideFlow*TubesideSpHeat*Math.Abs(Input.TubesideInletTemp-TubesideOutletTempActual);
 
 			Console.WriteLine("c,Input.ShellsideFlow,ShellsideSpHeat,nput.TubesideFlow,TubesideSpHeat="+c+"-"+Input.ShellsideFlow+"-"+

@@ -68,9 +68,14 @@ namespace PRINOTRA
             else OutWG.LblTubeMassVelocityVal.ForeColor = Color.DarkBlue;
 
             // The duct rules form one else-if chain: only the first failing rule is reported. The
-            // five duct fields turn dark blue only when every rule passes. A field not touched by
-            // the failing rule keeps whatever colour it had before. The allowed width is from
-            // (n-1)*St up to (n-1)*St + 3*St. With 10 tubes wide and St 50, that is 450 to 600.
+            // five duct fields start dark blue, and the failing rule turns its own fields red. The
+            // allowed width is from (n-1)*St up to (n-1)*St + 3*St. With 10 tubes wide and St 50,
+            // that is 450 to 600.
+            OutWG.TbDuctLength.ForeColor = Color.DarkBlue;
+            OutWG.TbDuctWidth.ForeColor = Color.DarkBlue;
+            OutWG.TbSt.ForeColor = Color.DarkBlue;
+            OutWG.TbTubeLength.ForeColor = Color.DarkBlue;
+            OutWG.TbNoWide.ForeColor = Color.DarkBlue;
             if (Econ.DuctWidth > (Econ.NoOfTubesWide - 1) * Econ.St + (3 * Econ.St))
             {
                 Errormsg1 += "\n\n* Duct width is too HIGH and not proportionate to No of tubes wide and Trans. pitch. Pl. cross check Duct Width";
@@ -116,14 +121,6 @@ namespace PRINOTRA
                     + "times the Duct Width. Try reducing Duct Length";
                 OutWG.TbDuctLength.ForeColor = Color.Red;
                 OutWG.TbDuctWidth.ForeColor = Color.Red;
-            }
-            else
-            {
-                OutWG.TbDuctLength.ForeColor = Color.DarkBlue;
-                OutWG.TbDuctWidth.ForeColor = Color.DarkBlue;
-                OutWG.TbSt.ForeColor = Color.DarkBlue;
-                OutWG.TbTubeLength.ForeColor = Color.DarkBlue;
-                OutWG.TbNoWide.ForeColor = Color.DarkBlue;
             }
 
             // Both the shell-side and tube-side losses must lie between 10 and 150, inclusive.

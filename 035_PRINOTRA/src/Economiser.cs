@@ -439,7 +439,7 @@ namespace PRINOTRA
             WaterOutletTemp = WaterOutletEnthalpy / Wat.SpHeat;//Cal-6.29
             System.Console.WriteLine("WaterOutletTemp,HL.SatTemp=" + WaterOutletTemp);
             //if steam params given process saturation conditions at desired pressure
-            if (Input.StmPressure.ToString() != "" || Input.StmPressure != 0)
+            if (Input.StmPressure.ToString() != "" && Input.StmPressure != 0)
             {
                 if (runinitial)
                 {
@@ -527,8 +527,18 @@ namespace PRINOTRA
             heatingsurfaceareaprovided = (hsaperrow * noofrowsdeep);
             System.Console.WriteLine("hsa,nd,wot,woenthalpy=" + HeatingSurfaceArea
                 + "-" + noofrowsdeep + "-" + WaterOutletTemp);
-            // The add-row loop runs at least once, so one row is always added before the first
-            // check. It keeps adding rows until the gas outlet is within 2 °C above the target.
+            // The estimate is rated first. Rows are added while the gas outlet is more than 2 °C
+            // above the target, or else removed, down to one, while it is more than 2 °C below
+            // it. Rows only bring the gas outlet toward the limit of an endless bank, where the
+            // counterflow passes reach an effectiveness of 1 (1/Cmin when water has the smaller
+            // capacity) and the parallel pass 1/(1+Cmin); a target below that limit gives way to
+            // it.
+            double Cmin = (Input.GasFlow * gas.SpHeat) / (Input.WaterFlow * Wat.SpHeat);
+            double GasOutletTempLimit = Input.GasInletTemp - (Input.GasInletTemp - Input.WaterInletTemp) *
+                (NoOfWaterPassesCounter * System.Math.Min(1, 1 / Cmin) + NoOfWaterPassesParallel / (1 + Cmin)) / NoOfWaterPassesTotal;
+            this.HSARedesign();
+            this.Performance();
+            if (this.GasOutletTempActual > (System.Math.Max(Input.GasOutletTemp, GasOutletTempLimit) + 2))
             do
             {
                 this.noofrowsdeep = noofrowsdeep + 1;
@@ -537,9 +547,8 @@ namespace PRINOTRA
                 flag = 1;
                 System.Console.WriteLine("++GasOutletTempActual,Input.GasOutletTemp,noofrowsdeep="
                     + GasOutletTempActual + "-" + Input.GasOutletTemp + "-" + noofrowsdeep);
-            } while (this.GasOutletTempActual > (Input.GasOutletTemp + 2));
-            // Flag is always 1 after the do-while, so this row-removal loop never runs.
-            if (flag != 1)
+            } while (this.GasOutletTempActual > (System.Math.Max(Input.GasOutletTemp, GasOutletTempLimit) + 2));
+            if (flag != 1 && noofrowsdeep > 1 && this.GasOutletTempActual < (Input.GasOutletTemp - 2))
             {
                 do
                 {
@@ -549,7 +558,7 @@ namespace PRINOTRA
                     flag = 2;
                     System.Console.WriteLine("+++GasOutletTempActual,Input.GasOutletTemp,noofrowsdeep="
                         + GasOutletTempActual + "-" + Input.GasOutletTemp + "-" + noofrowsdeep);
-                } while (this.GasOutletTempActual < (Input.GasOutletTemp - 2));
+                } while (noofrowsdeep > 1 && this.GasOutletTempActual < (Input.GasOutletTemp - 2));
             }
         }//end HSACalculated()
 

@@ -320,7 +320,7 @@ namespace PRINOTRA
 			miPrint = new MenuItem("&Print");
 			miFile.MenuItems.Add(miPrint);
 			miFile.MenuItems.Add("-");
-			miViewDesignReports = new MenuItem("&View Design Reports", new EventHandler(ViewDesignReports_Clicked), Shortcut.CtrlV);
+			miViewDesignReports = new MenuItem("&View Design Reports", new EventHandler(ViewDesignReports_Clicked));
 			miFile.MenuItems.Add(miViewDesignReports);
 			miExit = new MenuItem("&Exit", new EventHandler(BtExit_Click), Shortcut.CtrlE);
 			miFile.MenuItems.Add(miExit);
@@ -332,7 +332,7 @@ namespace PRINOTRA
 			miAddFuel = new MenuItem("A&dd Fuel", new EventHandler(AddFuel_Clicked), Shortcut.CtrlD);
 			Tools.MenuItems.Add(miAddFuel);
 			MenuItem Config = mainMenu.MenuItems.Add("&Config");
-			Config.MenuItems.Add(new MenuItem("&Config", new EventHandler(Config_Clicked), Shortcut.CtrlC));
+			Config.MenuItems.Add(new MenuItem("&Config", new EventHandler(Config_Clicked)));
 			MenuItem Run = mainMenu.MenuItems.Add("&Run");
 			Run.MenuItems.Add(new MenuItem("&Run", new EventHandler(BtDesign_Click), Shortcut.CtrlR));
 			MenuItem miHelpmenu = mainMenu.MenuItems.Add("&Help");

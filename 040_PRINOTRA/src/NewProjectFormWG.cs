@@ -718,6 +718,8 @@ namespace PRINOTRA
            catch (XmlException e)
            {
               System.Windows.Forms.MessageBox.Show(e.Message, "Error loading \\Econ\\GASDATA.Xml.", MessageBoxButtons.OK, MessageBoxIcon.Error);
+              // Only the standard gases are listed then.
+              GasData1 = new string[0, 10];
            }
 
            StdFuels stdgases = new StdFuels();
@@ -784,6 +786,7 @@ namespace PRINOTRA
            catch (XmlException e)
            {
                System.Windows.Forms.MessageBox.Show(e.Message, "Error loading FINDATA.Xml.", MessageBoxButtons.OK, MessageBoxIcon.Error);
+               FinData1 = new string[0, 7];
            }
 
            StdFuels stdfins = new StdFuels();
@@ -812,7 +815,7 @@ namespace PRINOTRA
            }
 
            // The combo is replaced rather than cleared, so earlier fin or gill items go with the
-           // old control. SelectedFinIndex is not reset here.
+           // old control, and SelectedFinIndex goes back to the first row.
            RecreateCbSelectFin();
            for (int i = 0; i < FinData.GetLength(0); i++)
                 this.CbSelectFin.Items.Add(FinData[i, 0]);
@@ -847,6 +850,7 @@ namespace PRINOTRA
            catch (XmlException e)
            {
                System.Windows.Forms.MessageBox.Show(e.Message, "Error loading GILLDATA.Xml.", MessageBoxButtons.OK, MessageBoxIcon.Error);
+               GillData1 = new string[0, 7];
            }
 
            StdFuels stdgills = new StdFuels();
@@ -894,6 +898,7 @@ namespace PRINOTRA
             this.CbSelectFin.ForeColor = Color.DarkBlue;
             this.CbSelectFin.SelectedIndexChanged += new System.EventHandler(this.CbSelectFin_Selected);
             this.panel.Controls.Add(this.CbSelectFin);
+            SelectedFinIndex = 0;
         }
         
         public void AddGBLabel(Label LblName, Point LblPoint, Size LblSize, GroupBox Gb, string LblText)
@@ -1003,17 +1008,27 @@ namespace PRINOTRA
               if (File.Exists(ConfigFile))
               {
                  XmlTextReader reader = new XmlTextReader(ConfigFile);
-                 while (reader.Read())
+                 try
                  {
-                     switch (reader.Name)
+                     while (reader.Read())
                      {
-                        case "DEFAULTUNITS":
-                              DefaultUnits = reader.ReadElementString();
-                              Console.WriteLine("DefaultUnits=" + DefaultUnits);
-                             break;
-                     } //end of switch               
+                         switch (reader.Name)
+                         {
+                            case "DEFAULTUNITS":
+                                  DefaultUnits = reader.ReadElementString();
+                                  Console.WriteLine("DefaultUnits=" + DefaultUnits);
+                                 break;
+                         } //end of switch               
+                     }
                  }
-                 reader.Close();
+                 catch (XmlException)
+                 {
+                     // A malformed file keeps what was read before the fault, as Config does.
+                 }
+                 finally
+                 {
+                     reader.Close();
+                 }
               } //if
 
 
@@ -1432,7 +1447,18 @@ namespace PRINOTRA
               Cursor.Current = Cursors.WaitCursor;
               try
               {
-              double SO3 = double.Parse(TbSO2.Text) + double.Parse(TbSO3.Text) + double.Parse(TbO2.Text) + double.Parse(TbN2.Text) + double.Parse(TbH2O.Text) + double.Parse(TbCO.Text) + double.Parse(TbCO2.Text) + double.Parse(TbH2.Text);
+              double SO3;
+              try
+              {
+                  SO3 = double.Parse(TbSO2.Text) + double.Parse(TbSO3.Text) + double.Parse(TbO2.Text) + double.Parse(TbN2.Text) + double.Parse(TbH2O.Text) + double.Parse(TbCO.Text) + double.Parse(TbCO2.Text) + double.Parse(TbH2.Text);
+              }
+              catch (FormatException)
+              {
+                  // A blank or unreadable composition box stops the design even when the gas
+                  // fields are disabled, because Calculate reads the boxes in either case.
+                  System.Windows.Forms.MessageBox.Show("Total gas composition should be 100. Pl. check gas data", "Input Design Form", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                  return;
+              }
               // A blank entry or the exact text "0" counts as missing.
               if (TbTubesideFlow.Text == 0.ToString() || TbTubesideFlow.Text.Trim() == "" || TbShellsideFlow.Text == 0.ToString() || TbShellsideFlow.Text.Trim() == "" || TbTubesideInletTemp.Text == 0.ToString() || TbTubesideInletTemp.Text.Trim() == "" || TbShellsideInletTemp.Text == 0.ToString() || TbShellsideInletTemp.Text.Trim() == "")
               {
@@ -1607,7 +1633,7 @@ namespace PRINOTRA
               System.Windows.Forms.MenuItem miSaveAs = new System.Windows.Forms.MenuItem("Save &As");
               miFile.MenuItems.Add(miSaveAs);
               miFile.MenuItems.Add("-");
-              miViewDesignReports = new System.Windows.Forms.MenuItem("&View Design Reports", new System.EventHandler(ViewDesignReports_Clicked), Shortcut.CtrlV);
+              miViewDesignReports = new System.Windows.Forms.MenuItem("&View Design Reports", new System.EventHandler(ViewDesignReports_Clicked));
               miFile.MenuItems.Add(miViewDesignReports);
               miExit = new System.Windows.Forms.MenuItem("&Exit", new System.EventHandler(BtExit_Click), Shortcut.CtrlE);
               miFile.MenuItems.Add(miExit);
@@ -1621,7 +1647,7 @@ namespace PRINOTRA
               Tools.MenuItems.Add(miAddFuel);
 
               System.Windows.Forms.MenuItem Config = mainMenu.MenuItems.Add("&Config");
-              Config.MenuItems.Add(new System.Windows.Forms.MenuItem("&Config", new System.EventHandler(Config_Clicked), Shortcut.CtrlC));
+              Config.MenuItems.Add(new System.Windows.Forms.MenuItem("&Config", new System.EventHandler(Config_Clicked)));
 
               System.Windows.Forms.MenuItem Run = mainMenu.MenuItems.Add("&Run");
               Run.MenuItems.Add(new System.Windows.Forms.MenuItem("&Run", new System.EventHandler(BtAutoDesign_Click), Shortcut.CtrlR));
@@ -1820,6 +1846,7 @@ namespace PRINOTRA
               Pen p = new Pen(Color.DarkBlue, 1.0F);
               p.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
               g.DrawLine(p, 0, 5, 500, 5);
+              p.Dispose();
 
               base.OnPaint(e);
 
@@ -1857,7 +1884,7 @@ namespace PRINOTRA
             this.sb.Panels.AddRange(new System.Windows.Forms.StatusBarPanel[] { this.sbpMenuHelp, sbpDate, sbpTime });
 
             // A one-second timer keeps the date and time panels current.
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer(components);
             timer.Tick += new EventHandler(TimerOnClick);
             timer.Interval = 1000;
             timer.Start();

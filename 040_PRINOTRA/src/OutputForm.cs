@@ -158,9 +158,9 @@ namespace PRINOTRA
 			miPrint = new MenuItem("&Print", new EventHandler(Print_Clicked), Shortcut.CtrlP);
 			miFile.MenuItems.Add(miPrint);
 			miFile.MenuItems.Add("-");
-			miViewDesignReports = new MenuItem("&View Design Reports", new EventHandler(ViewDesignReports_Clicked), Shortcut.CtrlV);
+			miViewDesignReports = new MenuItem("&View Design Reports", new EventHandler(ViewDesignReports_Clicked));
 			miFile.MenuItems.Add(miViewDesignReports);
-			miExit = new MenuItem("E&xit", new EventHandler(Exit_Clicked), Shortcut.CtrlX);
+			miExit = new MenuItem("E&xit", new EventHandler(Exit_Clicked));
 			miFile.MenuItems.Add(miExit);
 			MenuItem add = mainMenu.MenuItems.Add("&Add Fuel");
 			miAddFuel = new MenuItem("A&dd Fuel", new EventHandler(AddFuel_Clicked), Shortcut.CtrlD);

@@ -1270,12 +1270,12 @@ namespace PRINOTRA
 			miFile.MenuItems.Add("-");
 			miSave=new MenuItem("&Save",new EventHandler(this.Save_Clicked),Shortcut.CtrlS);
 			miFile.MenuItems.Add(miSave);
-			MenuItem miSaveAs=new MenuItem("Save &As",new EventHandler(this.SaveAs_Clicked),Shortcut.CtrlA);
+			MenuItem miSaveAs=new MenuItem("Save &As",new EventHandler(this.SaveAs_Clicked));
 			miFile.MenuItems.Add(miSaveAs);
 			miFile.MenuItems.Add("-");
-			miViewDesignReports=new MenuItem("&View Design Reports",new EventHandler(this.ViewDesignReports_Clicked),Shortcut.CtrlV);
+			miViewDesignReports=new MenuItem("&View Design Reports",new EventHandler(this.ViewDesignReports_Clicked));
 			miFile.MenuItems.Add(miViewDesignReports);
-			miExit=new MenuItem("E&xit",new EventHandler(this.BtExit_Click),Shortcut.CtrlX);
+			miExit=new MenuItem("E&xit",new EventHandler(this.BtExit_Click));
 			miFile.MenuItems.Add(miExit);
 			MenuItem add=mainMenu.MenuItems.Add("&Add Gas");
 			miAddFuel=new MenuItem("A&dd Gas",new EventHandler(this.AddGas_Clicked),Shortcut.CtrlD);
@@ -1283,7 +1283,7 @@ namespace PRINOTRA
 
 
 			MenuItem miViewReport = mainMenu.MenuItems.Add("&Print");
-			miViewReport.MenuItems.Add(new MenuItem("View &Current Report",new EventHandler(this.ViewReport_Clicked),Shortcut.CtrlC));
+			miViewReport.MenuItems.Add(new MenuItem("View &Current Report",new EventHandler(this.ViewReport_Clicked)));
 			miViewReport.MenuItems.Add("-");
 			miPrint=new MenuItem("&Print",new EventHandler(this.Print_Clicked),Shortcut.CtrlP);
 			miViewReport.MenuItems.Add(miPrint);
@@ -1334,6 +1334,7 @@ namespace PRINOTRA
 		public void Save_Clicked(Object obj , EventArgs e)
 		{
 			string SaveFileName,RepFileName,xmlFileName;
+			Input.Title = TbTitle.Text;
 
 			if (OpenProjectFileName.Trim() != "")
 			{
@@ -1403,6 +1404,7 @@ namespace PRINOTRA
 
 			System.Console.WriteLine("inside save as");
 			string SaveFileName,RepFileName,xmlFileName;
+			Input.Title = TbTitle.Text;
 			SaveFileDialog fd=new SaveFileDialog();
 			fd.InitialDirectory = Application.StartupPath + "\\xml";
 			fd.AddExtension=true;
@@ -1532,6 +1534,8 @@ namespace PRINOTRA
 				System.Console.WriteLine("finally");
 				if (streamToPrint != null)
 					streamToPrint.Close();
+				if (printFont != null)
+					printFont.Dispose();
 			}
 		}
 
@@ -1556,9 +1560,9 @@ namespace PRINOTRA
 					new StringFormat());
 				count++;
 			}
-			// A non-null line means the loop stopped because the page was full. In that case the
-			// line just read has not been drawn and is lost before the next page starts.
-			if(line != null)
+			// A non-null line means the loop stopped because the page was full. That line is
+			// drawn; another page follows only if the file has more text.
+			if(line != null && streamToPrint.Peek() != -1)
 				ev.HasMorePages = true;
 			else
 				ev.HasMorePages = false; 
@@ -1710,6 +1714,7 @@ namespace PRINOTRA
 			pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
 
 			g.DrawLine(pen,0,5,750,5);
+			pen.Dispose();
 			base.OnPaint(e);
 
 		}
@@ -1755,7 +1760,7 @@ namespace PRINOTRA
 
 			//Timer to show the current date time
 
-			Timer t1=new Timer();
+			Timer t1=new Timer(components);
 			t1.Tick+=new EventHandler(TimerOnClick);
 			t1.Interval=1000;
 			t1.Start();

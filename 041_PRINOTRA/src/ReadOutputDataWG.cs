@@ -7,7 +7,7 @@ namespace PRINOTRA
 		public ReadOutputDataWG(string InputFile)
 		{
 			Console.WriteLine("***************** Read op data *******************");
-			System.Xml.XmlTextReader reader = new XmlTextReader (InputFile);
+			using System.Xml.XmlTextReader reader = new XmlTextReader (InputFile);
 			// A null resolver stops the reader from loading external entities or DTDs named in the
 			// file.
 			reader.XmlResolver = null;
@@ -19,13 +19,13 @@ namespace PRINOTRA
 						switch (reader.Name)
 						{
 							case "TITLE":
-								// ReadElementString moves the reader past the end tag, so the next
-								// Read skips the node that follows it.
-								Title = reader.ReadElementString();
+								// ReadString stops on the end tag, so the next Read moves to the
+								// node that follows it.
+								Title = reader.ReadString();
 								Console.WriteLine("Title=" + Title);
 								break;
                             case "UNITS":
-								Units = reader.ReadElementString();
+								Units = reader.ReadString();
 								Console.WriteLine("UNITS=" + Units);
 								break;
 							case "BOILERRATING":
@@ -56,7 +56,7 @@ namespace PRINOTRA
 								Console.WriteLine("rad=" + RadiationLoss);
 								break;
 							case "GASSOURCE":
-								GasSource = reader.ReadElementString();
+								GasSource = reader.ReadString();
 								Console.WriteLine("GasSource=" + GasSource);
 								break;
 							case "COMPOSITION":
@@ -112,7 +112,7 @@ namespace PRINOTRA
 							break;
 						}
 			}
-			// If parsing throws, this line is never reached and the file stays open.
+			// If parsing throws, the using declaration closes the file instead.
 			reader.Close();
 		}
 

@@ -89,7 +89,7 @@ namespace PRINOTRA
 		    Console.WriteLine("***************** Read op data *******************");
 		    // The file is read forward once, node by node, in document order. A keyword that
 		    // appears twice overwrites the earlier values.
-		    XmlTextReader datafile = new XmlTextReader(InputFile);
+		    using XmlTextReader datafile = new XmlTextReader(InputFile);
 		    // With no resolver, external DTDs and entities referenced by the file are not fetched.
 		    datafile.XmlResolver = null;
 		    while(datafile.Read())
@@ -100,14 +100,14 @@ namespace PRINOTRA
 				// case and the node is skipped.
 				switch((int?)KeywordIndex[n])
 				{
-				    // ReadElementString takes the element's text and moves the reader past its end
-				    // tag.
+				    // ReadString takes the element's text and stops on its end tag, so the next Read
+				    // moves to the element that follows, with or without whitespace between them.
 				    case 0:	// Title
-						Title = datafile.ReadElementString();
+						Title = datafile.ReadString();
 						Console.WriteLine("Title=" + Title);
 						break;
 				    case 1:	// Units
-						Units = datafile.ReadElementString();
+						Units = datafile.ReadString();
 						Console.WriteLine("UNITS=" + Units);
 						break;
 				    case 2:	// Operating parameters.
@@ -147,7 +147,7 @@ namespace PRINOTRA
 						Console.WriteLine("shell side=" + ShellsideFluid + "-" + ShellsideFlow);
 						break;
 				    case 5:
-						GasSource = datafile.ReadElementString();
+						GasSource = datafile.ReadString();
 						Console.WriteLine("GasSource=" + GasSource);
 						break;
 				    case 6:	// Gas composition
@@ -221,7 +221,7 @@ namespace PRINOTRA
 						break;
 			    }
 		    }
-		    // Closes the file. An exception thrown while parsing skips this call.
+		    // Closes the file. If parsing throws, the using declaration closes it instead.
 		    datafile.Close();
 		}
 	}

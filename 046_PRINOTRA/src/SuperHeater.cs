@@ -407,10 +407,10 @@ namespace PRINOTRA
             }
             else if (Input.EconomiserType.Trim().ToUpper() == "FINNED TUBE")
             {
-                // Finned tubes deduct a blocked length of TubeLength + Sl per tube. Fins are
-                // counted on both sides by the factor of 2, with fins per mm times thickness times
-                // height.
-                FreeGasArea = DuctWidth * DuctLength - (TubeOD * (TubeLength + Sl) * NoOfTubesWide) - 2 * (Input.FinDensity / 1000) * Input.FinThk * Input.FinHeight * TubeLength * NoOfTubesWide;
+                // Finned tubes deduct a blocked length of TubeLength per tube, the duct length here.
+                // Fins are counted on both sides by the factor of 2, with fins per mm times
+                // thickness times height.
+                FreeGasArea = DuctWidth * DuctLength - (TubeOD * TubeLength * NoOfTubesWide) - 2 * (Input.FinDensity / 1000) * Input.FinThk * Input.FinHeight * TubeLength * NoOfTubesWide;
             }
             else
             {

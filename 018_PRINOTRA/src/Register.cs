@@ -234,6 +234,8 @@ namespace PRINOTRA
 			Brush aBrush = Brushes.DarkBlue;
 			Font drawFont = new Font("Times New Roman", 14, FontStyle.Regular);
 			g.DrawString("AlriMex", drawFont, aBrush, new Point(100,25));
+			blackPen.Dispose();
+			drawFont.Dispose();
 			// The base call comes after the custom drawing, so any Paint handlers draw on top of
 			// the lines and title.
 			base.OnPaint (e);

@@ -536,9 +536,10 @@ namespace PRINOTRA
             double Cmin = (Input.GasFlow * gas.SpHeat) / (Input.WaterFlow * Wat.SpHeat);
             double GasOutletTempLimit = Input.GasInletTemp - (Input.GasInletTemp - Input.WaterInletTemp) *
                 (NoOfWaterPassesCounter * System.Math.Min(1, 1 / Cmin) + NoOfWaterPassesParallel / (1 + Cmin)) / NoOfWaterPassesTotal;
+            double GasOutletTempStop = System.Math.Max(Input.GasOutletTemp, GasOutletTempLimit) + 2;
             this.HSARedesign();
             this.Performance();
-            if (this.GasOutletTempActual > (System.Math.Max(Input.GasOutletTemp, GasOutletTempLimit) + 2))
+            if (this.GasOutletTempActual > GasOutletTempStop)
             do
             {
                 this.noofrowsdeep = noofrowsdeep + 1;
@@ -547,7 +548,7 @@ namespace PRINOTRA
                 flag = 1;
                 System.Console.WriteLine("++GasOutletTempActual,Input.GasOutletTemp,noofrowsdeep="
                     + GasOutletTempActual + "-" + Input.GasOutletTemp + "-" + noofrowsdeep);
-            } while (this.GasOutletTempActual > (System.Math.Max(Input.GasOutletTemp, GasOutletTempLimit) + 2));
+            } while (this.GasOutletTempActual > GasOutletTempStop);
             if (flag != 1 && noofrowsdeep > 1 && this.GasOutletTempActual < (Input.GasOutletTemp - 2))
             {
                 do

@@ -99,11 +99,11 @@ namespace ZenriTia
             // Fuel heat per unit is GCV plus fuel sensible heat; if both are zero, this gives
             // infinity or NaN rather than an exception.
             fuelconsumption = GrossHeatInput / (Comb.GCV + Input.FuelSensibleHeat);
-            double gasflow1 = TotalHeatLoad / Comb.EfficiencyBurnt * 100/(Comb.GCV + Input.FuelSensibleHeat);
+            double fuelburnt = TotalHeatLoad / Comb.EfficiencyBurnt * 100/(Comb.GCV + Input.FuelSensibleHeat);
             Console.WriteLine("\ttotalheatload,Input.StmCapacity,HSuperStm,HSatWater,HSatWater,HWater=" + totalheatload + "-" + Input.StmCapacity + "-" + HSuperStm + "-" + HSatWater + "-" + HSatWater + "-" + HWater);
             Console.WriteLine("SteamFlow,grossheatinput,netheatinput,EfficiencyGCV,EfficiencyNCV=" + SteamFlow + "-" + grossheatinput + "-" + netheatinput + "-" + Comb.EfficiencyGCV + "-" + Comb.EfficiencyNCV);
             Console.WriteLine("Comb.EfficiencyBurnt=" + Comb.EfficiencyBurnt);
-            gasflow = gasflow1 * Comb.UnitWetGas;
+            gasflow = fuelburnt * Comb.UnitWetGas;
             // FGR is taken from the gas flow before recirculated gas is added, and airflow uses
             // that same figure, so these two lines must stay ahead of the one that adds FGR to
             // gasflow.

@@ -10,7 +10,7 @@ namespace ZenriTia
   {
     string[] TipsArray;
     Button BtClose;
-    Label LblLicense;
+    Label LblTip;
     private IContainer components;
 
     public TipOfTheDay()
@@ -22,15 +22,15 @@ namespace ZenriTia
       Icon = new Icon(Application.StartupPath + @"\icon1.ico");
 
       BtClose = new Button();
-      LblLicense = new Label();
+      LblTip = new Label();
 
-      LblLicense.Size = new Size(350, 70);
-      LblLicense.Location = new Point(25,10);
-      LblLicense.BackColor = Color.FromArgb(255, 255, 255);
-      // Must run after LblLicense is created, since GetTip writes the tip into its Text.
+      LblTip.Size = new Size(350, 70);
+      LblTip.Location = new Point(25,10);
+      LblTip.BackColor = Color.FromArgb(255, 255, 255);
+      // Must run after LblTip is created, since GetTip writes the tip into its Text.
       GetTip();
 
-      Controls.Add(LblLicense);
+      Controls.Add(LblTip);
       AddButton(BtClose, new Point(160, 90), new Size(50, 30), "Close");
       BtClose.Click += new EventHandler(BtClose_Click);
     }
@@ -83,7 +83,7 @@ namespace ZenriTia
         Random r = new Random();
         // With 5 child nodes, rInt is between 0 and 4.
         int rInt = r.Next(count);
-        LblLicense.Text = TipsArray[rInt];
+        LblTip.Text = TipsArray[rInt];
       }
       catch (XmlException e)
       {

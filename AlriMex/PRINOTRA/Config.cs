@@ -146,7 +146,7 @@ namespace PRINOTRA
 		/// apply when the file is absent.
 		/// </summary>
 		private void GetConfigDetails()
-		{	string strTemp="MKS";string status="ENABLE";
+		{	string units="MKS";string status="ENABLE";
 			string strFileName = Application.StartupPath+@"\Config.xml";
 			if(System.IO.File.Exists(strFileName))
 			{	XmlTextReader xmlTxtReader = new XmlTextReader(strFileName);
@@ -156,8 +156,8 @@ namespace PRINOTRA
 				{	while(xmlTxtReader.Read())
 					{	switch(xmlTxtReader.Name)
 						{	case "DEFAULTUNITS":
-								strTemp=xmlTxtReader.ReadElementString();
-								Console.WriteLine("StrUnits="+strTemp);
+								units=xmlTxtReader.ReadElementString();
+								Console.WriteLine("StrUnits="+units);
 								break;
 							case "TIPOFTHEDAY":
 								status=xmlTxtReader.ReadElementString();
@@ -174,9 +174,9 @@ namespace PRINOTRA
 				}
 			}
 			// A missing file or any unknown value falls back to MKS.
-			if(strTemp=="SI")
+			if(units=="SI")
 				RbtSI.Checked=true;
-			else if(strTemp=="FPS")
+			else if(units=="FPS")
 				RbtFPS.Checked=true;
 			else
 				RbtMKS.Checked=true;

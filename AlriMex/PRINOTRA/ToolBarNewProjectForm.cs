@@ -28,23 +28,21 @@ using System.Reflection;
        public ToolBarNewProjectForm(NewProjectForm npf) 
 		{
 		System.Console.WriteLine("*********  tb op ***************");
-		NewProjectForm new1 = npf;
-		Run(new1);	
+		Run(npf);	
 		
 		}
 
 		public ToolBarNewProjectForm(NewProjectFormWG npfwg) 
 		{
 		System.Console.WriteLine("*********  tb op ***************");
-		NewProjectFormWG new1 = npfwg;
-		Run(new1);	
+		Run(npfwg);	
 		}
 
 		/// <summary>
 		/// Builds the toolbar for a NewProjectForm. The NewProjectFormWG overload repeats the same
 		/// steps, so any change to buttons, order or image indexes must be made in both.
 		/// </summary>
-		public void Run(NewProjectForm new1)
+		public void Run(NewProjectForm form)
 		{
 		ResourceManager resources = 
 			new ResourceManager("Icons", System.Reflection.Assembly.GetExecutingAssembly());
@@ -63,7 +61,7 @@ using System.Reflection;
 		tbar = new ToolBar();
 		// Making the form the parent adds the toolbar to the form's controls, so it is shown and
 		// disposed with that form.
-		tbar.Parent = new1;
+		tbar.Parent = form;
 
 		tbar.ImageList = imageList;
 		tbar.ShowToolTips = true;
@@ -77,7 +75,7 @@ using System.Reflection;
 		tbbNew = new ToolBarButton(); 
 		tbbNew.ImageIndex = 0;
 		tbbNew.ToolTipText = "New Project";
-		tbbNew.Tag = new1.miNewProject;
+		tbbNew.Tag = form.miNewProject;
 		tbar.Buttons.Add(tbbNew);
 		// Disabled buttons raise no ButtonClick, so New Project cannot be run from the toolbar
 		// until it is enabled elsewhere.
@@ -86,21 +84,21 @@ using System.Reflection;
 		tbbOpen = new ToolBarButton(); 
 		tbbOpen.ImageIndex = 1;
 		tbbOpen.ToolTipText = "Open Project";
-		tbbOpen.Tag = new1.miOpenProject;
+		tbbOpen.Tag = form.miOpenProject;
 		tbar.Buttons.Add(tbbOpen);
 	
 
 		tbbSave = new ToolBarButton();; 
 		tbbSave.ImageIndex = 2;
 		tbbSave.ToolTipText = "Save";
-		tbbSave.Tag = new1.miSave;
+		tbbSave.Tag = form.miSave;
 		tbar.Buttons.Add(tbbSave);
 		tbbSave.Enabled = false;
 
 		tbbPrint = new ToolBarButton();
 		tbbPrint.ImageIndex = 3;
 		tbbPrint.ToolTipText = "Print";
-		tbbPrint.Tag = new1.miPrint;
+		tbbPrint.Tag = form.miPrint;
 		tbar.Buttons.Add(tbbPrint);
 		tbbPrint.Enabled = false;
 
@@ -112,33 +110,33 @@ using System.Reflection;
 		tbbView = new ToolBarButton();
 		tbbView.ImageIndex = 4;
 		tbbView.ToolTipText = "View Design Reports";
-		tbbView.Tag = new1.miViewDesignReports;
+		tbbView.Tag = form.miViewDesignReports;
 		tbar.Buttons.Add(tbbView);
 		
 
 		tbbAdd = new ToolBarButton();
 		tbbAdd.ImageIndex = 5;
 		tbbAdd.ToolTipText = "Add Fuel";
-		tbbAdd.Tag = new1.miAddFuel;
+		tbbAdd.Tag = form.miAddFuel;
 		tbar.Buttons.Add(tbbAdd);
 
 		tbbTip = new ToolBarButton(); 
 		tbbTip.ImageIndex = 6;
 		tbbTip.ToolTipText = "Tip of the Day";
-		tbbTip.Tag = new1.miTipOfTheDay;
+		tbbTip.Tag = form.miTipOfTheDay;
 		tbar.Buttons.Add(tbbTip);
 
 		tbbHelp = new ToolBarButton();
 		tbbHelp.ImageIndex = 7;
 		tbbHelp.ToolTipText = "Help";
-		tbbHelp.Tag = new1.miHelp;
+		tbbHelp.Tag = form.miHelp;
 		tbar.Buttons.Add(tbbHelp);
 		
 
 		tbbExit = new ToolBarButton();
 		tbbExit.ImageIndex = 8;
 		tbbExit.ToolTipText = "Exit";
-		tbbExit.Tag = new1.miExit;
+		tbbExit.Tag = form.miExit;
 		tbar.Buttons.Add(tbbExit);
 		
 		tbbSeparator1 = new ToolBarButton();
@@ -146,8 +144,8 @@ using System.Reflection;
 		tbbSeparator1.Style = ToolBarButtonStyle.Separator;
 		tbar.Buttons.Add(tbbSeparator1);
 
-		Console.WriteLine("new1.menu1="+new1.miNewProject);
-		Console.WriteLine("new1.menu1="+new1.miOpenProject);
+		Console.WriteLine("form.menu1="+form.miNewProject);
+		Console.WriteLine("form.menu1="+form.miOpenProject);
 
 		}
 		
@@ -169,7 +167,7 @@ using System.Reflection;
 		/// Same layout as the NewProjectForm overload, and it must be kept in step with it. Each
 		/// call replaces the public button fields with fresh instances.
 		/// </summary>
-		public void Run(NewProjectFormWG new1)
+		public void Run(NewProjectFormWG form)
 		{
 		ResourceManager resources = 
 			new ResourceManager("Icons", System.Reflection.Assembly.GetExecutingAssembly());
@@ -180,7 +178,7 @@ using System.Reflection;
 		imageList.TransparentColor = Color.White;
 
 		tbar = new ToolBar();
-		tbar.Parent = new1;
+		tbar.Parent = form;
 
 		tbar.ImageList = imageList;
 		tbar.ShowToolTips = true;
@@ -193,28 +191,28 @@ using System.Reflection;
 		tbbNew = new ToolBarButton(); 
 		tbbNew.ImageIndex = 0;
 		tbbNew.ToolTipText = "New Project";
-		tbbNew.Tag = new1.miNewProject;
+		tbbNew.Tag = form.miNewProject;
 		tbar.Buttons.Add(tbbNew);
 		tbbNew.Enabled = false;
 
 		tbbOpen = new ToolBarButton(); 
 		tbbOpen.ImageIndex = 1;
 		tbbOpen.ToolTipText = "Open Project";
-		tbbOpen.Tag = new1.miOpenProject;
+		tbbOpen.Tag = form.miOpenProject;
 		tbar.Buttons.Add(tbbOpen);
 		
 
 		tbbSave = new ToolBarButton();; 
 		tbbSave.ImageIndex = 2;
 		tbbSave.ToolTipText = "Save";
-		tbbSave.Tag = new1.miSave;
+		tbbSave.Tag = form.miSave;
 		tbar.Buttons.Add(tbbSave);
 		tbbSave.Enabled = false;
 
 		tbbPrint = new ToolBarButton();
 		tbbPrint.ImageIndex = 3;
 		tbbPrint.ToolTipText = "Print";
-		tbbPrint.Tag = new1.miPrint;
+		tbbPrint.Tag = form.miPrint;
 		tbar.Buttons.Add(tbbPrint);
 		tbbPrint.Enabled = false;
 
@@ -226,33 +224,33 @@ using System.Reflection;
 		tbbView = new ToolBarButton();
 		tbbView.ImageIndex = 4;
 		tbbView.ToolTipText = "View Design Reports";
-		tbbView.Tag = new1.miViewDesignReports;
+		tbbView.Tag = form.miViewDesignReports;
 		tbar.Buttons.Add(tbbView);
 		
 
 		tbbAdd = new ToolBarButton();
 		tbbAdd.ImageIndex = 5;
 		tbbAdd.ToolTipText = "Add Fuel";
-		tbbAdd.Tag = new1.miAddFuel;
+		tbbAdd.Tag = form.miAddFuel;
 		tbar.Buttons.Add(tbbAdd);
 
 		tbbTip = new ToolBarButton(); 
 		tbbTip.ImageIndex = 6;
 		tbbTip.ToolTipText = "Tip of the Day";
-		tbbTip.Tag = new1.miTipOfTheDay;
+		tbbTip.Tag = form.miTipOfTheDay;
 		tbar.Buttons.Add(tbbTip);
 
 		tbbHelp = new ToolBarButton();
 		tbbHelp.ImageIndex = 7;
 		tbbHelp.ToolTipText = "Help";
-		tbbHelp.Tag = new1.miHelp;
+		tbbHelp.Tag = form.miHelp;
 		tbar.Buttons.Add(tbbHelp);
 		
 
 		tbbExit = new ToolBarButton();
 		tbbExit.ImageIndex = 8;
 		tbbExit.ToolTipText = "Exit";
-		tbbExit.Tag = new1.miExit;
+		tbbExit.Tag = form.miExit;
 		tbar.Buttons.Add(tbbExit);
 		
 		tbbSeparator1 = new ToolBarButton();
@@ -260,8 +258,8 @@ using System.Reflection;
 		tbbSeparator1.Style = ToolBarButtonStyle.Separator;
 		tbar.Buttons.Add(tbbSeparator1);
 
-		Console.WriteLine("new1.menu1="+new1.miNewProject);
-		Console.WriteLine("new1.menu1="+new1.miOpenProject);
+		Console.WriteLine("form.menu1="+form.miNewProject);
+		Console.WriteLine("form.menu1="+form.miOpenProject);
 		}
 
 	}

@@ -21,20 +21,16 @@ namespace PRINOTRA {
  		/// </summary>
  		public ToolBarOutputForm (OutputForm opf) {
 			System.Console.WriteLine("*********  tb op ***************");
-			OutputForm out1 = opf;
-			Run(out1);
+			Run(opf);
  		}
 
 		public ToolBarOutputForm (OutputFormWG opfwg) {
 			System.Console.WriteLine("*********  tb op ***************");
-			OutputFormWG out1 = opfwg;
-			Run(out1);
+			Run(opfwg);
  		}
 
-		public void Run (OutputForm out1) {
-			Assembly assem;
-			assem = Assembly.GetExecutingAssembly();
-			ResourceManager rm = new ResourceManager("Icons", assem);
+		public void Run (OutputForm form) {
+			ResourceManager rm = new ResourceManager("Icons", Assembly.GetExecutingAssembly());
 			Bitmap bmp = new Bitmap((Image)rm.GetObject("BM"));
 			ImageList iml = new ImageList();
 			// AddStrip cuts the bitmap into square images as wide as it is tall, so the strip's
@@ -47,7 +43,7 @@ namespace PRINOTRA {
 			tbar = new ToolBar();
 			// Setting Parent adds the toolbar to the form's controls, which docks it at the top by
 			// default.
-			tbar.Parent = out1;
+			tbar.Parent = form;
 			tbar.ImageList = iml;
 			tbar.ShowToolTips = true;
 			tbar.Appearance = ToolBarAppearance.Flat;
@@ -60,26 +56,26 @@ namespace PRINOTRA {
 			tbbNew.ToolTipText = "New Project";
 			// The cast ties the button to a MenuItem; the form field must hold a MenuItem or the
 			// assignment throws when the toolbar is built.
-			tbbNew.Tag = (System.Windows.Forms.MenuItem)out1.miNewProject;
+			tbbNew.Tag = (System.Windows.Forms.MenuItem)form.miNewProject;
 
 			tbar.Buttons.Add(tbbNew);
 
 			tbbOpen       = new ToolBarButton();
 			tbbOpen.ImageIndex = 1;
 			tbbOpen.ToolTipText = "Open Project";
-			tbbOpen.Tag = (System.Windows.Forms.MenuItem)out1.miOpenProject ; 
+			tbbOpen.Tag = (System.Windows.Forms.MenuItem)form.miOpenProject ; 
 			tbar.Buttons.Add(tbbOpen);
 
 			tbbSave       = new ToolBarButton();
 			tbbSave.ImageIndex = 2;
 			tbbSave.ToolTipText = "Save";
-			tbbSave.Tag = (System.Windows.Forms.MenuItem)out1.miSave; 
+			tbbSave.Tag = (System.Windows.Forms.MenuItem)form.miSave; 
 			tbar.Buttons.Add(tbbSave);
 
 			tbbPrint       = new ToolBarButton();
 			tbbPrint.ImageIndex = 3;
 			tbbPrint.ToolTipText = "Print";
-			tbbPrint.Tag = (System.Windows.Forms.MenuItem)out1.miPrint; 
+			tbbPrint.Tag = (System.Windows.Forms.MenuItem)form.miPrint; 
 			tbar.Buttons.Add(tbbPrint);
 
 			tbbSeparator =  new ToolBarButton();   
@@ -91,31 +87,31 @@ namespace PRINOTRA {
 			tbbView       = new ToolBarButton();
 			tbbView.ImageIndex = 4;
 			tbbView.ToolTipText = "View Design Reports";
-			tbbView.Tag = (System.Windows.Forms.MenuItem)out1.miViewDesignReports; 
+			tbbView.Tag = (System.Windows.Forms.MenuItem)form.miViewDesignReports; 
 			tbar.Buttons.Add(tbbView);
 
 			tbbAdd        = new ToolBarButton();
 			tbbAdd.ImageIndex = 5;
 			tbbAdd.ToolTipText="Add Fuel";
-			tbbAdd.Tag = (System.Windows.Forms.MenuItem)out1.miAddFuel; 
+			tbbAdd.Tag = (System.Windows.Forms.MenuItem)form.miAddFuel; 
 			tbar.Buttons.Add(tbbAdd);
 
 			tbbTip        = new ToolBarButton();
 			tbbTip.ImageIndex = 6;
 			tbbTip.ToolTipText = "Tip of the Day";
-			tbbTip.Tag = (System.Windows.Forms.MenuItem)out1.miTipOfTheDay; 
+			tbbTip.Tag = (System.Windows.Forms.MenuItem)form.miTipOfTheDay; 
 			tbar.Buttons.Add(tbbTip);
 
 			tbbHelp       = new ToolBarButton();
 			tbbHelp.ImageIndex = 7;
 			tbbHelp.ToolTipText = "Help";
-			tbbHelp.Tag = (System.Windows.Forms.MenuItem)out1.miHelp; 
+			tbbHelp.Tag = (System.Windows.Forms.MenuItem)form.miHelp; 
 			tbar.Buttons.Add(tbbHelp);
 
 			tbbExit       = new ToolBarButton();
 			tbbExit.ImageIndex = 8;
 			tbbExit.ToolTipText = "Exit";
-			tbbExit.Tag = (System.Windows.Forms.MenuItem)out1.miExit; 
+			tbbExit.Tag = (System.Windows.Forms.MenuItem)form.miExit; 
 			tbar.Buttons.Add(tbbExit);
 
 			tbbSeparator1 =  new ToolBarButton();   
@@ -124,8 +120,8 @@ namespace PRINOTRA {
 			tbbSeparator1.Style = ToolBarButtonStyle.Separator ;
 			tbar.Buttons.Add(tbbSeparator1); 
 
-			Console.WriteLine("out1.menu1=" + out1.miNewProject);
-			Console.WriteLine("out1.menu1=" + out1.miOpenProject);
+			Console.WriteLine("form.menu1=" + form.miNewProject);
+			Console.WriteLine("form.menu1=" + form.miOpenProject);
 
  		}
 
@@ -151,10 +147,8 @@ namespace PRINOTRA {
 		/// Mirrors Run for OutputForm, so both windows must keep the same image order and menu
 		/// fields; a change to one copy has to be made to the other.
 		/// </summary>
-		public void Run (OutputFormWG out1) {
-			Assembly assem;
-			assem = Assembly.GetExecutingAssembly();
-			ResourceManager rm = new ResourceManager("Icons", assem);
+		public void Run (OutputFormWG form) {
+			ResourceManager rm = new ResourceManager("Icons", Assembly.GetExecutingAssembly());
 			Bitmap bmp = new Bitmap((Image)rm.GetObject("BM"));
  
 			ImageList iml = new ImageList();
@@ -163,7 +157,7 @@ namespace PRINOTRA {
 
 			iml.TransparentColor = Color.White;
 			tbar = new ToolBar();
-			tbar.Parent = out1;
+			tbar.Parent = form;
 			tbar.ImageList = iml;
 			tbar.ShowToolTips = true;
 			tbar.Appearance = ToolBarAppearance.Flat;
@@ -172,25 +166,25 @@ namespace PRINOTRA {
 			tbbNew       = new ToolBarButton();
 			tbbNew.ImageIndex = 0;
 			tbbNew.ToolTipText = "New Project";
-			tbbNew.Tag = (System.Windows.Forms.MenuItem)out1.miNewProject;
+			tbbNew.Tag = (System.Windows.Forms.MenuItem)form.miNewProject;
 			tbar.Buttons.Add(tbbNew);
 
 			tbbOpen       = new ToolBarButton();
 			tbbOpen.ImageIndex = 1;
 			tbbOpen.ToolTipText = "Open Project";
-			tbbOpen.Tag = (System.Windows.Forms.MenuItem)out1.miOpenProject ; 
+			tbbOpen.Tag = (System.Windows.Forms.MenuItem)form.miOpenProject ; 
 			tbar.Buttons.Add(tbbOpen);
 
 			tbbSave       = new ToolBarButton();
 			tbbSave.ImageIndex = 2;
 			tbbSave.ToolTipText = "Save";
-			tbbSave.Tag = (System.Windows.Forms.MenuItem)out1.miSave; 
+			tbbSave.Tag = (System.Windows.Forms.MenuItem)form.miSave; 
 			tbar.Buttons.Add(tbbSave);
 
 			tbbPrint       = new ToolBarButton();
 			tbbPrint.ImageIndex = 3;
 			tbbPrint.ToolTipText = "Print";
-			tbbPrint.Tag = (System.Windows.Forms.MenuItem)out1.miPrint; 
+			tbbPrint.Tag = (System.Windows.Forms.MenuItem)form.miPrint; 
 			tbar.Buttons.Add(tbbPrint);
 
 			tbbSeparator =  new ToolBarButton();   
@@ -201,31 +195,31 @@ namespace PRINOTRA {
 			tbbView       = new ToolBarButton();
 			tbbView.ImageIndex = 4;
 			tbbView.ToolTipText = "View Design Reports";
-			tbbView.Tag = (System.Windows.Forms.MenuItem)out1.miViewDesignReports; 
+			tbbView.Tag = (System.Windows.Forms.MenuItem)form.miViewDesignReports; 
 			tbar.Buttons.Add(tbbView);
 
 			tbbAdd        = new ToolBarButton();
 			tbbAdd.ImageIndex = 5;
 			tbbAdd.ToolTipText="Add Fuel";
-			tbbAdd.Tag = (System.Windows.Forms.MenuItem)out1.miAddFuel; 
+			tbbAdd.Tag = (System.Windows.Forms.MenuItem)form.miAddFuel; 
 			tbar.Buttons.Add(tbbAdd);
 
 			tbbTip        = new ToolBarButton();
 			tbbTip.ImageIndex = 6;
 			tbbTip.ToolTipText = "Tip of the Day";
-			tbbTip.Tag = (System.Windows.Forms.MenuItem)out1.miTipOfTheDay; 
+			tbbTip.Tag = (System.Windows.Forms.MenuItem)form.miTipOfTheDay; 
 			tbar.Buttons.Add(tbbTip);
 
 			tbbHelp       = new ToolBarButton();
 			tbbHelp.ImageIndex = 7;
 			tbbHelp.ToolTipText = "Help";
-			tbbHelp.Tag = (System.Windows.Forms.MenuItem)out1.miHelp; 
+			tbbHelp.Tag = (System.Windows.Forms.MenuItem)form.miHelp; 
 			tbar.Buttons.Add(tbbHelp);
 
 			tbbExit       = new ToolBarButton();
 			tbbExit.ImageIndex = 8;
 			tbbExit.ToolTipText = "Exit";
-			tbbExit.Tag = (System.Windows.Forms.MenuItem)out1.miExit; 
+			tbbExit.Tag = (System.Windows.Forms.MenuItem)form.miExit; 
 			tbar.Buttons.Add(tbbExit);
 
 			tbbSeparator1 =  new ToolBarButton();   
@@ -234,8 +228,8 @@ namespace PRINOTRA {
 			tbbSeparator1.Style = ToolBarButtonStyle.Separator ;
 			tbar.Buttons.Add(tbbSeparator1); 
 
-			Console.WriteLine("out1.menu1=" + out1.miNewProject);
-			Console.WriteLine("out1.menu1=" + out1.miOpenProject);
+			Console.WriteLine("form.menu1=" + form.miNewProject);
+			Console.WriteLine("form.menu1=" + form.miOpenProject);
 
 		}
 	}

@@ -68,16 +68,16 @@ namespace ZenriTia
                 double d = -570404.6;
                 double e = 677286.5;
                 double f = -326486.2;
-                double x, enth, H;
+                double x, y, H;
                 double t = StmSatTemp;
 
                 // Temperature goes to kelvin and is scaled by 1/1000, so the polynomial runs in
                 // thousands of kelvin.
                 x = (t + 273.15);
-                enth = x / 1000.0;
+                y = x / 1000.0;
                 // The fifth-order polynomial is in nested (Horner) form, so the coefficients apply
                 // from f (highest power) down to a (constant).
-                H = ((((f * enth + e) * enth + d) * enth + c) * enth + b) * enth + a;
+                H = ((((f * y + e) * y + d) * y + c) * y + b) * y + a;
                 // Dividing by 4.1868 converts kJ to kcal, so the result is per kcal rather than
                 // per kJ.
                 H /= 4.1868;
@@ -131,15 +131,15 @@ namespace ZenriTia
                 double b = 82.86568;
                 double c = 10.28003;
                 double d = -11.48776;
-                double ln;
+                double y;
                 double P;
                 double x;
                 double t = StmSatTemp;
                 x = (t + 273.15);
-                ln = x / 1000.0;
+                y = x / 1000.0;
                 // This works in the same thousands-of-kelvin variable. The last term takes the log
                 // of the plain kelvin value.
-                P = a / ln + b + c * ln + d * Math.Log(1000.0 * ln);
+                P = a / y + b + c * y + d * Math.Log(1000.0 * y);
                 P = Math.Exp(P) * 20 / 1.9614;
                 return P;
             }
@@ -159,17 +159,17 @@ namespace ZenriTia
                 double d= -10.0000;
                 double r = 0.46151;
                 double den;
-                double x, lny, pwr;
+                double x, y, pwr;
                 double p = StmPressure;
                 double t = StmSatTemp;
                 x = (t + 273.15);
                 p = p * 1.9614 / 20;
-                lny = x / 1000.0;
+                y = x / 1000.0;
                 // pwr uses StmPressure in bara, not the scaled p. At 50 bara pwr is 0, so den
                 // starts from a alone.
                 pwr = (50 - StmPressure) / 10.0;
                 den = a + b * pwr + c * Math.Pow(pwr, 2) + d * Math.Pow(pwr, 8);
-                den = den * (r * lny / p);
+                den = den * (r * y / p);
                 return 1.0 / den;
             }
         }
@@ -431,10 +431,10 @@ namespace ZenriTia
             double sp;
             // The temperatures must be ascending and the two arrays the same length, because
             // interpol walks them in pairs.
-            double[] tmprtre = new double[] {0, 20, 40, 60, 80, 100, 120, 140, 160, 180, 200, 220, 240, 260, 280, 300 };
+            double[] temperature = new double[] {0, 20, 40, 60, 80, 100, 120, 140, 160, 180, 200, 220, 240, 260, 280, 300 };
             double[] cp = new double[]{ 1.006, 1.0, 1.0, 1.0, 1.002, 1.008, 1.015, 1.024, 1.038, 1.055, 1.076, 1.102, 1.136, 1.182, 1.249, 1.370};
             // For example, t = 90 lies between 80 (1.002) and 100 (1.008), giving 1.005.
-            sp = interpol(tmprtre, cp, t);
+            sp = interpol(temperature, cp, t);
             return sp;
         }
 

@@ -149,12 +149,12 @@ namespace PRINOTRA
             ZenriTia.HeatTransfer HeatTrans = new ZenriTia.HeatTransfer(Input);
             Comb = new Combustion(Input);
             Comb.RunWG();
-            ZenriTia.Gas Gase = new ZenriTia.Gas(Comb);
+            ZenriTia.Gas gas = new ZenriTia.Gas(Comb);
 
             // The normal density from Gas is stored on Input before AirHeater is built from that
             // same Input.
-            Input.GasNormalDensity = Gase.NormalDensity;
-            Econ = new AirHeater(Input, Gase, HeatTrans, Stm, Wat, Comb);
+            Input.GasNormalDensity = gas.NormalDensity;
+            Econ = new AirHeater(Input, gas, HeatTrans, Stm, Wat, Comb);
 
             // The saved tube, pass and duct geometry is applied after construction. Run below then
             // designs with the stored layout.

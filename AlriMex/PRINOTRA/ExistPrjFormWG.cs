@@ -140,8 +140,8 @@ namespace PRINOTRA
                 Input.WGH2ByWt = OutputData.GasH2;
 
             }
-            Input.InsideFoulingWG = OutputData.InnerRadius;
-            Input.OutsideFoulingWG = OutputData.OuterRadius;
+            Input.InsideFoulingWG = OutputData.InsideFouling;
+            Input.OutsideFoulingWG = OutputData.OutsideFouling;
             Input.RadiationLoss = OutputData.RadiationLoss;
 
             Stm = new ZenriTia.Steam();

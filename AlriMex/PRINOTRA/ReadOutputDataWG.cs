@@ -55,8 +55,8 @@ namespace PRINOTRA
 		public double GasCO;
 		public double GasCO2;
 		public double GasH2;
-		public double InnerRadius;
-		public double OuterRadius;
+		public double InsideFouling;
+		public double OutsideFouling;
 		public double RadiationLoss;
 		public double TubeOD;
 		public double TubeLength;
@@ -94,11 +94,9 @@ namespace PRINOTRA
 		    datafile.XmlResolver = null;
 		    while(datafile.Read())
 		    {
-				// Elements
-				string n = datafile.Name;
 				// An unknown name gives null from the Hashtable, so the nullable cast matches no
 				// case and the node is skipped.
-				switch((int?)KeywordIndex[n])
+				switch((int?)KeywordIndex[datafile.Name])
 				{
 				    // ReadString takes the element's text and stops on its end tag, so the next Read
 				    // moves to the element that follows, with or without whitespace between them.
@@ -152,7 +150,7 @@ namespace PRINOTRA
 						break;
 				    case 6:	// Gas composition
 						// Needs at least eleven attributes, in this order: type, SO2, SO3, O2, N2,
-						// H2O, CO, CO2, H2, inner radius, outer radius.
+						// H2O, CO, CO2, H2, inside fouling, outside fouling.
 						if(datafile.HasAttributes == true) {
 							if(datafile[0] != "") GasCompositionType = datafile[0];
 							if(datafile[1] != "") GasSO2 = double.Parse(datafile[1]);
@@ -163,8 +161,8 @@ namespace PRINOTRA
 							if(datafile[6] != "") GasCO = double.Parse(datafile[6]);
 							if(datafile[7] != "") GasCO2 = double.Parse(datafile[7]);
 							if(datafile[8] != "") GasH2 = double.Parse(datafile[8]);
-							if(datafile[9] != "") InnerRadius = double.Parse(datafile[9]);
-							if(datafile[10] != "") OuterRadius = double.Parse(datafile[10]);
+							if(datafile[9] != "") InsideFouling = double.Parse(datafile[9]);
+							if(datafile[10] != "") OutsideFouling = double.Parse(datafile[10]);
 						}
 						Console.WriteLine("FuelComposition=" + GasSO2 + GasSO3 + GasO2 + GasN2 + GasH2O);
 						break;

@@ -16,7 +16,7 @@ namespace PRINOTRA
         ZenriTia.Combustion Comb;
         ZenriTia.Steam Stm;
         ZenriTia.Water Wat;
-        AirHeater Econ;
+        AirHeater Aht;
         ReadOutputDataWG OutputData;
         OutputFormWG Out1;
         int GasDen;
@@ -65,11 +65,11 @@ namespace PRINOTRA
                 }
             }
 
-            // This must come first, because it creates Input, Econ, Comb, Stm and Wat, which the
+            // This must come first, because it creates Input, Aht, Comb, Stm and Wat, which the
             // results form takes.
             Initialize();
 
-            Out1 = new OutputFormWG(Input, Econ, Comb, Stm, Wat);
+            Out1 = new OutputFormWG(Input, Aht, Comb, Stm, Wat);
             Out1.OpenProjectFileName = SelectedFile;
             Console.WriteLine("filename =" + Out1.OpenProjectFileName);
 
@@ -154,23 +154,23 @@ namespace PRINOTRA
             // The normal density from Gas is stored on Input before AirHeater is built from that
             // same Input.
             Input.GasNormalDensity = gas.NormalDensity;
-            Econ = new AirHeater(Input, gas, HeatTrans, Stm, Wat, Comb);
+            Aht = new AirHeater(Input, gas, HeatTrans, Stm, Wat, Comb);
 
             // The saved tube, pass and duct geometry is applied after construction. Run below then
             // designs with the stored layout.
-            Econ.TubeOD = OutputData.TubeOD;
-            Econ.TubeLength = OutputData.TubeLength;
-            Econ.TubeThk = OutputData.TubeThk;
-            Econ.St = OutputData.TransversePitch;
-            Econ.Sl = OutputData.LongitudinalPitch;
-            Econ.ShellsidePasses = OutputData.GasPasses;
-            Econ.NoOfTubesWide = OutputData.Wide;
-            Econ.NoOfTubesDeep = OutputData.Deep;
-            Econ.PitchType = OutputData.PitchType;
-            Econ.DuctWidth = OutputData.DuctWidth;
-            Econ.DuctLength = OutputData.DuctLength;
+            Aht.TubeOD = OutputData.TubeOD;
+            Aht.TubeLength = OutputData.TubeLength;
+            Aht.TubeThk = OutputData.TubeThk;
+            Aht.St = OutputData.TransversePitch;
+            Aht.Sl = OutputData.LongitudinalPitch;
+            Aht.ShellsidePasses = OutputData.GasPasses;
+            Aht.NoOfTubesWide = OutputData.Wide;
+            Aht.NoOfTubesDeep = OutputData.Deep;
+            Aht.PitchType = OutputData.PitchType;
+            Aht.DuctWidth = OutputData.DuctWidth;
+            Aht.DuctLength = OutputData.DuctLength;
 
-            Econ.Run();
+            Aht.Run();
 
 
         }

@@ -1028,8 +1028,8 @@ namespace PRINOTRA
 				// The limit warnings are checked against the freshly run Aht. A warning does not
 				// undo the redesign; it is only shown.
 				CheckLimitingValues clv = new CheckLimitingValues(this,Aht);
-				if(clv.Errormsg1!="")
-					MessageBox.Show(clv.Errormsg1,"Warnings!",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				if(clv.ErrorMessage!="")
+					MessageBox.Show(clv.ErrorMessage,"Warnings!",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 
 			}
 			else

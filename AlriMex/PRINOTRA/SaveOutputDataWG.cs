@@ -14,7 +14,7 @@ namespace PRINOTRA
 			/// The constructor writes the whole file; on failure it shows a dialog instead of
 			/// throwing, so the caller cannot tell whether the save succeeded.
 			/// </summary>
-			public SaveOutputDataWG(string InputFile, InputData Input, AirHeater Econ)
+			public SaveOutputDataWG(string InputFile, InputData Input, AirHeater Aht)
 			{
 				Console.WriteLine("***************** Save op data *******************"); 
 
@@ -120,17 +120,17 @@ namespace PRINOTRA
 					
 
 				myXmlTextWriter.WriteStartElement("ECONOMISER");
-				myXmlTextWriter.WriteAttributeString("PITCHTYPE",Econ.PitchType.ToString().ToUpper());
-				myXmlTextWriter.WriteAttributeString("TUBEOD",Econ.TubeOD.ToString());
-				myXmlTextWriter.WriteAttributeString("TUBETHK",Econ.TubeThk.ToString());
-				myXmlTextWriter.WriteAttributeString("TUBELENGTH",Econ.TubeLength.ToString());
-				myXmlTextWriter.WriteAttributeString("ST",Econ.St.ToString());
-				myXmlTextWriter.WriteAttributeString("SL",Econ.Sl.ToString());
-				myXmlTextWriter.WriteAttributeString("WIDE",Econ.NoOfTubesWide.ToString());
-				myXmlTextWriter.WriteAttributeString("DEEP",Econ.NoOfTubesDeep.ToString());
-				myXmlTextWriter.WriteAttributeString("SHELLPASSES",Econ.ShellsidePasses.ToString());
-				myXmlTextWriter.WriteAttributeString("DUCTWIDTH",Econ.DuctWidth.ToString());
-				myXmlTextWriter.WriteAttributeString("DUCTLENGTH",Econ.DuctLength.ToString());
+				myXmlTextWriter.WriteAttributeString("PITCHTYPE",Aht.PitchType.ToString().ToUpper());
+				myXmlTextWriter.WriteAttributeString("TUBEOD",Aht.TubeOD.ToString());
+				myXmlTextWriter.WriteAttributeString("TUBETHK",Aht.TubeThk.ToString());
+				myXmlTextWriter.WriteAttributeString("TUBELENGTH",Aht.TubeLength.ToString());
+				myXmlTextWriter.WriteAttributeString("ST",Aht.St.ToString());
+				myXmlTextWriter.WriteAttributeString("SL",Aht.Sl.ToString());
+				myXmlTextWriter.WriteAttributeString("WIDE",Aht.NoOfTubesWide.ToString());
+				myXmlTextWriter.WriteAttributeString("DEEP",Aht.NoOfTubesDeep.ToString());
+				myXmlTextWriter.WriteAttributeString("SHELLPASSES",Aht.ShellsidePasses.ToString());
+				myXmlTextWriter.WriteAttributeString("DUCTWIDTH",Aht.DuctWidth.ToString());
+				myXmlTextWriter.WriteAttributeString("DUCTLENGTH",Aht.DuctLength.ToString());
 				myXmlTextWriter.WriteEndElement();
 				Console.WriteLine(84);
 					

@@ -10,8 +10,8 @@ namespace PRINOTRA
 	{
 		private InputData Input;
 		private Combustion Comb;
-		private AirHeater Econ;
-		private Economiser Eco;
+		private AirHeater Aht;
+		private Economiser Econ;
 		private HeatLoad HL;
 		private Furnace Furn;
 		private SecondPass Sec;
@@ -109,12 +109,12 @@ namespace PRINOTRA
 		public DataConversionOutput(
 			InputData Input, 
 			Combustion Comb, 
-			AirHeater Econ,
+			AirHeater Aht,
 			Steam Stm)
 		{
 			this.Input=Input;
 			this.Comb=Comb;
-			this.Econ=Econ;
+			this.Aht=Aht;
 			this.Stm=Stm;
 
 			// The constructor converts immediately, so the public fields are filled as soon as the
@@ -127,7 +127,7 @@ namespace PRINOTRA
 		/// The fired boiler: the chain's results and its economiser, converted by Run.
 		/// </summary>
 		public DataConversionOutput(InputData Input, Combustion Comb, HeatLoad HL, Furnace Furn,
-			SecondPass Sec, ThirdPass Third, Economiser Eco)
+			SecondPass Sec, ThirdPass Third, Economiser Econ)
 		{
 			this.Input=Input;
 			this.Comb=Comb;
@@ -135,7 +135,7 @@ namespace PRINOTRA
 			this.Furn=Furn;
 			this.Sec=Sec;
 			this.Third=Third;
-			this.Eco=Eco;
+			this.Econ=Econ;
 			Run();
 		}
 
@@ -202,26 +202,26 @@ namespace PRINOTRA
 			InputGasFlow = Input.GasFlow * mass;
 			InputGasInletTemp = Temperature(Input.GasInletTemp);
 			InputGasOutletTemp = Temperature(Input.GasOutletTemp);
-			EconGasOutletTempActual = Temperature(Eco.GasOutletTempActual);
-			EconWaterOutletTempActual = Temperature(Eco.WaterOutletTempActual);
-			EconTubeOD = Eco.TubeOD * small;
-			EconTubeThk = Eco.TubeThk * small;
-			EconSt = Eco.St * small;
-			EconSl = Eco.Sl * small;
-			EconTubeLength = Eco.TubeLength * large;
-			EconDuctWidth = Eco.DuctWidth * large;
-			EconDuctLength = Eco.DuctLength * large;
-			EconNoOfTubesWide = Eco.NoOfTubesWide;
-			EconNoOfRowsDeep = Eco.NoOfRowsDeep;
-			EconNoOfWaterPassesCounter = Eco.NoOfWaterPassesCounter;
-			EconNoOfWaterPassesParallel = Eco.NoOfWaterPassesParallel;
-			EconPressureDrop = Eco.PressureDrop * press;
-			EconDraftLoss = Eco.DraftLoss * draft;
-			EconHeatLoad = Eco.HeatLoad * heat;
-			EconHSARedesigned = Eco.HSARedesigned * area;
-			EconGasMassVelocityActual = Eco.GasMassVelocityActual * velocity;
-			EconIsSteaming = Eco.IsSteaming;
-			EconPitchType = Eco.PitchType;
+			EconGasOutletTempActual = Temperature(Econ.GasOutletTempActual);
+			EconWaterOutletTempActual = Temperature(Econ.WaterOutletTempActual);
+			EconTubeOD = Econ.TubeOD * small;
+			EconTubeThk = Econ.TubeThk * small;
+			EconSt = Econ.St * small;
+			EconSl = Econ.Sl * small;
+			EconTubeLength = Econ.TubeLength * large;
+			EconDuctWidth = Econ.DuctWidth * large;
+			EconDuctLength = Econ.DuctLength * large;
+			EconNoOfTubesWide = Econ.NoOfTubesWide;
+			EconNoOfRowsDeep = Econ.NoOfRowsDeep;
+			EconNoOfWaterPassesCounter = Econ.NoOfWaterPassesCounter;
+			EconNoOfWaterPassesParallel = Econ.NoOfWaterPassesParallel;
+			EconPressureDrop = Econ.PressureDrop * press;
+			EconDraftLoss = Econ.DraftLoss * draft;
+			EconHeatLoad = Econ.HeatLoad * heat;
+			EconHSARedesigned = Econ.HSARedesigned * area;
+			EconGasMassVelocityActual = Econ.GasMassVelocityActual * velocity;
+			EconIsSteaming = Econ.IsSteaming;
+			EconPitchType = Econ.PitchType;
 		}
 
 		private double Temperature(double t)
@@ -265,37 +265,37 @@ namespace PRINOTRA
 
 			InputGasInletTemp=Input.GasInletTemp;
 			InputGasOutletTemp=Input.GasOutletTemp;
-			EconShellsideOutletTempActual=Econ.ShellsideOutletTempActual;
+			EconShellsideOutletTempActual=Aht.ShellsideOutletTempActual;
 
 			InputTubesideFlow=Input.TubesideFlow;
 			InputTubesideInletTemp=Input.TubesideInletTemp;			
-			EconTubesideOutletTempActual=Econ.TubesideOutletTempActual;
+			EconTubesideOutletTempActual=Aht.TubesideOutletTempActual;
 
-			EconTubeOD=Econ.TubeOD;
-			EconTubeThk=Econ.TubeThk;
+			EconTubeOD=Aht.TubeOD;
+			EconTubeThk=Aht.TubeThk;
 
-			EconSt=Econ.St;
-			EconSl=Econ.Sl;
+			EconSt=Aht.St;
+			EconSl=Aht.Sl;
 
-			EconTubeLength=Econ.TubeLength;
-			EconNoOfTubesWide=Econ.NoOfTubesWide;
+			EconTubeLength=Aht.TubeLength;
+			EconNoOfTubesWide=Aht.NoOfTubesWide;
 
-			EconNoOfTubesDeep=Econ.NoOfTubesDeep;
-			EconDuctWidth=Econ.DuctWidth;
+			EconNoOfTubesDeep=Aht.NoOfTubesDeep;
+			EconDuctWidth=Aht.DuctWidth;
 
-			EconDuctLength=Econ.DuctLength;
-			EconPressureDrop=Econ.PressureDrop;
+			EconDuctLength=Aht.DuctLength;
+			EconPressureDrop=Aht.PressureDrop;
 
-			EconDraftLoss=Econ.DraftLoss;
-			EconHeatLoad=Econ.HeatLoad;
+			EconDraftLoss=Aht.DraftLoss;
+			EconHeatLoad=Aht.HeatLoad;
 
-			EconHSARedesigned=Econ.HSARedesigned;
-			EconShellMassVelocityActual=Econ.ShellMassVelocityActual;
+			EconHSARedesigned=Aht.HSARedesigned;
+			EconShellMassVelocityActual=Aht.ShellMassVelocityActual;
 
-			EconPitchType=Econ.PitchType;
-			EconTubeMassVelocityActual=Econ.TubeMassVelocityActual;
+			EconPitchType=Aht.PitchType;
+			EconTubeMassVelocityActual=Aht.TubeMassVelocityActual;
 
-			EconShellsidePasses=Econ.ShellsidePasses;
+			EconShellsidePasses=Aht.ShellsidePasses;
 			InputRadiationLoss=Input.RadiationLoss;
 
 			InputShellsideFlow=Input.ShellsideFlow;
@@ -352,38 +352,38 @@ namespace PRINOTRA
 
 			InputGasInletTemp=Input.GasInletTemp;
 			InputGasOutletTemp=Input.GasOutletTemp;
-			EconShellsideOutletTempActual=Econ.ShellsideOutletTempActual;
+			EconShellsideOutletTempActual=Aht.ShellsideOutletTempActual;
 
 			InputTubesideFlow=Input.TubesideFlow;
 			InputTubesideInletTemp=Input.TubesideInletTemp;			
-			EconTubesideOutletTempActual=Econ.TubesideOutletTempActual;
+			EconTubesideOutletTempActual=Aht.TubesideOutletTempActual;
 
-			EconTubeOD=Econ.TubeOD;
-			EconTubeThk=Econ.TubeThk;
+			EconTubeOD=Aht.TubeOD;
+			EconTubeThk=Aht.TubeThk;
 
-			EconSt=Econ.St;
-			EconSl=Econ.Sl;
+			EconSt=Aht.St;
+			EconSl=Aht.Sl;
 
-			EconTubeLength=Econ.TubeLength;
-			EconNoOfTubesWide=Econ.NoOfTubesWide;
+			EconTubeLength=Aht.TubeLength;
+			EconNoOfTubesWide=Aht.NoOfTubesWide;
 
-			EconNoOfTubesDeep=Econ.NoOfTubesDeep;
-			EconDuctWidth=Econ.DuctWidth;
+			EconNoOfTubesDeep=Aht.NoOfTubesDeep;
+			EconDuctWidth=Aht.DuctWidth;
 
-			EconDuctLength=Econ.DuctLength;
-			EconPressureDrop=Econ.PressureDrop;
+			EconDuctLength=Aht.DuctLength;
+			EconPressureDrop=Aht.PressureDrop;
 
-			EconDraftLoss=Econ.DraftLoss;
+			EconDraftLoss=Aht.DraftLoss;
 			// kcal/h to W. For example, 1,000,000 kcal/h gives about 1,162,780 W.
-			EconHeatLoad=Econ.HeatLoad*1.16278;
+			EconHeatLoad=Aht.HeatLoad*1.16278;
 
-			EconHSARedesigned=Econ.HSARedesigned;
-			EconShellMassVelocityActual=Econ.ShellMassVelocityActual;
+			EconHSARedesigned=Aht.HSARedesigned;
+			EconShellMassVelocityActual=Aht.ShellMassVelocityActual;
 
-			EconPitchType=Econ.PitchType;
-			EconTubeMassVelocityActual=Econ.TubeMassVelocityActual;
+			EconPitchType=Aht.PitchType;
+			EconTubeMassVelocityActual=Aht.TubeMassVelocityActual;
 
-			EconShellsidePasses=Econ.ShellsidePasses;
+			EconShellsidePasses=Aht.ShellsidePasses;
 			InputRadiationLoss=Input.RadiationLoss;
 
 			InputShellsideFlow=Input.ShellsideFlow;
@@ -443,44 +443,44 @@ namespace PRINOTRA
 			// °C to °F. For example, 150 °C gives 302 °F.
 			InputGasInletTemp=Input.GasInletTemp*1.8+32.0;
 			InputGasOutletTemp=Input.GasOutletTemp*1.8+32.0;
-			EconShellsideOutletTempActual=Econ.ShellsideOutletTempActual*1.8+32.0;
+			EconShellsideOutletTempActual=Aht.ShellsideOutletTempActual*1.8+32.0;
 
 			// kg/h to lb/h, using a rounded factor.
 			InputTubesideFlow=Input.TubesideFlow*2.204;
 			InputTubesideInletTemp=Input.TubesideInletTemp*1.8+32.0;			
-			EconTubesideOutletTempActual=Econ.TubesideOutletTempActual*1.8+32.0;
+			EconTubesideOutletTempActual=Aht.TubesideOutletTempActual*1.8+32.0;
 
 			// mm to inches.
-			EconTubeOD=Econ.TubeOD/25.4;
-			EconTubeThk=Econ.TubeThk/25.4;
+			EconTubeOD=Aht.TubeOD/25.4;
+			EconTubeThk=Aht.TubeThk/25.4;
 
-			EconSt=Econ.St/25.4;
-			EconSl=Econ.Sl/25.4;
+			EconSt=Aht.St/25.4;
+			EconSl=Aht.Sl/25.4;
 
 			// mm to feet, because 304.8 mm make one foot.
-			EconTubeLength=Econ.TubeLength/304.8;
-			EconNoOfTubesWide=Econ.NoOfTubesWide;
+			EconTubeLength=Aht.TubeLength/304.8;
+			EconNoOfTubesWide=Aht.NoOfTubesWide;
 
-			EconNoOfTubesDeep=Econ.NoOfTubesDeep;
-			EconDuctWidth=Econ.DuctWidth/304.8;
+			EconNoOfTubesDeep=Aht.NoOfTubesDeep;
+			EconDuctWidth=Aht.DuctWidth/304.8;
 
-			EconDuctLength=Econ.DuctLength/304.8;
-			EconPressureDrop=Econ.PressureDrop/25.4;
+			EconDuctLength=Aht.DuctLength/304.8;
+			EconPressureDrop=Aht.PressureDrop/25.4;
 
 			// mm water gauge to inches water gauge.
-			EconDraftLoss=Econ.DraftLoss/25.4;
+			EconDraftLoss=Aht.DraftLoss/25.4;
 			// kcal/h to Btu/h, because 1 Btu is 0.252 kcal.
-			EconHeatLoad=Econ.HeatLoad/0.252;
+			EconHeatLoad=Aht.HeatLoad/0.252;
 
 			// m² to ft².
-			EconHSARedesigned=Econ.HSARedesigned*10.765;
+			EconHSARedesigned=Aht.HSARedesigned*10.765;
 			// kg/m²·h to lb/ft²·h, because 1 lb/ft² is about 4.88 kg/m².
-			EconShellMassVelocityActual=Econ.ShellMassVelocityActual/4.884;
+			EconShellMassVelocityActual=Aht.ShellMassVelocityActual/4.884;
 
-			EconPitchType=Econ.PitchType;
-			EconTubeMassVelocityActual=Econ.TubeMassVelocityActual/4.884;
+			EconPitchType=Aht.PitchType;
+			EconTubeMassVelocityActual=Aht.TubeMassVelocityActual/4.884;
 
-			EconShellsidePasses=Econ.ShellsidePasses;
+			EconShellsidePasses=Aht.ShellsidePasses;
 			InputRadiationLoss=Input.RadiationLoss;
 
 			InputShellsideFlow=Input.ShellsideFlow*2.204;

@@ -150,7 +150,7 @@ namespace PRINOTRA
         public double interpol(double[] x, double[] y, double a)
         {
             double x2, x1, y2, y1;
-                        double int1 = 0;
+                        double result = 0;
             // i stays nonzero until a bracket or exact match ends the loop.
             int i = 1;
             int n = 1;
@@ -162,18 +162,18 @@ namespace PRINOTRA
                     x1 = x[n - 1];
                     y2 = y[n];
                     y1 = y[n - 1];
-                    int1 = y1 + (y2 - y1) / (x2 - x1) * (a - x1);
+                    result = y1 + (y2 - y1) / (x2 - x1) * (a - x1);
                     i = 0;
                 }
                 else if (a == x[n])
                 {
-                    int1 = y[n];
+                    result = y[n];
                     i = 0;
                 }
                 n = n + 1;
             }
             while (i != 0);
-            return int1;           
+            return result;           
         }
 
     }

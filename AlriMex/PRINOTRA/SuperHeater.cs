@@ -225,22 +225,22 @@ namespace PRINOTRA
         {
             Console.WriteLine("++++++++++++++ HTC SuperHeater +++++++++++++++++++");
             double reynolds, prandtl;
-            double conmh = 0, dynm = 0, priln = 0;
-            double ctd, cld;
+            double steamConductivity = 0, steamRe = 0, steamPr = 0;
+            double std, sld;
 
             Console.WriteLine("\tHeatLoad,Input.GasFlow,gas.SpHeat,Input.GasInletTemp,GasOutletTemp,Input.RadiationLoss" + HeatLoad + "-" + Input.GasFlow + "-" + gas.SpHeat + "-" + Input.GasInletTemp + "-" + GasOutletTemp + "-" + Input.RadiationLoss);
             // These are the steam-side Prandtl and Reynolds inputs. Flow is split over the tubes
             // of one pass only, so more passes mean a higher tube-side mass velocity.
-            priln = Stm.AvgSpHeat * Stm.SuperDynViscosity / Stm.SuperConductivity;
+            steamPr = Stm.AvgSpHeat * Stm.SuperDynViscosity / Stm.SuperConductivity;
             double TotalArea = 3.1416 / 4 * Math.Pow(TubeOD - 2 * TubeThk, 2) * NoOfTubesWidePerPass;
             double TotalSteamMassVelocity = Input.StmCapacity / TotalArea * 1000000;
-            dynm = TotalSteamMassVelocity / 3600 * (TubeOD - 2 * TubeThk) / 1000 / Stm.SuperDynViscosity;
-            conmh = Stm.SuperConductivity * 3600;
+            steamRe = TotalSteamMassVelocity / 3600 * (TubeOD - 2 * TubeThk) / 1000 / Stm.SuperDynViscosity;
+            steamConductivity = Stm.SuperConductivity * 3600;
             Console.WriteLine("stm AvgSpHeat,superdynvis,cond,AvgSteamTemp,Input.StmPressure=" + Stm.AvgSpHeat
                 + "-" + Stm.SuperDynViscosity
                 + "-" + Stm.SuperConductivity
                 + "-" + AvgSteamTemp + "-" + Input.StmPressure);
-            Console.WriteLine("Pri,Rei,ki,dmu=" + priln + "-" + dynm + "-" + conmh + "-" + Stm.SuperDynViscosity);
+            Console.WriteLine("Pri,Rei,ki,dmu=" + steamPr + "-" + steamRe + "-" + steamConductivity + "-" + Stm.SuperDynViscosity);
             // Bare tube evaluates gas properties at film temperature, and the other types at the
             // mean gas temperature.
             if (Input.EconomiserType.Trim().ToUpper() == "BARE TUBE")
@@ -250,22 +250,22 @@ namespace PRINOTRA
             prandtl = gas.SpHeat * gas.DynViscosity / gas.Conductivity * 3600;
             reynolds = GasMassVelocityActual / 3600 * (TubeOD / 1000) / gas.DynViscosity;
             Console.WriteLine("re,pr,cp,dmu,k,rho" + reynolds + "-" + prandtl + "-" + gas.SpHeat + "-" + gas.DynViscosity + "-" + gas.Conductivity + "-" + FreeGasArea + "-" + gas.Density);
-            ctd = st / TubeOD;
-            cld = sl / TubeOD;
-            Console.WriteLine("std,sld=" + ctd + "-" + cld);
+            std = st / TubeOD;
+            sld = sl / TubeOD;
+            Console.WriteLine("std,sld=" + std + "-" + sld);
             if (Input.EconomiserType.Trim().ToUpper() == "BARE TUBE")
-                HT.HTC(TubeOD, TubeThk, ctd, cld, conmh, dynm, priln, Input.InsideFoulingWG, gas.Conductivity, reynolds, prandtl, Input.OutsideFoulingWG, TubeConductivity, Comb.CO2ByVol / 100, Comb.H2OByVol / 100, AvgGasTemp, AvgSteamTemp, GasMassVelocityActual, gas.Density, Stm.SuperDensity, TotalSteamMassVelocity, PitchType, "ECONOMISER");
+                HT.HTC(TubeOD, TubeThk, std, sld, steamConductivity, steamRe, steamPr, Input.InsideFoulingWG, gas.Conductivity, reynolds, prandtl, Input.OutsideFoulingWG, TubeConductivity, Comb.CO2ByVol / 100, Comb.H2OByVol / 100, AvgGasTemp, AvgSteamTemp, GasMassVelocityActual, gas.Density, Stm.SuperDensity, TotalSteamMassVelocity, PitchType, "ECONOMISER");
             else if (Input.EconomiserType.Trim().ToUpper() == "FINNED TUBE")
             {
                 GetApproximateNd();
-                HT.HTCFinTube(TubeOD, TubeThk, ctd, cld, conmh, dynm, priln, Input.InsideFoulingWG, gas.Conductivity, reynolds, prandtl, Input.OutsideFoulingWG, TubeConductivity, Comb.CO2ByVol / 100, Comb.H2OByVol / 100, AvgGasTemp, AvgSteamTemp, PitchType, "ECONOMISER", gas.DynViscosity, TubeLength, NoOfTubesWide, gas.SpHeat, gas.Density, NdApproximate, Stm.SuperDensity, TotalSteamMassVelocity, GasOutletTemp);
+                HT.HTCFinTube(TubeOD, TubeThk, std, sld, steamConductivity, steamRe, steamPr, Input.InsideFoulingWG, gas.Conductivity, reynolds, prandtl, Input.OutsideFoulingWG, TubeConductivity, Comb.CO2ByVol / 100, Comb.H2OByVol / 100, AvgGasTemp, AvgSteamTemp, PitchType, "ECONOMISER", gas.DynViscosity, TubeLength, NoOfTubesWide, gas.SpHeat, gas.Density, NdApproximate, Stm.SuperDensity, TotalSteamMassVelocity, GasOutletTemp);
             }
             else
             {
                 GetGillEquivalentValues();
-                HT.HTCGillTube(TubeOD, TubeThk, ctd, cld, conmh, dynm, priln, Input.InsideFoulingWG, gas.Conductivity, reynolds, prandtl, Input.OutsideFoulingWG, TubeConductivity, Comb.CO2ByVol / 100, Comb.H2OByVol / 100, AvgGasTemp, AvgSteamTemp, PitchType, "ECONOMISER", gas.DynViscosity, TubeLength, NoOfTubesWide, gas.SpHeat, De, GasMassVelocityActual, gas.NormalDensity, Stm.SuperDensity, TotalSteamMassVelocity);
+                HT.HTCGillTube(TubeOD, TubeThk, std, sld, steamConductivity, steamRe, steamPr, Input.InsideFoulingWG, gas.Conductivity, reynolds, prandtl, Input.OutsideFoulingWG, TubeConductivity, Comb.CO2ByVol / 100, Comb.H2OByVol / 100, AvgGasTemp, AvgSteamTemp, PitchType, "ECONOMISER", gas.DynViscosity, TubeLength, NoOfTubesWide, gas.SpHeat, De, GasMassVelocityActual, gas.NormalDensity, Stm.SuperDensity, TotalSteamMassVelocity);
             }
-            Console.WriteLine(TubeOD + "-" + TubeThk + "-" + ctd + "-" + cld + "-" + conmh + "-" + dynm + "-" + priln + "-" + Input.InsideFoulingWG + "-" + gas.Conductivity + "-" + reynolds + "-" + prandtl + "-" + Input.OutsideFoulingWG + "-" + TubeConductivity + "-" + Comb.CO2ByVol / 100 + "-" + Comb.H2OByVol / 100 + "-" + AvgGasTemp + "--" + PitchType + "-BOILERBANK");
+            Console.WriteLine(TubeOD + "-" + TubeThk + "-" + std + "-" + sld + "-" + steamConductivity + "-" + steamRe + "-" + steamPr + "-" + Input.InsideFoulingWG + "-" + gas.Conductivity + "-" + reynolds + "-" + prandtl + "-" + Input.OutsideFoulingWG + "-" + TubeConductivity + "-" + Comb.CO2ByVol / 100 + "-" + Comb.H2OByVol / 100 + "-" + AvgGasTemp + "--" + PitchType + "-BOILERBANK");
             // Restores the mean-gas-temperature properties, because a bare-tube run left
             // film-temperature values in gas for the methods that follow.
             gas.Properties(AvgGasTemp);
@@ -274,12 +274,12 @@ namespace PRINOTRA
 
         void GetGillEquivalentValues()
         {
-            double ldha, nbsr;
-            ldha = Math.Pow(Input.FinRootOD + 2 * Input.FinHeight, 2) - Math.Pow(Input.FinRootOD, 2);
-            nbsr = Math.Pow(Input.FinRootOD, 2);
+            double finDiaSq, rootDiaSq;
+            finDiaSq = Math.Pow(Input.FinRootOD + 2 * Input.FinHeight, 2) - Math.Pow(Input.FinRootOD, 2);
+            rootDiaSq = Math.Pow(Input.FinRootOD, 2);
             // Equivalent diameter of a gilled tube. It is the root-diameter square plus the fin
             // area term scaled by fins per mm times fin thickness, then square-rooted.
-            De = Math.Pow(((Input.FinDensity / 1000) * Input.FinThk * ldha) + nbsr, 0.5);
+            De = Math.Pow(((Input.FinDensity / 1000) * Input.FinThk * finDiaSq) + rootDiaSq, 0.5);
             Ree = (GasMassVelocityActual / 3600) * (De / 1000) / gas.DynViscosity;
             Console.WriteLine("De,Ree=" + De + "-" + Ree);
         }
@@ -287,27 +287,27 @@ namespace PRINOTRA
         void GetApproximateNd()
         {
             double GasTemp, SteamTemp;
-            double LMTD_APP;
+            double LmtdApproximate;
             double HSA;
-            double HSA_PER_ROW;
+            double HSAPerRow;
             GasTemp = Input.GasInletTemp - Input.StmTemp;
             SteamTemp = GasOutletTemp - Stm.SatTemp;
             // This needs both temperature differences positive and unequal. Otherwise the log is
             // undefined or zero.
-            LMTD_APP = (GasTemp - SteamTemp) / Math.Log(GasTemp / SteamTemp);
+            LmtdApproximate = (GasTemp - SteamTemp) / Math.Log(GasTemp / SteamTemp);
             // Uses a fixed coefficient of 40 only to estimate the row count that HTCFinTube needs
             // before the real Uo is known.
-            HSA = HeatLoad / 40 / LMTD_APP;
-            HSA_PER_ROW = (Input.FinUnitArea * (TubeLength / 1000) * NoOfTubesWide);
+            HSA = HeatLoad / 40 / LmtdApproximate;
+            HSAPerRow = (Input.FinUnitArea * (TubeLength / 1000) * NoOfTubesWide);
             // Truncates and then adds 1, so the estimate is at least one row.
-            NdApproximate = (int)(HSA / HSA_PER_ROW) + 1;
-            Console.WriteLine("hsa,hsaperrow,NdApproximate=" + HSA + "-" + HSA_PER_ROW + "-" + NdApproximate);
+            NdApproximate = (int)(HSA / HSAPerRow) + 1;
+            Console.WriteLine("hsa,hsaperrow,NdApproximate=" + HSA + "-" + HSAPerRow + "-" + NdApproximate);
         }
 
         public void HSACalculated()
         {
             gas.Properties(AvgGasTemp);
-            double HSADURINGPRPOSAL;
+            double HSAPerRow;
             double GasTemp, SteamTemp;
             GasTemp = Input.GasInletTemp - Input.StmTemp;
             SteamTemp = GasOutletTemp - Stm.SatTemp;
@@ -318,29 +318,29 @@ namespace PRINOTRA
             double DT = (GasTemp - SteamTemp) / Math.Log(GasTemp / SteamTemp);
             HeatingSurfaceArea = HeatLoad / HT.Uo / DT;
             if (Input.EconomiserType.Trim().ToUpper() == "BARE TUBE")
-                HSADURINGPRPOSAL = ((3.1416 * TubeOD * (TubeLength + 3.1416 * Sl / 2) * NoOfTubesWide) / 1000000);
+                HSAPerRow = ((3.1416 * TubeOD * (TubeLength + 3.1416 * Sl / 2) * NoOfTubesWide) / 1000000);
             else
-                HSADURINGPRPOSAL = Input.FinUnitArea * (TubeLength / 1000) * NoOfTubesWide;
+                HSAPerRow = Input.FinUnitArea * (TubeLength / 1000) * NoOfTubesWide;
             // Rows are rounded up, with 1 always added, so the area provided is never less than
             // the area required.
-            NoOfRowsDeep = (int)(HeatingSurfaceArea / HSADURINGPRPOSAL) + 1;
+            NoOfRowsDeep = (int)(HeatingSurfaceArea / HSAPerRow) + 1;
             Height = NoOfRowsDeep * Sl;
-            heatingsurfaceareaprovided = HSADURINGPRPOSAL * NoOfRowsDeep;
+            heatingsurfaceareaprovided = HSAPerRow * NoOfRowsDeep;
             Console.WriteLine("hsa,nd,wot,woenthalpy=" + HeatingSurfaceArea + "-" + NoOfRowsDeep + "-" + Input.StmTemp);
         }
 
         public void HSARedesign()
         {
-            double HSAPERROWRE;
+            double HSAPerRowRedesigned;
 
             if (Input.EconomiserType.Trim().ToUpper() == "BARE TUBE")
-                HSAPERROWRE = ((3.1416 * TubeOD * (TubeLength + 3.1416 * Sl / 2) * NoOfTubesWide) / 1000000);
+                HSAPerRowRedesigned = ((3.1416 * TubeOD * (TubeLength + 3.1416 * Sl / 2) * NoOfTubesWide) / 1000000);
             else
-                HSAPERROWRE = Input.FinUnitArea * (TubeLength / 1000) * NoOfTubesWide;
+                HSAPerRowRedesigned = Input.FinUnitArea * (TubeLength / 1000) * NoOfTubesWide;
             // Keeps the row count from HSACalculated and recomputes only the area per row. This
             // picks up a changed tube count or length.
-            HSARedesigned = HSAPERROWRE * NoOfRowsDeep;
-            Console.WriteLine("TubeOD,TubeLength,NoOfTubesWide,HSAPerRowRedesigned,NoOfRowsDeep=" + TubeOD + "-" + TubeLength + "-" + NoOfTubesWide + "-" + HSAPERROWRE + "-" + NoOfRowsDeep);
+            HSARedesigned = HSAPerRowRedesigned * NoOfRowsDeep;
+            Console.WriteLine("TubeOD,TubeLength,NoOfTubesWide,HSAPerRowRedesigned,NoOfRowsDeep=" + TubeOD + "-" + TubeLength + "-" + NoOfTubesWide + "-" + HSAPerRowRedesigned + "-" + NoOfRowsDeep);
             Console.WriteLine("HSARedesigned,heatingsurfaceareaprovided=" + HSARedesigned + "-" + heatingsurfaceareaprovided);
         }
 
@@ -354,21 +354,21 @@ namespace PRINOTRA
             else
                 ntu1 = HSARedesigned;
             ntu = HT.Uo * ntu1 / (Input.GasFlow * gas.SpHeat);
-            double Swptoprat = Input.GasFlow * gas.SpHeat / (Input.StmCapacity * Stm.AvgSpHeat);
-            // Swptoprat is the gas capacity rate divided by the steam capacity rate. eff1 is the
+            double Cmin = Input.GasFlow * gas.SpHeat / (Input.StmCapacity * Stm.AvgSpHeat);
+            // Cmin is the gas capacity rate divided by the steam capacity rate. eff1 is the
             // counterflow effectiveness and eff2 the parallel-flow one, both based on the gas
             // side.
-            double k1 = ntu * (1 - Swptoprat);
-            double k2 = ntu * (1 + Swptoprat);
-            double eff1 = (Math.Exp(k1) - 1) / (Math.Exp(k1) - Swptoprat);
-            double eff2 = (1 - Math.Exp(-k2)) / (1 + Swptoprat);
+            double k1 = ntu * (1 - Cmin);
+            double k2 = ntu * (1 + Cmin);
+            double eff1 = (Math.Exp(k1) - 1) / (Math.Exp(k1) - Cmin);
+            double eff2 = (1 - Math.Exp(-k2)) / (1 + Cmin);
             // Weights the two effectivenesses by pass counts. With the defaults of 1 counter pass
             // and 0 parallel passes, eff3 equals eff1.
             double eff3 = (eff1 * NoOfSteamPassesCounter + eff2 * NoOfSteamPassesParallel) / NoOfSteamPassesTotal;
             GasOutletTempActual = Input.GasInletTemp - ((Input.GasInletTemp - Stm.SatTemp) * eff3);
             // Steam temperature rise is the gas drop times the capacity ratio, measured from
             // saturation.
-            SteamOutletTempActual = Stm.SatTemp + Swptoprat * (Input.GasInletTemp - GasOutletTempActual);
+            SteamOutletTempActual = Stm.SatTemp + Cmin * (Input.GasInletTemp - GasOutletTempActual);
 
             Console.WriteLine("Input.StmCapacity,Stm.AvgSpHeat,SteamOutletTempActual,Stm.SatTemp=" + Input.StmCapacity + "-" + Stm.AvgSpHeat + "-" + SteamOutletTempActual + "-" + Stm.SatTemp);
             // Overwrites the steam-side HeatLoad from GetHeatLoad with the gas-side duty less the

@@ -70,7 +70,7 @@ namespace PRINOTRA
 			FSA();
 			GetSMV();
 			GetTMV();
-			GetOutletTempareturesInitial();
+			GetOutletTemperaturesInitial();
 			ShellsideProperties(ShellsideAvgTemp);
 			TubesideProperties(TubesideAvgTemp);
 			GetHeatLoad();
@@ -97,7 +97,7 @@ namespace PRINOTRA
 			FSA();
 			GetSMV();
 			GetTMV();
-			GetOutletTempareturesInitial();
+			GetOutletTemperaturesInitial();
 			ShellsideProperties(ShellsideAvgTemp);
 			TubesideProperties(TubesideAvgTemp);
 			GetHeatLoad();
@@ -291,7 +291,7 @@ namespace PRINOTRA
 		/// calculation of the tubeside and shellside average temperature based on the estiamted outlet temperature.which are the 
 		/// determinati0n of the physical properties	 
 		/// </summary>
-		private void GetOutletTempareturesInitial()
+		private void GetOutletTemperaturesInitial()
 		{
 			// Approximate heat capacities used only to guess the outlet temperatures: t1 for gas,
 			// t2 for air and i for water. The averages that feed the property lookups depend on
@@ -388,13 +388,13 @@ namespace PRINOTRA
 		/// </summary>
 		private void GetGillEquivalentValues()
 		{
-			double  ind = Input.FinRootOD+2*Input.FinHeight;
-			double Sq_inTR =Math.Pow(ind,2)-Math.Pow(Input.FinRootOD,2); //Square inside diameter of tube size screen
-			double sqod =Math.Pow(Input.FinRootOD,2); //ffin dtube size outside dia
-			double _Ri=Input.FinDensity/1000* Input.FinThk *Sq_inTR;	//disc density/1000*disc thk * square indie tube size screen
+			double  finOD = Input.FinRootOD+2*Input.FinHeight;
+			double finDiaSq =Math.Pow(finOD,2)-Math.Pow(Input.FinRootOD,2); //fin OD squared less root diameter squared
+			double rootDiaSq =Math.Pow(Input.FinRootOD,2); //root diameter squared
+			double finTerm=Input.FinDensity/1000* Input.FinThk *finDiaSq;	//discs per mm * disc thk * finDiaSq
 			// Equivalent diameter: the square root of the root diameter squared plus a fin
 			// contribution. Fin density is per metre, so /1000 gives per mm.
-			De =	Math.Pow(_Ri + sqod,0.5)  ;
+			De =	Math.Pow(finTerm + rootDiaSq,0.5)  ;
 
 			// Uses the viscosity of the gas passed to the constructor, not the shellside property
 			// set.

@@ -326,8 +326,8 @@ namespace PRINOTRA
         {
             System.Console.WriteLine("++++++++++++++ HTC ECON +++++++++++++++++++");
             double ReGas, PrGas;
-            double Pr, Korig, Re;
-            Korig = 0.0; Re = 0.0; Pr = 0.0;
+            double Pr, Kwater, Re;
+            Kwater = 0.0; Re = 0.0; Pr = 0.0;
             // Heat load and water outlet temperature must be known before the water
             // bulk-temperature properties can be taken.
             GetHeatLoadAndWOT();
@@ -340,8 +340,8 @@ namespace PRINOTRA
             double water_velocity = Input.WaterFlow / water_cross_section * 1000000;
             Re = water_velocity / 3600 * ((TubeOD - 2 * TubeThk) / 1000) / (Wat.DynViscosity);//Cal-HG7.3
             //Conductivity
-            Korig = Wat.Conductivity;//OK
-            System.Console.WriteLine("Pri,Rei,ki,dmu="+Pr + "-" + Re + "-" + Korig + "-" + Wat.DynViscosity);
+            Kwater = Wat.Conductivity;//OK
+            System.Console.WriteLine("Pri,Rei,ki,dmu="+Pr + "-" + Re + "-" + Kwater + "-" + Wat.DynViscosity);
             //Gas Reynolds and Prandtl numbers
             if (Input.EconomiserType.Trim().ToUpper() == "BARE TUBE")
             {
@@ -367,7 +367,7 @@ namespace PRINOTRA
             System.Console.WriteLine("std,sld="+stdtube + "-" + sldtube);
             if (Input.EconomiserType.Trim().ToUpper() == "BARE TUBE")
             {
-                HT.HTC(TubeOD, TubeThk, stdtube, sldtube, Korig, Re, Pr,
+                HT.HTC(TubeOD, TubeThk, stdtube, sldtube, Kwater, Re, Pr,
                     Input.InsideFoulingWG, gas.Conductivity,
                     ReGas, PrGas, Input.OutsideFoulingWG,
                     TubeConductivity,
@@ -379,7 +379,7 @@ namespace PRINOTRA
             else if (Input.EconomiserType.Trim().ToUpper() == "FINNED TUBE")
             {
                 this.GetApproximateNd();
-                HT.HTCFinTube(TubeOD, TubeThk, stdtube, sldtube, Korig, Re, Pr,
+                HT.HTCFinTube(TubeOD, TubeThk, stdtube, sldtube, Kwater, Re, Pr,
                     Input.InsideFoulingWG, gas.Conductivity,
                     ReGas, PrGas, Input.OutsideFoulingWG,
                     TubeConductivity,
@@ -391,7 +391,7 @@ namespace PRINOTRA
             else
             {
                 this.GetGillEquivalentValues();
-                HT.HTCGillTube(TubeOD, TubeThk, stdtube, sldtube, Korig, Re, Pr,
+                HT.HTCGillTube(TubeOD, TubeThk, stdtube, sldtube, Kwater, Re, Pr,
                     Input.InsideFoulingWG, gas.Conductivity,
                     ReGas, PrGas, Input.OutsideFoulingWG,
                     TubeConductivity,
@@ -401,7 +401,7 @@ namespace PRINOTRA
                     gas.SpHeat, De, GasMassVelocityActual, gas.NormalDensity, Wat.Density, water_velocity);
             }
             System.Console.WriteLine(TubeOD + "-" + TubeThk + "-" + stdtube + "-" + sldtube + "-" +
-                    Korig + "-" + Re + "-" + Pr + "-" + Input.InsideFoulingWG + "-" +
+                    Kwater + "-" + Re + "-" + Pr + "-" + Input.InsideFoulingWG + "-" +
                     gas.Conductivity + "-" + ReGas + "-" + PrGas + "-" + Input.OutsideFoulingWG + "-" +
                     TubeConductivity + "-" + Comb.CO2ByVol / 100 + "-" +
                     Comb.H2OByVol / 100 + "-" + AvgGasTemp + "-" + "-" + PitchType + "-BOILERBANK");
@@ -606,16 +606,16 @@ namespace PRINOTRA
             double EfficiencyParallel = ((1 - System.Math.Exp(-expparallel)) / (1 + Cmin));//Cal-6.38
             // Effectiveness is weighted by the number of counterflow and parallel passes. Example:
             // 2 counter and 1 parallel give (2·Ec + Ep)/3.
-            double EfficiencyWighted = (((EfficiencyCounter * NoOfWaterPassesCounter) + (EfficiencyParallel * NoOfWaterPassesParallel)) / NoOfWaterPassesTotal);//Cal-6.39
+            double EfficiencyWeighted = (((EfficiencyCounter * NoOfWaterPassesCounter) + (EfficiencyParallel * NoOfWaterPassesParallel)) / NoOfWaterPassesTotal);//Cal-6.39
             GasOutletTempActual = (Input.GasInletTemp) -
-               ((Input.GasInletTemp - Input.WaterInletTemp) * EfficiencyWighted);//Cal-6.40
+               ((Input.GasInletTemp - Input.WaterInletTemp) * EfficiencyWeighted);//Cal-6.40
             WaterOutletTempActual = Input.WaterInletTemp + (Cmin * (Input.GasInletTemp - GasOutletTempActual));//Cal-6.41
             //Heat balance approach
             HeatLoad = Input.GasFlow * gas.SpHeat * 
                 (Input.GasInletTemp - GasOutletTempActual) * 
                 ((100 - Input.RadiationLoss) / 100);//Cal-6.42
-            System.Console.WriteLine("ntu,ap,EfficiencyCounter,EfficiencyParallel,EfficiencyWighted" +
-            ntu + "-" + ap + "-" + EfficiencyCounter + "-" + EfficiencyParallel + "-" + EfficiencyWighted);
+            System.Console.WriteLine("ntu,ap,EfficiencyCounter,EfficiencyParallel,EfficiencyWeighted" +
+            ntu + "-" + ap + "-" + EfficiencyCounter + "-" + EfficiencyParallel + "-" + EfficiencyWeighted);
             System.Console.WriteLine("GasOutletTempActual,WaterOutletTempActual=" + GasOutletTempActual +
                 "-" + WaterOutletTempActual);
         }//end Performance()

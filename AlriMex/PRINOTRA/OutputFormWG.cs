@@ -1062,9 +1062,7 @@ namespace PRINOTRA
 			// decimals.
 			if (System.Math.Round(dco.EconHeatLoad) >= 100000)
 			{
-				double va;
-				va = System.Math.Round(dco.EconHeatLoad / 1000000, 3);
-				LblHeatOPVal.Text = va.ToString() + "e06";
+				LblHeatOPVal.Text = System.Math.Round(dco.EconHeatLoad / 1000000, 3).ToString() + "e06";
 			}
 			else
 				LblHeatOPVal.Text = System.Math.Round(dco.EconHeatLoad,2).ToString();
@@ -1483,14 +1481,14 @@ namespace PRINOTRA
 
 		public void AboutAlriMex_Clicked(Object obj , EventArgs e)
 		{
-			AboutAlriMex abtcad=new AboutAlriMex();
-			abtcad.ShowDialog();
+			AboutAlriMex about=new AboutAlriMex();
+			about.ShowDialog();
 		}
 
 		public void License_Clicked(Object obj , EventArgs e)
 		{
-			License licensecad=new License();
-			licensecad.ShowDialog();
+			License license=new License();
+			license.ShowDialog();
 		}
 
 		public void TipOfTheDay_Clicked(Object obj , EventArgs e)

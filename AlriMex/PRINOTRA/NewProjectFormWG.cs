@@ -23,11 +23,11 @@ namespace PRINOTRA
 		 	private Water Wat;
 		 	private OutputFormWG Out1;
 		 	private string[,] GasData;
-		 	private string[,] GasData1;
+		 	private string[,] FileGasData;
 		 	private string[,] FinData;
 		 	private string[,] GillData;
-		 	private string[,] FinData1;
-		 	private string[,] GillData1;
+		 	private string[,] FileFinData;
+		 	private string[,] FileGillData;
 		 	private string EditorName;
 		 	private int SelInd;
 		 	private int SelectedFinIndex;
@@ -694,7 +694,7 @@ namespace PRINOTRA
                doc.Load(FileName);
                XmlElement root = doc.DocumentElement;
                int nNoOfFuels = root.ChildNodes.Count;
-               GasData1 = new string[nNoOfFuels, 10];
+               FileGasData = new string[nNoOfFuels, 10];
                int j = 0;
                foreach (XmlNode xFuel in root.ChildNodes)
                {
@@ -705,11 +705,11 @@ namespace PRINOTRA
                      // of the form reads by position: column 1 is the composition type, and
                      // columns 2 to 9 are SO2, SO3, O2, N2, H2O, CO, CO2 and H2. Reordering
                      // attributes in the file shifts every reading.
-                     GasData1[j, 0] = xItem.Value;
+                     FileGasData[j, 0] = xItem.Value;
                      XmlAttributeCollection attList = xFuel.Attributes;
                      for (int i = 0; i < attList.Count; i++)
                      {
-                        GasData1[j, i + 1] = attList[i].Value;
+                        FileGasData[j, i + 1] = attList[i].Value;
                      }
                   }
                   j = j + 1;
@@ -719,7 +719,7 @@ namespace PRINOTRA
            {
               System.Windows.Forms.MessageBox.Show(e.Message, "Error loading \\Econ\\GASDATA.Xml.", MessageBoxButtons.OK, MessageBoxIcon.Error);
               // Only the standard gases are listed then.
-              GasData1 = new string[0, 10];
+              FileGasData = new string[0, 10];
            }
 
            StdFuels stdgases = new StdFuels();
@@ -730,8 +730,8 @@ namespace PRINOTRA
            // The combined table lists the standard gases first and the file gases after them. A
            // file row i therefore sits at index i plus the standard count, and combo indices
            // follow this combined order.
-           int n = GasData1.GetLength(0) + stdgases.StdGasData.GetLength(0);
-           Console.WriteLine("GasDataCombinedLength,GasData.GetLength(0),stdgases.StdGasData.GetLength(0)=" + n + "-" + GasData1.GetLength(0) + "-" + stdgases.StdGasData.GetLength(0));
+           int n = FileGasData.GetLength(0) + stdgases.StdGasData.GetLength(0);
+           Console.WriteLine("GasDataCombinedLength,GasData.GetLength(0),stdgases.StdGasData.GetLength(0)=" + n + "-" + FileGasData.GetLength(0) + "-" + stdgases.StdGasData.GetLength(0));
            // Rows are 19 wide but only the source columns are filled. The remaining entries stay
            // null.
            GasData = new string[n, 19];
@@ -742,8 +742,8 @@ namespace PRINOTRA
                        GasData[i, j] = stdgases.StdGasData[i, j];   
            
            for (int i = stdgases.StdGasData.GetLength(0); i < n; i++)
-                 for (int j = 0; j < GasData1.GetLength(1); j++)
-                         GasData[i, j] = GasData1[i - stdgases.StdGasData.GetLength(0), j];            
+                 for (int j = 0; j < FileGasData.GetLength(1); j++)
+                         GasData[i, j] = FileGasData[i - stdgases.StdGasData.GetLength(0), j];            
 
            for (int i = 0; i < GasData.GetLength(0); i++)
            {
@@ -764,7 +764,7 @@ namespace PRINOTRA
                docFin.Load(FileName);
                XmlElement root = docFin.DocumentElement;
                int nNoOfFuels = root.ChildNodes.Count;
-               FinData1 = new string[nNoOfFuels, 7];
+               FileFinData = new string[nNoOfFuels, 7];
                int j = 0;
                foreach (XmlNode xFuel in root.ChildNodes)
                {
@@ -773,11 +773,11 @@ namespace PRINOTRA
                       // The same layout holds for fins: column 0 is the name, and columns 2 to 6
                       // are height, thickness, density, root OD and tube OD, as read by
                       // GetFinDetailsUnits and GetFinSurfaceArea.
-                      FinData1[j, 0] = xItem.Value;
+                      FileFinData[j, 0] = xItem.Value;
                       XmlAttributeCollection attList = xFuel.Attributes;
                       for (int i = 0; i < attList.Count; i++)
                       {
-                         FinData1[j, i + 1] = attList[i].Value;                    
+                         FileFinData[j, i + 1] = attList[i].Value;                    
                       }
                    }
                    j = j + 1;
@@ -786,7 +786,7 @@ namespace PRINOTRA
            catch (XmlException e)
            {
                System.Windows.Forms.MessageBox.Show(e.Message, "Error loading FINDATA.Xml.", MessageBoxButtons.OK, MessageBoxIcon.Error);
-               FinData1 = new string[0, 7];
+               FileFinData = new string[0, 7];
            }
 
            StdFuels stdfins = new StdFuels();
@@ -794,8 +794,8 @@ namespace PRINOTRA
            for (int i=0; i < stdfins.StdFinData.GetLength(0); i++)
                    Console.WriteLine("i,StdFinData[i,0]=" + i + "-" + stdfins.StdFinData[i, 0]);
 
-           int n = FinData1.GetLength(0) + stdfins.StdFinData.GetLength(0);
-           Console.WriteLine("FinDataCombinedLength,FinData.GetLength(0),stdfins.StdFinData.GetLength(0)=" + n + "-" + FinData1.GetLength(0) + "-" + stdfins.StdFinData.GetLength(0));
+           int n = FileFinData.GetLength(0) + stdfins.StdFinData.GetLength(0);
+           Console.WriteLine("FinDataCombinedLength,FinData.GetLength(0),stdfins.StdFinData.GetLength(0)=" + n + "-" + FileFinData.GetLength(0) + "-" + stdfins.StdFinData.GetLength(0));
            FinData = new string[n, 19];
            
            Console.WriteLine("Combined Array");
@@ -804,8 +804,8 @@ namespace PRINOTRA
                        FinData[i, j] = stdfins.StdFinData[i, j];   
            
            for (int i = stdfins.StdFinData.GetLength(0); i < n; i++)
-                 for (int j = 0; j < FinData1.GetLength(1); j++)
-                         FinData[i, j] = FinData1[i - stdfins.StdFinData.GetLength(0), j];            
+                 for (int j = 0; j < FileFinData.GetLength(1); j++)
+                         FinData[i, j] = FileFinData[i - stdfins.StdFinData.GetLength(0), j];            
 
            for (int i = 0; i < FinData.GetLength(0); i++)
            {
@@ -831,17 +831,17 @@ namespace PRINOTRA
                docFin.Load(FileName);
                XmlElement root = docFin.DocumentElement;
                int nNoOfFuels = root.ChildNodes.Count;
-               GillData1 = new string[nNoOfFuels, 7];
+               FileGillData = new string[nNoOfFuels, 7];
                int j = 0;
                foreach (XmlNode xFuel in root.ChildNodes)
                {
                      foreach (XmlNode xItem in xFuel)
                      {
-                           GillData1[j, 0] = xItem.Value;
+                           FileGillData[j, 0] = xItem.Value;
                            XmlAttributeCollection attList = xFuel.Attributes;
                            for (int i = 0; i < attList.Count; i++)
                            {
-                              GillData1[j, i + 1] = attList[i].Value;                    
+                              FileGillData[j, i + 1] = attList[i].Value;                    
                            }
                      }
                      j = j + 1;
@@ -850,7 +850,7 @@ namespace PRINOTRA
            catch (XmlException e)
            {
                System.Windows.Forms.MessageBox.Show(e.Message, "Error loading GILLDATA.Xml.", MessageBoxButtons.OK, MessageBoxIcon.Error);
-               GillData1 = new string[0, 7];
+               FileGillData = new string[0, 7];
            }
 
            StdFuels stdgills = new StdFuels();
@@ -858,8 +858,8 @@ namespace PRINOTRA
            for (int i=0; i < stdgills.StdGillData.GetLength(0); i++)
                    Console.WriteLine("i,StdGillData[i,0]=" + i + "-" + stdgills.StdGillData[i, 0]);
 
-           int n = GillData1.GetLength(0) + stdgills.StdGillData.GetLength(0);
-           Console.WriteLine("GillDataCombinedLength,GillData.GetLength(0),stdgills.StdGillData.GetLength(0)=" + n + "-" + GillData1.GetLength(0) + "-" + stdgills.StdGillData.GetLength(0));
+           int n = FileGillData.GetLength(0) + stdgills.StdGillData.GetLength(0);
+           Console.WriteLine("GillDataCombinedLength,GillData.GetLength(0),stdgills.StdGillData.GetLength(0)=" + n + "-" + FileGillData.GetLength(0) + "-" + stdgills.StdGillData.GetLength(0));
            GillData = new string[n, 19];
            
            Console.WriteLine("Combined Array");
@@ -868,8 +868,8 @@ namespace PRINOTRA
                        GillData[i, j] = stdgills.StdGillData[i, j];   
            
            for (int i = stdgills.StdGillData.GetLength(0); i < n; i++)
-                 for (int j = 0; j < GillData1.GetLength(1); j++)
-                         GillData[i, j] = GillData1[i - stdgills.StdGillData.GetLength(0), j];            
+                 for (int j = 0; j < FileGillData.GetLength(1); j++)
+                         GillData[i, j] = FileGillData[i - stdgills.StdGillData.GetLength(0), j];            
 
            for (int i = 0; i < FinData.GetLength(0); i++)
            {
@@ -1666,9 +1666,9 @@ namespace PRINOTRA
 
       public void NewForm_Click(object obj, System.EventArgs e)
       {
-              NewProjectFormWG frm1 = new NewProjectFormWG();
-              frm1.MdiParent=this;
-              frm1.Show();
+              NewProjectFormWG form = new NewProjectFormWG();
+              form.MdiParent=this;
+              form.Show();
       } //end of function NewForm_Click
 
 
@@ -1709,13 +1709,13 @@ namespace PRINOTRA
               {
                  // Notepad is tried first, then WordPad. If both fail to start, the user picks an
                  // executable, and the report is opened with it.
-                 Process Proc2 = System.Diagnostics.Process.Start("notepad.exe", FileName);
+                 System.Diagnostics.Process.Start("notepad.exe", FileName);
               }
               catch (System.Exception) 
               {
                 try
                 {
-                   Process Proc1 = System.Diagnostics.Process.Start("wordpad.exe", FileName);
+                   System.Diagnostics.Process.Start("wordpad.exe", FileName);
                 }
                 catch(System.Exception) 
                 {
@@ -1723,7 +1723,7 @@ namespace PRINOTRA
                    this.OpenFileDialog();
                    try
                    {
-                      System.Diagnostics.Process Proc = System.Diagnostics.Process.Start(EditorName, FileName);
+                      System.Diagnostics.Process.Start(EditorName, FileName);
                      
                    }
                    catch
@@ -1817,8 +1817,8 @@ namespace PRINOTRA
 
       public void License_Clicked(object obj, System.EventArgs e)       
       {
-              License LicenseScreen = new License();
-              LicenseScreen.ShowDialog();
+              License license = new License();
+              license.ShowDialog();
       } //end of License_Click
 
       public void TipOfTheDay_Clicked(object obj, System.EventArgs e)      
@@ -1891,12 +1891,12 @@ namespace PRINOTRA
 
         }
 
-        private void TimerOnClick(Object myObject, EventArgs myEventArgs)
+        private void TimerOnClick(Object obj, EventArgs e)
         {
 
-             System.DateTime date1 = System.DateTime.Now;
-              sbpDate.Text = date1.ToShortDateString();
-              sbpTime.Text = date1.ToShortTimeString();
+             System.DateTime now = System.DateTime.Now;
+              sbpDate.Text = now.ToShortDateString();
+              sbpTime.Text = now.ToShortTimeString();
         }
         #endregion
 

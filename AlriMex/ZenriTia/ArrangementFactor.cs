@@ -21,12 +21,12 @@ namespace ZenriTia
         }
 
         /// <summary>
-        /// 获取管束的排列系数
+        /// Gets the arrangement factor of an inline tube bundle
         /// </summary>
-        /// <param name="Re">管外径雷诺数</param>
-        /// <param name="std">管子横向节距与外径的比值</param>
-        /// <param name="sld">管子纵向节距与外径的比值</param>
-        /// <returns>返回换热系数的排列系数</returns>
+        /// <param name="Re">Reynolds number on the tube outside diameter</param>
+        /// <param name="std">transverse pitch over tube outside diameter</param>
+        /// <param name="sld">longitudinal pitch over tube outside diameter</param>
+        /// <returns>the arrangement factor of the heat transfer coefficient</returns>
         public double GetArrangementFactor(double Re, double std, double sld)
         {
             // Clamp Re to 2000–20000, the range covered by the fitted curves. Outside it, the

@@ -7,13 +7,13 @@ using System.Windows.Forms;
 namespace PRINOTRA
 {
 	/// <summary>
-	/// ECImage 的摘要说明。
+	/// Shows the economiser picture.
 	/// </summary>
 	public class ECImage : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Button BtOK;//Button
 		private System.ComponentModel.IContainer components = null;
-		private Image aboutimg;//显示的图片
+		private Image ecImage;//the picture shown
 		int x=50;
 		int y=25;
 		int p=0;
@@ -21,7 +21,7 @@ namespace PRINOTRA
 		int d=20;
         int z=150;
 		/// <summary>
-		/// 构造函数，生成一个新对象
+		/// Builds the window and reads the picture
 		/// </summary>
 		public ECImage()
 		{
@@ -41,19 +41,19 @@ namespace PRINOTRA
 			AddButton(BtOK,new System.Drawing.Point(260,340),new System.Drawing.Size(50,22),"&Close");
 			BtOK.Click += new System.EventHandler(this.BtOK_Click);
 			//------------------------button----------------end
-			GetAboutImage();
+			GetECImage();
 		}
 		/// <summary>
-		/// 将图片读进来
+		/// Reads the picture from the EC resources
 		/// </summary>
-		private void GetAboutImage()
+		private void GetECImage()
 		{
 			// Resource base name and key are both "EC".
 			ResourceManager rm = new ResourceManager("EC", Assembly.GetExecutingAssembly());
-			aboutimg=(Image)rm.GetObject("EC");
+			ecImage=(Image)rm.GetObject("EC");
 		}
 		/// <summary>
-		/// 当Button被选定按后发生
+		/// Closes the window when the button is clicked
 		/// </summary>
 		public void BtOK_Click(object sender,System.EventArgs e)
 		{
@@ -73,17 +73,16 @@ namespace PRINOTRA
 			this.Controls.Add(BtName);
 		}
 		/// <summary>
-		/// 制定要显示的内容
+		/// Draws the picture over the client area
 		/// </summary>
 		/// <param name="e">PaintEventArgs e.</param>
-		//програмная перерисовка объекта вывода
 		protected override void OnPaint(PaintEventArgs e)
 		{			
 			Graphics g=e.Graphics;			
 			// Scales the picture to exactly the 325x375 client size set in the constructor, so
 			// change both together; it is drawn before base.OnPaint so Paint handlers draw over
 			// it.
-			g.DrawImage(aboutimg,0,0,325,375);
+			g.DrawImage(ecImage,0,0,325,375);
 			base.OnPaint(e);
 		}      
 	}

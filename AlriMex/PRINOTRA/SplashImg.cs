@@ -61,7 +61,7 @@ namespace PRINOTRA {
 		
 		bool GetTipOfTheDayStatus()
 		{
-			string s2 = "ENABLE";
+			string status = "ENABLE";
 			string configFilePath = Application.StartupPath + "\\Config.xml";
 			if(System.IO.File.Exists(configFilePath))
 			{
@@ -73,8 +73,8 @@ namespace PRINOTRA {
 						switch (r.Name)
 					{
 						case "TIPOFTHEDAY":
-							s2 = r.ReadElementString();
-							System.Console.WriteLine("status=" + s2);
+							status = r.ReadElementString();
+							System.Console.WriteLine("status=" + status);
 							break;
 					}
 				}
@@ -87,7 +87,7 @@ namespace PRINOTRA {
 					r.Close();
 				}
 			}
-			if(s2 == "DISABLE")
+			if(status == "DISABLE")
 				return false;
 			return true;
 		}

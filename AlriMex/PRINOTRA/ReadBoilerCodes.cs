@@ -6,15 +6,15 @@ namespace PRINOTRA {
         // constructor
         public ReadBoilerCodes(string InputFile) {
             Console.WriteLine("***************** Read Boiler Codes *******************");
-            XmlTextReader BoilerCodesXML = new XmlTextReader(InputFile);
+            XmlTextReader reader = new XmlTextReader(InputFile);
             // With no resolver set, external entities referenced in the file are never resolved.
-            BoilerCodesXML.XmlResolver = null;
+            reader.XmlResolver = null;
             try {
                 // The whole file is read through, then closed, also when it is malformed.
-                while (BoilerCodesXML.Read()) {
+                while (reader.Read()) {
                 }
             } finally {
-                BoilerCodesXML.Close();
+                reader.Close();
             }
         }
     }

@@ -227,14 +227,14 @@ namespace PRINOTRA
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			Graphics g = e.Graphics;
-			Pen blackPen = new Pen(Color.DarkBlue, 1);
-			blackPen.DashStyle = DashStyle.Solid;
-			g.DrawLine(blackPen, 0,   5,  500,5);
-			g.DrawLine(blackPen, 20,390, 450,390);
+			Pen bluePen = new Pen(Color.DarkBlue, 1);
+			bluePen.DashStyle = DashStyle.Solid;
+			g.DrawLine(bluePen, 0,   5,  500,5);
+			g.DrawLine(bluePen, 20,390, 450,390);
 			Brush aBrush = Brushes.DarkBlue;
 			Font drawFont = new Font("Times New Roman", 14, FontStyle.Regular);
 			g.DrawString("AlriMex", drawFont, aBrush, new Point(100,25));
-			blackPen.Dispose();
+			bluePen.Dispose();
 			drawFont.Dispose();
 			// The base call comes after the custom drawing, so any Paint handlers draw on top of
 			// the lines and title.

@@ -29,15 +29,15 @@ public class ToolBarOutputForm1 : Form
 Console.WriteLine("*********  tb op ***************");
 		const byte ResMax = 9;
 Console.WriteLine(16);
-		// The array holds ResMax+2 = 11 slots, but only indexes 0 to 8 are filled; rgimg.Length is
+		// The array holds ResMax+2 = 11 slots, but only indexes 0 to 8 are filled; images.Length is
 		// 11.
-		Image[] rgimg = new Image[ResMax+2];
+		Image[] images = new Image[ResMax+2];
 		// The base name "Icons" must match the embedded resource in this assembly; each GetObject
 		// key below is looked up in it.
 		ResourceManager rm = new ResourceManager("Icons",  Assembly.GetExecutingAssembly());
-		ImageList imagelist1 = new ImageList();
+		ImageList imageList = new ImageList();
 		
-		//Definition der Image-Objekte
+		//The button images
 		Image newimage    = (Image) rm.GetObject("New");
 		Image openimage   = (Image) rm.GetObject("Open");
 		Image saveimage   = (Image) rm.GetObject("Save");                                       
@@ -48,27 +48,27 @@ Console.WriteLine(16);
 		Image helpimage   = (Image) rm.GetObject("Help");
 		Image exitimage   = (Image) rm.GetObject("Exit");
 
-        rgimg[0] = newimage;
-		rgimg[1] = openimage;
-		rgimg[2] = saveimage;
-		rgimg[3] = printimage;
-		rgimg[4] = viewimage;
-		rgimg[5] = addimage;
-		rgimg[6] = tipimage ;
-		rgimg[7] = helpimage;
-		rgimg[8] = exitimage;
+        images[0] = newimage;
+		images[1] = openimage;
+		images[2] = saveimage;
+		images[3] = printimage;
+		images[4] = viewimage;
+		images[5] = addimage;
+		images[6] = tipimage ;
+		images[7] = helpimage;
+		images[8] = exitimage;
 		
         // Only the first ResMax (9) slots go into the image list, so list indexes 0 to 8 follow
-        // the rgimg order set above.
+        // the images order set above.
         for (int i = 0; i < ResMax; i++)
-			imagelist1.Images.Add (rgimg[i]);
+			imageList.Images.Add (images[i]);
 
 		// Define the toolbar
 		
 		tbar = new ToolBar();
 		// Setting Parent places the toolbar in this form's Controls collection.
 		tbar.Parent = this;
-		tbar.ImageList = imagelist1;
+		tbar.ImageList = imageList;
 		tbar.ShowToolTips = true;
 		tbar.Appearance = ToolBarAppearance.Flat;    	 
 		// One handler serves every button, so the clicked button is read from the event args.
@@ -77,8 +77,8 @@ Console.WriteLine(16);
 		// Definition der Buttons
 		// new 
 		tbbNew   = new ToolBarButton();        
-		// Each button's ImageIndex must match the position of its image in imagelist1; reordering
-		// the rgimg assignments changes every icon.
+		// Each button's ImageIndex must match the position of its image in imageList; reordering
+		// the images assignments changes every icon.
 		tbbNew.ImageIndex = 0;
 		tbbNew.ToolTipText = "New Project";
 		tbar.Buttons.Add (tbbNew);
@@ -128,8 +128,8 @@ Console.WriteLine(16);
 		tbar.Buttons.Add (tbbExit);
 	    // Separator 1
 		tbbSeparator1 = new ToolBarButton();
-		// rgimg.Length-1 evaluates to 10.
-		tbbSeparator1.ImageIndex = rgimg.Length-1;
+		// images.Length-1 evaluates to 10.
+		tbbSeparator1.ImageIndex = images.Length-1;
 		tbbSeparator1.Style = ToolBarButtonStyle.Separator;                                
 		tbar.Buttons.Add(tbbSeparator1);
 		

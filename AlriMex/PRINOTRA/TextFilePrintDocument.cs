@@ -25,22 +25,22 @@ namespace PRINOTRA {
 		protected override void OnPrintPage(PrintPageEventArgs ev) { 
 			Console.WriteLine(" on printing");
 			base.OnPrintPage(ev);
-			Single lpp = 0;	// lines per page
+			Single linesPerPage = 0;
 			int count = 0;
 			Single yPos = 0; 
 			Single leftMargin = ev.MarginBounds.Left;
 			Single topMargin = ev.MarginBounds.Top;
 			Console.WriteLine(leftMargin + topMargin);
 			String strLine=null;
-			// lpp is fractional. With a margin height of 900 and a font height of 16, lpp is
+			// linesPerPage is fractional. With a margin height of 900 and a font height of 16, linesPerPage is
 			// 56.25, so count runs 0 to 56 and 57 lines are drawn.
-			lpp=ev.MarginBounds.Height / printFont.GetHeight(ev.Graphics);
-Console.WriteLine("lpp="+lpp); 
+			linesPerPage=ev.MarginBounds.Height / printFont.GetHeight(ev.Graphics);
+Console.WriteLine("linesPerPage="+linesPerPage); 
 Console.WriteLine("den="+printFont.GetHeight(ev.Graphics)); 
 			// The page-full test runs before ReadLine, so no line is read and lost at a page
 			// break. When the page fills, strLine still holds the last drawn line, and another page
 			// follows only if the file has more text.
-			while (count < lpp && 
+			while (count < linesPerPage && 
 				((strLine=streamToPrint.ReadLine()) != null)) 
 			{ 
 				yPos=topMargin + (count*printFont.GetHeight(ev.Graphics)); 

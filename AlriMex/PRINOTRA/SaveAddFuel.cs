@@ -145,19 +145,19 @@ namespace PRINOTRA
 			// The icon file is loaded from the startup folder when the form is built.
 			this.Icon = new Icon(Application.StartupPath + "\\icon1.ico");
 			this.Text = "Add a new Fuel to Database";
-			int x = 15, y = 22, tempy = 0, width = 10;
+			int x = 15, y = 22, yoffset = 0, width = 10;
 			int lblWidth = 7*width, tbWidth = 4*width, lblHeight = 20;
 
-			AddLabel(LblTitle, new Point(3*x,y+tempy), new Size(4*lblWidth,lblHeight), "Add a new fuel to Database.");
-			AddLabel(LblFuelName, new Point(x,3*y+tempy), new Size(lblWidth,lblHeight),"Fuel Name");
-			AddLabel(LblFuelType, new Point(x,4*y+tempy), new Size(lblWidth,lblHeight),"Fuel Type");
+			AddLabel(LblTitle, new Point(3*x,y+yoffset), new Size(4*lblWidth,lblHeight), "Add a new fuel to Database.");
+			AddLabel(LblFuelName, new Point(x,3*y+yoffset), new Size(lblWidth,lblHeight),"Fuel Name");
+			AddLabel(LblFuelType, new Point(x,4*y+yoffset), new Size(lblWidth,lblHeight),"Fuel Type");
 	
 			x = 100;
-			tempy = 0;
+			yoffset = 0;
 			// The value 0.00 passes through Math.Round, so the name box starts as "0".
 			// BtSave_Click treats that text as an empty name.
-			AddTextBox(TbFuelName,new Point(x,3*y+tempy),new Size(100,lblHeight),0.00);
-			AddComboBox(CbFuelType,new Point(x,4*y+tempy),new Size(80,20),0,new string[]{"LIQUID", "GAS"});
+			AddTextBox(TbFuelName,new Point(x,3*y+yoffset),new Size(100,lblHeight),0.00);
+			AddComboBox(CbFuelType,new Point(x,4*y+yoffset),new Size(80,20),0,new string[]{"LIQUID", "GAS"});
 			CbFuelType.Text = "-Select-";
 			// Setting SelectedIndex here fires no layout change, because the SelectedIndexChanged
 			// handler is attached further down. AddLiquidFuelLabels below builds the first layout
@@ -207,79 +207,79 @@ namespace PRINOTRA
 
 		public void AddLiquidFuelLabels()
 		{
-			int x = 15, y = 22, tempy = 20, width = 10;
+			int x = 15, y = 22, yoffset = 20, width = 10;
 			int lblWidth = 7*width, tbWidth = 4*width, lblHeight = 20;
 	
-			AddLabel(LblC, new Point(x,5*y+tempy), new Size(lblWidth,lblHeight), "Carbon");
-			AddLabel(LblH, new Point(x,6*y+tempy), new Size(lblWidth,lblHeight), "Hydrogen");
-			AddLabel(LblN, new Point(x,7*y+tempy), new Size(lblWidth,lblHeight), "Nitrogen");
-			AddLabel(LblO, new Point(x,8*y+tempy), new Size(lblWidth,lblHeight), "Oxygen");
-			AddLabel(LblS, new Point(10*x,5*y+tempy), new Size(lblWidth,lblHeight), "Sulphur");
-			AddLabel(LblH2O, new Point(10*x,6*y+tempy), new Size(lblWidth,lblHeight), "Moisture");
-			AddLabel(LblAsh, new Point(10*x,7*y+tempy), new Size(lblWidth,lblHeight), "Ash");
+			AddLabel(LblC, new Point(x,5*y+yoffset), new Size(lblWidth,lblHeight), "Carbon");
+			AddLabel(LblH, new Point(x,6*y+yoffset), new Size(lblWidth,lblHeight), "Hydrogen");
+			AddLabel(LblN, new Point(x,7*y+yoffset), new Size(lblWidth,lblHeight), "Nitrogen");
+			AddLabel(LblO, new Point(x,8*y+yoffset), new Size(lblWidth,lblHeight), "Oxygen");
+			AddLabel(LblS, new Point(10*x,5*y+yoffset), new Size(lblWidth,lblHeight), "Sulphur");
+			AddLabel(LblH2O, new Point(10*x,6*y+yoffset), new Size(lblWidth,lblHeight), "Moisture");
+			AddLabel(LblAsh, new Point(10*x,7*y+yoffset), new Size(lblWidth,lblHeight), "Ash");
 			// LblGCV and TbGCV are shared by both layouts. Neither Remove method drops them; each
 			// Add method moves them to its own position.
-			AddLabel(LblGCV, new Point(9*x,8*y+tempy+5), new Size(lblWidth+15,lblHeight), "GCV(Kcal/Kg)");
+			AddLabel(LblGCV, new Point(9*x,8*y+yoffset+5), new Size(lblWidth+15,lblHeight), "GCV(Kcal/Kg)");
 
-			AddTextBox(TbC,new Point(6*x,5*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbH,new Point(6*x,6*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbN,new Point(6*x,7*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbO,new Point(6*x,8*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbS,new Point(15*x,5*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbH2O,new Point(15*x,6*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbAsh,new Point(15*x,7*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbGCV,new Point(15*x,8*y+tempy+5),new Size(tbWidth+20,lblHeight), 0.00);
+			AddTextBox(TbC,new Point(6*x,5*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbH,new Point(6*x,6*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbN,new Point(6*x,7*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbO,new Point(6*x,8*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbS,new Point(15*x,5*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbH2O,new Point(15*x,6*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbAsh,new Point(15*x,7*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbGCV,new Point(15*x,8*y+yoffset+5),new Size(tbWidth+20,lblHeight), 0.00);
 		}
 
 		public void AddGasFuelLabels()
 		{	
 			Console.WriteLine("**************** Inside GAS labels**********");			
-			int x = 10, y = 22, tempy = 0, width = 10;
+			int x = 10, y = 22, yoffset = 0, width = 10;
 			int lblWidth = 4*width, tbWidth = 4*width, lblHeight = 20;
 			
-			AddLabel(LblCH4, new Point(x,6*y+tempy), new Size(lblWidth+10,lblHeight), "CH4");
-			AddLabel(LblC2H4, new Point(x,7*y+tempy), new Size(lblWidth+10,lblHeight), "C2H4");
-			AddLabel(LblC2H6, new Point(x,8*y+tempy), new Size(lblWidth+10,lblHeight), "C2H6");
-			AddLabel(LblC3H6, new Point(x,9*y+tempy), new Size(lblWidth+10,lblHeight), "C3H6");
-			AddLabel(LblC3H8, new Point(x,10*y+tempy), new Size(lblWidth+10,lblHeight), "C3H8");
+			AddLabel(LblCH4, new Point(x,6*y+yoffset), new Size(lblWidth+10,lblHeight), "CH4");
+			AddLabel(LblC2H4, new Point(x,7*y+yoffset), new Size(lblWidth+10,lblHeight), "C2H4");
+			AddLabel(LblC2H6, new Point(x,8*y+yoffset), new Size(lblWidth+10,lblHeight), "C2H6");
+			AddLabel(LblC3H6, new Point(x,9*y+yoffset), new Size(lblWidth+10,lblHeight), "C3H6");
+			AddLabel(LblC3H8, new Point(x,10*y+yoffset), new Size(lblWidth+10,lblHeight), "C3H8");
 			// LblGCV is placed again here, which moves the shared label into the gas layout.
-			AddLabel(LblGCV, new Point(x,11*y+tempy+10), new Size(lblWidth+50,lblHeight), "GCV(Kcal/Kg)");
-			AddLabel(LblGasComp, new Point(x,11*y+tempy+30), new Size(lblWidth+170,lblHeight), "Gas Composition - % Volume");
+			AddLabel(LblGCV, new Point(x,11*y+yoffset+10), new Size(lblWidth+50,lblHeight), "GCV(Kcal/Kg)");
+			AddLabel(LblGasComp, new Point(x,11*y+yoffset+30), new Size(lblWidth+170,lblHeight), "Gas Composition - % Volume");
 			LblGasComp.ForeColor = Color.Red;
 
-			AddLabel(LblC4H10, new Point(12*x,6*y+tempy), new Size(lblWidth+10,lblHeight), "C4H10");
-			AddLabel(LblC5H12, new Point(12*x,7*y+tempy), new Size(lblWidth+10,lblHeight), "C5H12");
-			AddLabel(LblC6H6, new Point(12*x,8*y+tempy), new Size(lblWidth+10,lblHeight), "C6H6");
-			AddLabel(LblH2, new Point(12*x,9*y+tempy), new Size(lblWidth+10,lblHeight), "H2");
-			AddLabel(LblCO, new Point(12*x,10*y+tempy), new Size(lblWidth+10,lblHeight), "CO");
-			AddLabel(LblH2S, new Point(23*x,6*y+tempy), new Size(lblWidth+10,lblHeight), "H2S");
-			AddLabel(LblH2OGas, new Point(23*x,7*y+tempy), new Size(lblWidth+10,lblHeight), "H2O");
-			AddLabel(LblSO2, new Point(23*x,8*y+tempy), new Size(lblWidth+10,lblHeight), "SO2");
-			AddLabel(LblCO2, new Point(23*x,9*y+tempy), new Size(lblWidth+10,lblHeight), "CO2");
-			AddLabel(LblN2, new Point(23*x,10*y+tempy), new Size(lblWidth+10,lblHeight), "N2");
-			AddLabel(LblO2, new Point(23*x,11*y+tempy), new Size(lblWidth+10,lblHeight), "O2");
+			AddLabel(LblC4H10, new Point(12*x,6*y+yoffset), new Size(lblWidth+10,lblHeight), "C4H10");
+			AddLabel(LblC5H12, new Point(12*x,7*y+yoffset), new Size(lblWidth+10,lblHeight), "C5H12");
+			AddLabel(LblC6H6, new Point(12*x,8*y+yoffset), new Size(lblWidth+10,lblHeight), "C6H6");
+			AddLabel(LblH2, new Point(12*x,9*y+yoffset), new Size(lblWidth+10,lblHeight), "H2");
+			AddLabel(LblCO, new Point(12*x,10*y+yoffset), new Size(lblWidth+10,lblHeight), "CO");
+			AddLabel(LblH2S, new Point(23*x,6*y+yoffset), new Size(lblWidth+10,lblHeight), "H2S");
+			AddLabel(LblH2OGas, new Point(23*x,7*y+yoffset), new Size(lblWidth+10,lblHeight), "H2O");
+			AddLabel(LblSO2, new Point(23*x,8*y+yoffset), new Size(lblWidth+10,lblHeight), "SO2");
+			AddLabel(LblCO2, new Point(23*x,9*y+yoffset), new Size(lblWidth+10,lblHeight), "CO2");
+			AddLabel(LblN2, new Point(23*x,10*y+yoffset), new Size(lblWidth+10,lblHeight), "N2");
+			AddLabel(LblO2, new Point(23*x,11*y+yoffset), new Size(lblWidth+10,lblHeight), "O2");
 			
-			AddTextBox(TbCH4 ,new Point(7*x+-5,6*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbC2H4 ,new Point(7*x+-5,7*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbC2H6 ,new Point(7*x+-5,8*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbC3H6 ,new Point(7*x+-5,9*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbC3H8 ,new Point(7*x+-5,10*y+tempy),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbCH4 ,new Point(7*x+-5,6*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbC2H4 ,new Point(7*x+-5,7*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbC2H6 ,new Point(7*x+-5,8*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbC3H6 ,new Point(7*x+-5,9*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbC3H8 ,new Point(7*x+-5,10*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
 			// This moves the shared GCV box into the gas layout, and the value typed in it carries
 			// over between fuel types.
-			AddTextBox(TbGCV,new Point(10*x+-5+5,11*y+tempy+6),new Size(tbWidth+20,lblHeight), 0.00);
+			AddTextBox(TbGCV,new Point(10*x+-5+5,11*y+yoffset+6),new Size(tbWidth+20,lblHeight), 0.00);
 
-			AddTextBox(TbC4H10 ,new Point(18*x+-5,6*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbC5H12 ,new Point(18*x+-5,7*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbC6H6,new Point(18*x+-5,8*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbH2 ,new Point(18*x+-5,9*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbCO ,new Point(18*x+-5,10*y+tempy),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbC4H10 ,new Point(18*x+-5,6*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbC5H12 ,new Point(18*x+-5,7*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbC6H6,new Point(18*x+-5,8*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbH2 ,new Point(18*x+-5,9*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbCO ,new Point(18*x+-5,10*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
 			
-			AddTextBox(TbH2S ,new Point(29*x+-5,6*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbH2OGas ,new Point(29*x+-5,7*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbSO2 ,new Point(29*x+-5,8*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbCO2 ,new Point(29*x+-5,9*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbN2 ,new Point(29*x+-5,10*y+tempy),new Size(tbWidth,lblHeight), 0.00);
-			AddTextBox(TbO2 ,new Point(29*x+-5,11*y+tempy),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbH2S ,new Point(29*x+-5,6*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbH2OGas ,new Point(29*x+-5,7*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbSO2 ,new Point(29*x+-5,8*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbCO2 ,new Point(29*x+-5,9*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbN2 ,new Point(29*x+-5,10*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
+			AddTextBox(TbO2 ,new Point(29*x+-5,11*y+yoffset),new Size(tbWidth,lblHeight), 0.00);
 		}
 
 		/// <summary>
@@ -486,10 +486,10 @@ namespace PRINOTRA
 				document.DocumentElement.AppendChild(NewFuel);	
 				// The file is written back over the path it was loaded from, and writing starts
 				// only after the new element is in place.
-				XmlTextWriter textWritter = new XmlTextWriter(fuelpath,null);
-				textWritter.Formatting = Formatting.Indented;
-				document.WriteContentTo(textWritter);
-				textWritter.Close();
+				XmlTextWriter xmlWriter = new XmlTextWriter(fuelpath,null);
+				xmlWriter.Formatting = Formatting.Indented;
+				document.WriteContentTo(xmlWriter);
+				xmlWriter.Close();
 				return true;
 			}
 			// A malformed, missing, locked or read-only file is reported, and the dialog stays

@@ -61,24 +61,24 @@ namespace PRINOTRA {
             //----------------------------------
             //Y offset of all the components.
             //-----------------------------------
-            int Yoffset = 0;
+            int yoffset = 0;
             //------------------------------------
             //Stadard Label Dimensions x=70,y=20.
             //------------------------------------
             int LblWidth = 70;
             int LblHeight = 20;
 
-            AddLabel(LblTitle, new System.Drawing.Point(3 * Xaxis, Yaxis + Yoffset), new System.Drawing.Size(4 * LblWidth, LblHeight), "Add a new Gas to Database.");
-            AddLabel(LblGasSource, new System.Drawing.Point(1 * Xaxis, 3 * Yaxis + Yoffset), new System.Drawing.Size(LblWidth, LblHeight), "Gas Name");
-            AddLabel(LblGasCompositionType, new System.Drawing.Point(1 * Xaxis, 4 * Yaxis + Yoffset), new System.Drawing.Size(LblWidth, LblHeight), "Gas Comp.");
+            AddLabel(LblTitle, new System.Drawing.Point(3 * Xaxis, Yaxis + yoffset), new System.Drawing.Size(4 * LblWidth, LblHeight), "Add a new Gas to Database.");
+            AddLabel(LblGasSource, new System.Drawing.Point(1 * Xaxis, 3 * Yaxis + yoffset), new System.Drawing.Size(LblWidth, LblHeight), "Gas Name");
+            AddLabel(LblGasCompositionType, new System.Drawing.Point(1 * Xaxis, 4 * Yaxis + yoffset), new System.Drawing.Size(LblWidth, LblHeight), "Gas Comp.");
 
             //--------------------------------------
             //Textbox dimensions tustom. Position is custom
             //--------------------------------------
             Xaxis = 100;
-            Yoffset = 0;
-            AddTextBox(TbGasSource, new System.Drawing.Point(1 * Xaxis, 3 * Yaxis + Yoffset), new System.Drawing.Size(100, LblHeight), 0);
-            AddComboBox(CbGasCompositionType, new System.Drawing.Point(1 * Xaxis, 4 * Yaxis + Yoffset), new System.Drawing.Size(80, 20), 0, new string[] { "VOLUME", "WEIGHT" });
+            yoffset = 0;
+            AddTextBox(TbGasSource, new System.Drawing.Point(1 * Xaxis, 3 * Yaxis + yoffset), new System.Drawing.Size(100, LblHeight), 0);
+            AddComboBox(CbGasCompositionType, new System.Drawing.Point(1 * Xaxis, 4 * Yaxis + yoffset), new System.Drawing.Size(80, 20), 0, new string[] { "VOLUME", "WEIGHT" });
             // Setting SelectedIndex replaces the "-Select-" text at once, so VOLUME is shown and
             // is also the value saved when the user changes nothing.
             CbGasCompositionType.Text = "-Select-";
@@ -98,32 +98,32 @@ namespace PRINOTRA {
             int Yaxis = 22;
             // The extra 20 pushes the component grid below the name and type rows. Row 5 starts at
             // 5*22+20 = 130 and row 8 sits at 196, which is above the buttons at 240.
-            int Yoffset = 20;
+            int yoffset = 20;
 
             int LblWidth = 70;
             int LblHeight = 20;
             int TbWidth = 40;
 
-            AddLabel(LblSO2, new System.Drawing.Point(1 * Xaxis, 5 * Yaxis + Yoffset), new System.Drawing.Size(LblWidth, LblHeight), "SO2");
-            AddLabel(LblSO3, new System.Drawing.Point(1 * Xaxis, 6 * Yaxis + Yoffset), new System.Drawing.Size(LblWidth, LblHeight), "SO3");
-            AddLabel(LblO2, new System.Drawing.Point(1 * Xaxis, 7 * Yaxis + Yoffset), new System.Drawing.Size(LblWidth, LblHeight), "O2");
-            AddLabel(LblN2, new System.Drawing.Point(1 * Xaxis, 8 * Yaxis + Yoffset), new System.Drawing.Size(LblWidth, LblHeight), "N2");
+            AddLabel(LblSO2, new System.Drawing.Point(1 * Xaxis, 5 * Yaxis + yoffset), new System.Drawing.Size(LblWidth, LblHeight), "SO2");
+            AddLabel(LblSO3, new System.Drawing.Point(1 * Xaxis, 6 * Yaxis + yoffset), new System.Drawing.Size(LblWidth, LblHeight), "SO3");
+            AddLabel(LblO2, new System.Drawing.Point(1 * Xaxis, 7 * Yaxis + yoffset), new System.Drawing.Size(LblWidth, LblHeight), "O2");
+            AddLabel(LblN2, new System.Drawing.Point(1 * Xaxis, 8 * Yaxis + yoffset), new System.Drawing.Size(LblWidth, LblHeight), "N2");
             //--------------------------------------
-            AddLabel(LblH2O, new System.Drawing.Point(10 * Xaxis, 5 * Yaxis + Yoffset), new System.Drawing.Size(LblWidth, LblHeight), "H2O");
-            AddLabel(LblCO, new System.Drawing.Point(10 * Xaxis, 6 * Yaxis + Yoffset), new System.Drawing.Size(LblWidth, LblHeight), "CO");
-            AddLabel(LblCO2, new System.Drawing.Point(10 * Xaxis, 7 * Yaxis + Yoffset), new System.Drawing.Size(LblWidth, LblHeight), "CO2");
-            AddLabel(LblH2, new System.Drawing.Point(10 * Xaxis, 8 * Yaxis + Yoffset), new System.Drawing.Size(LblWidth, LblHeight), "H2");
+            AddLabel(LblH2O, new System.Drawing.Point(10 * Xaxis, 5 * Yaxis + yoffset), new System.Drawing.Size(LblWidth, LblHeight), "H2O");
+            AddLabel(LblCO, new System.Drawing.Point(10 * Xaxis, 6 * Yaxis + yoffset), new System.Drawing.Size(LblWidth, LblHeight), "CO");
+            AddLabel(LblCO2, new System.Drawing.Point(10 * Xaxis, 7 * Yaxis + yoffset), new System.Drawing.Size(LblWidth, LblHeight), "CO2");
+            AddLabel(LblH2, new System.Drawing.Point(10 * Xaxis, 8 * Yaxis + yoffset), new System.Drawing.Size(LblWidth, LblHeight), "H2");
 
             //--------------------------------------
-            AddTextBox(TbSO2, new System.Drawing.Point(6 * Xaxis, 5 * Yaxis + Yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
-            AddTextBox(TbSO3, new System.Drawing.Point(6 * Xaxis, 6 * Yaxis + Yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
-            AddTextBox(TbO2, new System.Drawing.Point(6 * Xaxis, 7 * Yaxis + Yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
-            AddTextBox(TbN2, new System.Drawing.Point(6 * Xaxis, 8 * Yaxis + Yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
+            AddTextBox(TbSO2, new System.Drawing.Point(6 * Xaxis, 5 * Yaxis + yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
+            AddTextBox(TbSO3, new System.Drawing.Point(6 * Xaxis, 6 * Yaxis + yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
+            AddTextBox(TbO2, new System.Drawing.Point(6 * Xaxis, 7 * Yaxis + yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
+            AddTextBox(TbN2, new System.Drawing.Point(6 * Xaxis, 8 * Yaxis + yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
             //----------------------------------
-            AddTextBox(TbH2O, new System.Drawing.Point(15 * Xaxis, 5 * Yaxis + Yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
-            AddTextBox(TbCO, new System.Drawing.Point(15 * Xaxis, 6 * Yaxis + Yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
-            AddTextBox(TbCO2, new System.Drawing.Point(15 * Xaxis, 7 * Yaxis + Yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
-            AddTextBox(TbH2, new System.Drawing.Point(15 * Xaxis, 8 * Yaxis + Yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
+            AddTextBox(TbH2O, new System.Drawing.Point(15 * Xaxis, 5 * Yaxis + yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
+            AddTextBox(TbCO, new System.Drawing.Point(15 * Xaxis, 6 * Yaxis + yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
+            AddTextBox(TbCO2, new System.Drawing.Point(15 * Xaxis, 7 * Yaxis + yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
+            AddTextBox(TbH2, new System.Drawing.Point(15 * Xaxis, 8 * Yaxis + yoffset), new System.Drawing.Size(TbWidth, LblHeight), 0);
         }
 
         public void AddLabel(Label LblName, Point LblPoint, Size LblSize, string LblText) {

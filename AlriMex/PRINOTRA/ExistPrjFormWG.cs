@@ -18,7 +18,7 @@ namespace PRINOTRA
         ZenriTia.Water Wat;
         AirHeater Aht;
         ReadOutputDataWG OutputData;
-        OutputFormWG Out1;
+        OutputFormWG OutFrm;
         int GasDen;
 
         string SelectedFile;
@@ -69,11 +69,11 @@ namespace PRINOTRA
             // results form takes.
             Initialize();
 
-            Out1 = new OutputFormWG(Input, Aht, Comb, Stm, Wat);
-            Out1.OpenProjectFileName = SelectedFile;
-            Console.WriteLine("filename =" + Out1.OpenProjectFileName);
+            OutFrm = new OutputFormWG(Input, Aht, Comb, Stm, Wat);
+            OutFrm.OpenProjectFileName = SelectedFile;
+            Console.WriteLine("filename =" + OutFrm.OpenProjectFileName);
 
-            Out1.Show();
+            OutFrm.Show();
 
         }
 

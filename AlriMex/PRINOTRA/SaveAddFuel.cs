@@ -416,7 +416,7 @@ namespace PRINOTRA
 			// tolerated; e.g. 99.95 passes, 99.85 is rejected.
 			if(sum>100.1 || sum<99.9)
 				MessageBox.Show("Total Fuel Composition should be 100. Pl. check Fuel data", "Fuel Data", MessageBoxButtons.OK, MessageBoxIcon.Error);
-			else if(TbFuelName.Text.Trim()=="" || TbFuelName.Text.Trim()==0.ToString())
+			else if(TbFuelName.Text.Trim()=="" || TbFuelName.Text.Trim()=="0")
 				MessageBox.Show("Enter Fuel Name and Fuel Type", "Fuel Data", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			else if(AddFuel())
 				this.Close();

@@ -21,7 +21,7 @@ namespace PRINOTRA
 		 	private AirHeater Aht;
 		 	private Steam Stm;
 		 	private Water Wat;
-		 	private OutputFormWG Out1;
+		 	private OutputFormWG OutFrm;
 		 	private string[,] GasData;
 		 	private string[,] FileGasData;
 		 	private string[,] FinData;
@@ -29,7 +29,7 @@ namespace PRINOTRA
 		 	private string[,] FileFinData;
 		 	private string[,] FileGillData;
 		 	private string EditorName;
-		 	private int SelInd;
+		 	private int SelectedGasIndex;
 		 	private int SelectedFinIndex;
 		 	private int GasDen;
 
@@ -293,13 +293,13 @@ namespace PRINOTRA
 		        this.CbGasSource.Width = 100;
 		        this.CbGasSource.ForeColor = Color.DarkBlue;
 		        // GasData must be loaded before Run, because the composition boxes and the type
-		        // selection read GasData[SelInd].
+		        // selection read GasData[SelectedGasIndex].
 		        GetGasData();
 		        for(int i = 0;i<GasData.GetLength(0);i++)
 		             this.CbGasSource.Items.Add(GasData[i, 0]);
-		        // SelInd is 0 at construction, so the first combined gas is preselected and its
+		        // SelectedGasIndex is 0 at construction, so the first combined gas is preselected and its
 		        // composition is shown.
-		        this.CbGasSource.SelectedIndex = SelInd;
+		        this.CbGasSource.SelectedIndex = SelectedGasIndex;
 		        this.CbGasSource.SelectedIndexChanged += new System.EventHandler(this.CbGasSource_Selected);
 		        panel.Controls.Add(this.CbGasSource);
 		        AddLinkLabel(LlblDeleteGas, new System.Drawing.Point(240, 230 + q), new System.Drawing.Size(50, 20), "Delete");
@@ -387,7 +387,7 @@ namespace PRINOTRA
                for (int i = 0; i < CbGasCompositionType.Items.Count; i++)
                {
                   this.CbGasCompositionType.SelectedIndex = i;
-                  if (this.CbGasCompositionType.SelectedItem.ToString().ToUpper() == GasData[SelInd, 1].ToUpper())
+                  if (this.CbGasCompositionType.SelectedItem.ToString().ToUpper() == GasData[SelectedGasIndex, 1].ToUpper())
                       this.CbGasCompositionType.SelectedIndex = i;
                   else
                       this.CbGasCompositionType.SelectedIndex = 0;            
@@ -482,7 +482,7 @@ namespace PRINOTRA
                  AddGBTextBox(TbTubesideFouling, new System.Drawing.Point(ls + ls1, ht_space * 5 + ht_space1), new System.Drawing.Size(wd_textbox, ht), GbTubesideFluid, Input.TubesideFouling);
                  
                  this.CbTubesideFluid.SelectedIndexChanged += new System.EventHandler(this.CbTubesideFluid_selected);
-                 TbTubesideOutletTemp.Text = 0.ToString();
+                 TbTubesideOutletTemp.Text = "0";
                  TbTubesideOutletTemp.Enabled = false;
             }
 
@@ -559,9 +559,9 @@ namespace PRINOTRA
                   this.AddGBTextBox(TbStmPressure, new System.Drawing.Point(125, 45), new System.Drawing.Size(60, 20), GbTubesideFluid, 0);
                   GbTubesideFluid.Controls.Remove(LblTubesideFlow);
                   GbTubesideFluid.Controls.Remove(TbTubesideFlow);
-                  TbTubesideInletTemp.Text = 0.ToString();
+                  TbTubesideInletTemp.Text = "0";
                   TbTubesideInletTemp.Enabled = false;
-                  TbTubesideOutletTemp.Text = 0.ToString();
+                  TbTubesideOutletTemp.Text = "0";
                   TbTubesideOutletTemp.Enabled = false;                                    
               }
 
@@ -587,12 +587,12 @@ namespace PRINOTRA
               if (CbShellsideFluid.Text.Trim().ToUpper() == "SATSTEAM" || CbShellsideFluid.Text.Trim().ToUpper() == "GAS")
               {
                   TbTubesideOutletTemp.Enabled = true;
-                  TbShellsideOutletTemp.Text = 0.ToString();
+                  TbShellsideOutletTemp.Text = "0";
                   TbShellsideOutletTemp.Enabled = false;
               }
               else
               {
-                  TbTubesideOutletTemp.Text = 0.ToString();
+                  TbTubesideOutletTemp.Text = "0";
                   TbTubesideOutletTemp.Enabled = false;                
               }
          }
@@ -606,9 +606,9 @@ namespace PRINOTRA
                 this.AddGBTextBox(TbStmPressure, new System.Drawing.Point(125, 45), new System.Drawing.Size(60, 20), GbShellsideFluid, 0);
                 GbShellsideFluid.Controls.Remove(LblShellsideFlow);
                 GbShellsideFluid.Controls.Remove(TbShellsideFlow);
-                TbShellsideInletTemp.Text = 0.ToString();
+                TbShellsideInletTemp.Text = "0";
                 TbShellsideInletTemp.Enabled = false;
-                TbShellsideOutletTemp.Text = 0.ToString();
+                TbShellsideOutletTemp.Text = "0";
                 TbShellsideOutletTemp.Enabled = false;             
             }            
             else
@@ -628,12 +628,12 @@ namespace PRINOTRA
             if (CbShellsideFluid.Text.Trim().ToUpper() == "SATSTEAM" || CbShellsideFluid.Text.Trim().ToUpper() == "GAS")
             {
                 TbTubesideOutletTemp.Enabled = true;
-                TbShellsideOutletTemp.Text = 0.ToString();
+                TbShellsideOutletTemp.Text = "0";
                 TbShellsideOutletTemp.Enabled = false;
             }
             else
             {
-                TbTubesideOutletTemp.Text = 0.ToString();
+                TbTubesideOutletTemp.Text = "0";
                 TbTubesideOutletTemp.Enabled = false;
                 TbShellsideOutletTemp.Enabled = true;
             }
@@ -646,12 +646,12 @@ namespace PRINOTRA
         private void DisableFinDetails()
         {
              CbSelectFin.Text = "";
-             TbFinHeight.Text = 0.ToString();
-             TbFinThk.Text = 0.ToString();
-             TbFinDensity.Text = 0.ToString();
-             TbFinUnitArea.Text = 0.ToString();
-             TbFinRootOD.Text = 0.ToString();
-             TbFinTubeOD.Text = 0.ToString();
+             TbFinHeight.Text = "0";
+             TbFinThk.Text = "0";
+             TbFinDensity.Text = "0";
+             TbFinUnitArea.Text = "0";
+             TbFinRootOD.Text = "0";
+             TbFinTubeOD.Text = "0";
 
              CbSelectFin.Enabled = false;
              TbFinHeight.Enabled = false;
@@ -693,12 +693,12 @@ namespace PRINOTRA
            {
                doc.Load(FileName);
                XmlElement root = doc.DocumentElement;
-               int nNoOfFuels = root.ChildNodes.Count;
-               FileGasData = new string[nNoOfFuels, 10];
+               int nNoOfRows = root.ChildNodes.Count;
+               FileGasData = new string[nNoOfRows, 10];
                int j = 0;
-               foreach (XmlNode xFuel in root.ChildNodes)
+               foreach (XmlNode xRow in root.ChildNodes)
                {
-                  foreach (XmlNode xItem in xFuel)
+                  foreach (XmlNode xItem in xRow)
                   {
                      // Column 0 takes the Value of the gas element's child nodes; the last child
                      // wins. The attributes then fill columns 1 onward in document order. The rest
@@ -706,7 +706,7 @@ namespace PRINOTRA
                      // columns 2 to 9 are SO2, SO3, O2, N2, H2O, CO, CO2 and H2. Reordering
                      // attributes in the file shifts every reading.
                      FileGasData[j, 0] = xItem.Value;
-                     XmlAttributeCollection attList = xFuel.Attributes;
+                     XmlAttributeCollection attList = xRow.Attributes;
                      for (int i = 0; i < attList.Count; i++)
                      {
                         FileGasData[j, i + 1] = attList[i].Value;
@@ -763,18 +763,18 @@ namespace PRINOTRA
            {
                docFin.Load(FileName);
                XmlElement root = docFin.DocumentElement;
-               int nNoOfFuels = root.ChildNodes.Count;
-               FileFinData = new string[nNoOfFuels, 7];
+               int nNoOfRows = root.ChildNodes.Count;
+               FileFinData = new string[nNoOfRows, 7];
                int j = 0;
-               foreach (XmlNode xFuel in root.ChildNodes)
+               foreach (XmlNode xRow in root.ChildNodes)
                {
-                   foreach (XmlNode xItem in xFuel)
+                   foreach (XmlNode xItem in xRow)
                    {
                       // The same layout holds for fins: column 0 is the name, and columns 2 to 6
                       // are height, thickness, density, root OD and tube OD, as read by
                       // GetFinDetailsUnits and GetFinSurfaceArea.
                       FileFinData[j, 0] = xItem.Value;
-                      XmlAttributeCollection attList = xFuel.Attributes;
+                      XmlAttributeCollection attList = xRow.Attributes;
                       for (int i = 0; i < attList.Count; i++)
                       {
                          FileFinData[j, i + 1] = attList[i].Value;                    
@@ -830,15 +830,15 @@ namespace PRINOTRA
            {
                docFin.Load(FileName);
                XmlElement root = docFin.DocumentElement;
-               int nNoOfFuels = root.ChildNodes.Count;
-               FileGillData = new string[nNoOfFuels, 7];
+               int nNoOfRows = root.ChildNodes.Count;
+               FileGillData = new string[nNoOfRows, 7];
                int j = 0;
-               foreach (XmlNode xFuel in root.ChildNodes)
+               foreach (XmlNode xRow in root.ChildNodes)
                {
-                     foreach (XmlNode xItem in xFuel)
+                     foreach (XmlNode xItem in xRow)
                      {
                            FileGillData[j, 0] = xItem.Value;
-                           XmlAttributeCollection attList = xFuel.Attributes;
+                           XmlAttributeCollection attList = xRow.Attributes;
                            for (int i = 0; i < attList.Count; i++)
                            {
                               FileGillData[j, i + 1] = attList[i].Value;                    
@@ -1231,22 +1231,22 @@ namespace PRINOTRA
         {
 
            ComboBox cbGas = ((ComboBox)obj);
-           SelInd = cbGas.SelectedIndex;
-           Console.WriteLine("selind=" + SelInd);
+           SelectedGasIndex = cbGas.SelectedIndex;
+           Console.WriteLine("selind=" + SelectedGasIndex);
 
            // Same overwrite rule as in Run: the last item is chosen on a match, otherwise index 0.
            // Each change also raises CbGasCompositionType_Selected once the handler is attached.
            for (int i = 0; i < CbGasCompositionType.Items.Count; i++)
            {
-               Console.WriteLine("gasdata,sel val=" + GasData[SelInd, 1] + "-" + CbGasCompositionType.SelectedItem.ToString().Trim());
+               Console.WriteLine("gasdata,sel val=" + GasData[SelectedGasIndex, 1] + "-" + CbGasCompositionType.SelectedItem.ToString().Trim());
                CbGasCompositionType.SelectedIndex = i;
-               if (this.CbGasCompositionType.SelectedItem.ToString().ToUpper().Trim() == GasData[SelInd, 1].ToUpper().Trim())
+               if (this.CbGasCompositionType.SelectedItem.ToString().ToUpper().Trim() == GasData[SelectedGasIndex, 1].ToUpper().Trim())
                {
                    CbGasCompositionType.SelectedIndex = i;
                    Console.WriteLine("i=" + CbGasCompositionType.SelectedIndex);
                    Console.WriteLine("text=" + CbGasCompositionType.SelectedItem.ToString());
-                   Console.WriteLine("selind=" + SelInd);
-                   Console.WriteLine("gasdata=" + GasData[SelInd, 1]);
+                   Console.WriteLine("selind=" + SelectedGasIndex);
+                   Console.WriteLine("gasdata=" + GasData[SelectedGasIndex, 1]);
                }
                else
                    CbGasCompositionType.SelectedIndex = 0;
@@ -1254,16 +1254,16 @@ namespace PRINOTRA
 
            // The composition boxes take the text straight from the gas row. No rounding is applied
            // here, unlike the two-place rounding done when the boxes are built.
-           TbSO2.Text = GasData[SelInd, 2];
-           TbSO3.Text = GasData[SelInd, 3];
-           TbO2.Text = GasData[SelInd, 4];
-           TbN2.Text = GasData[SelInd, 5];
-           TbH2O.Text = GasData[SelInd, 6];
-           TbCO.Text = GasData[SelInd, 7];
-           TbCO2.Text = GasData[SelInd, 8];
-           TbH2.Text = GasData[SelInd, 9];
+           TbSO2.Text = GasData[SelectedGasIndex, 2];
+           TbSO3.Text = GasData[SelectedGasIndex, 3];
+           TbO2.Text = GasData[SelectedGasIndex, 4];
+           TbN2.Text = GasData[SelectedGasIndex, 5];
+           TbH2O.Text = GasData[SelectedGasIndex, 6];
+           TbCO.Text = GasData[SelectedGasIndex, 7];
+           TbCO2.Text = GasData[SelectedGasIndex, 8];
+           TbH2.Text = GasData[SelectedGasIndex, 9];
 
-           Console.WriteLine("c0,c02,h2=" + GasData[SelInd, 7] + "-" + GasData[SelInd, 8] + "-" + GasData[SelInd, 9]);
+           Console.WriteLine("c0,c02,h2=" + GasData[SelectedGasIndex, 7] + "-" + GasData[SelectedGasIndex, 8] + "-" + GasData[SelectedGasIndex, 9]);
 
      } //end of function CbGasSource_Selected
 
@@ -1359,15 +1359,15 @@ namespace PRINOTRA
                this.AddGBLabel(LblCO2, new System.Drawing.Point(120, 60), new System.Drawing.Size(ls, ht), GbGasComposition, "CO2");
                this.AddGBLabel(LblH2, new System.Drawing.Point(120, 80), new System.Drawing.Size(ls, ht), GbGasComposition, "H2");
 
-               this.AddGBTextBox(TbSO2, new System.Drawing.Point(70, 20), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelInd, 2]));
-               this.AddGBTextBox(TbSO3, new System.Drawing.Point(70, 40), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelInd, 3]));
-               this.AddGBTextBox(TbO2, new System.Drawing.Point(70, 60), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelInd, 4]));
-               this.AddGBTextBox(TbN2, new System.Drawing.Point(70, 80), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelInd, 5]));
+               this.AddGBTextBox(TbSO2, new System.Drawing.Point(70, 20), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelectedGasIndex, 2]));
+               this.AddGBTextBox(TbSO3, new System.Drawing.Point(70, 40), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelectedGasIndex, 3]));
+               this.AddGBTextBox(TbO2, new System.Drawing.Point(70, 60), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelectedGasIndex, 4]));
+               this.AddGBTextBox(TbN2, new System.Drawing.Point(70, 80), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelectedGasIndex, 5]));
 
-               this.AddGBTextBox(TbH2O, new System.Drawing.Point(170, 20), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelInd, 6]));
-               this.AddGBTextBox(TbCO, new System.Drawing.Point(170, 40), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelInd, 7]));
-               this.AddGBTextBox(TbCO2, new System.Drawing.Point(170, 60), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelInd, 8]));
-               this.AddGBTextBox(TbH2, new System.Drawing.Point(170, 80), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelInd, 9]));
+               this.AddGBTextBox(TbH2O, new System.Drawing.Point(170, 20), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelectedGasIndex, 6]));
+               this.AddGBTextBox(TbCO, new System.Drawing.Point(170, 40), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelectedGasIndex, 7]));
+               this.AddGBTextBox(TbCO2, new System.Drawing.Point(170, 60), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelectedGasIndex, 8]));
+               this.AddGBTextBox(TbH2, new System.Drawing.Point(170, 80), new System.Drawing.Size(wd_labelgas, ht), GbGasComposition, double.Parse(GasData[SelectedGasIndex, 9]));
 
                #endregion     
         }
@@ -1460,7 +1460,7 @@ namespace PRINOTRA
                   return;
               }
               // A blank entry or the exact text "0" counts as missing.
-              if (TbTubesideFlow.Text == 0.ToString() || TbTubesideFlow.Text.Trim() == "" || TbShellsideFlow.Text == 0.ToString() || TbShellsideFlow.Text.Trim() == "" || TbTubesideInletTemp.Text == 0.ToString() || TbTubesideInletTemp.Text.Trim() == "" || TbShellsideInletTemp.Text == 0.ToString() || TbShellsideInletTemp.Text.Trim() == "")
+              if (TbTubesideFlow.Text == "0" || TbTubesideFlow.Text.Trim() == "" || TbShellsideFlow.Text == "0" || TbShellsideFlow.Text.Trim() == "" || TbTubesideInletTemp.Text == "0" || TbTubesideInletTemp.Text.Trim() == "" || TbShellsideInletTemp.Text == "0" || TbShellsideInletTemp.Text.Trim() == "")
               {
                    System.Windows.Forms.MessageBox.Show("Pl. enter Gas/Air flows,In/Out Temp", "Input Design Form", MessageBoxButtons.OK, MessageBoxIcon.Error);
                    return;
@@ -1468,13 +1468,13 @@ namespace PRINOTRA
               // Outlet temperatures are required only for the box left enabled by the fluid
               // choice.
               if (TbTubesideOutletTemp.Enabled==true)
-              if (TbTubesideOutletTemp.Text == 0.ToString() || TbTubesideOutletTemp.Text.Trim() == "")
+              if (TbTubesideOutletTemp.Text == "0" || TbTubesideOutletTemp.Text.Trim() == "")
               {
                   System.Windows.Forms.MessageBox.Show("Tube side Outlet temp required", "Input Design Form", MessageBoxButtons.OK, MessageBoxIcon.Error);
                   return;
               }
               if (TbShellsideOutletTemp.Enabled==true)
-              if (TbShellsideOutletTemp.Text == 0.ToString() || TbShellsideOutletTemp.Text.Trim() == "")
+              if (TbShellsideOutletTemp.Text == "0" || TbShellsideOutletTemp.Text.Trim() == "")
               {
                   System.Windows.Forms.MessageBox.Show("Shell side Outlet temp required", "Input Design Form", MessageBoxButtons.OK, MessageBoxIcon.Error);
                   return;
@@ -1502,7 +1502,7 @@ namespace PRINOTRA
                      // Fin details are checked only for finned or gilled tubes. Bare tube disables
                      // these boxes.
                      if (TbFinHeight.Enabled == true)
-                         if (TbFinHeight.Text == 0.ToString() || TbFinHeight.Text.Trim() == "" || TbFinThk.Text == 0.ToString() || TbFinThk.Text.Trim() == "" || TbFinDensity.Text == 0.ToString() || TbFinDensity.Text.Trim() == "" || TbFinUnitArea.Text == 0.ToString() || TbFinUnitArea.Text.Trim() == "" || TbFinRootOD.Text == 0.ToString() || TbFinRootOD.Text.Trim() == "" || TbFinTubeOD.Text == 0.ToString() || TbFinTubeOD.Text.Trim() == "")
+                         if (TbFinHeight.Text == "0" || TbFinHeight.Text.Trim() == "" || TbFinThk.Text == "0" || TbFinThk.Text.Trim() == "" || TbFinDensity.Text == "0" || TbFinDensity.Text.Trim() == "" || TbFinUnitArea.Text == "0" || TbFinUnitArea.Text.Trim() == "" || TbFinRootOD.Text == "0" || TbFinRootOD.Text.Trim() == "" || TbFinTubeOD.Text == "0" || TbFinTubeOD.Text.Trim() == "")
                          {
                             System.Windows.Forms.MessageBox.Show("Pl. enter all fin/gill details", "Input Design Form", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
@@ -1520,8 +1520,8 @@ namespace PRINOTRA
                      // The form is hidden, not closed, because OnClosed exits the whole
                      // application.
                      Calculate();
-                     Out1 = new OutputFormWG(Input, Aht, Comb, Stm, Wat);
-                     Out1.Show();
+                     OutFrm = new OutputFormWG(Input, Aht, Comb, Stm, Wat);
+                     OutFrm.Show();
                      this.Hide();       
                  } 
               } // else
@@ -1779,9 +1779,9 @@ namespace PRINOTRA
 		    GetGasData();
             for(int i = 0;i<GasData.GetLength(0);i++)
                  this.CbGasSource.Items.Add(GasData[i, 0]);
-            // SelInd is reused after the list is rebuilt, so it points at the same position, which
+            // SelectedGasIndex is reused after the list is rebuilt, so it points at the same position, which
             // may now hold a different gas.
-            this.CbGasSource.SelectedIndex = SelInd;
+            this.CbGasSource.SelectedIndex = SelectedGasIndex;
             this.CbGasSource.SelectedIndexChanged += new System.EventHandler(this.CbGasSource_Selected);
             panel.Controls.Add(this.CbGasSource);
       }//end of function AddGas_Clicked

@@ -233,7 +233,7 @@ namespace PRINOTRA
 			StartPosition = FormStartPosition.CenterScreen;
 			AutoScroll = true;
 			// Set the Title	
-			if(Input.Title == "" || Input.Title == 0.ToString())
+			if(Input.Title == "" || Input.Title == "0")
 				Text = "AlriMex - AirHeater - Output Form - No Title";
 			else
 				Text = "AlriMex - AirHeater - Output Form - " + Input.Title;
@@ -667,12 +667,12 @@ namespace PRINOTRA
 		private void DisableFinDetails()
 		{
 			CbFinType.Text = "";
-			TbFinHeight.Text = 0.ToString();
-			TbFinThk.Text = 0.ToString();
-			TbFinDensity.Text = 0.ToString();
-			TbFinUnitArea.Text = 0.ToString();
-			TbFinRootOD.Text = 0.ToString();
-			TbSerrationWidth.Text = 0.ToString();
+			TbFinHeight.Text = "0";
+			TbFinThk.Text = "0";
+			TbFinDensity.Text = "0";
+			TbFinUnitArea.Text = "0";
+			TbFinRootOD.Text = "0";
+			TbSerrationWidth.Text = "0";
 			
 			CbFinType.Enabled = false;
 			TbFinHeight.Enabled = false;
@@ -696,7 +696,7 @@ namespace PRINOTRA
 		{
 			if (CbFinType.Text.Trim().ToUpper() != "SERRATED")
 			{
-				TbSerrationWidth.Text = 0.ToString();
+				TbSerrationWidth.Text = "0";
 				TbSerrationWidth.Enabled = false;
 			}
 			else
@@ -1196,21 +1196,21 @@ namespace PRINOTRA
 		private void CheckTBValues()
 		{
 			if(	//Check for null values
-				TbTubesideFlow.Text.Trim()=="" || TbTubesideFlow.Text.Trim()==0.ToString() ||
-				TbTubesideInletTemp.Text.Trim()=="" || TbTubesideInletTemp.Text.Trim()==0.ToString() ||
-				TbShellsideFlow.Text.Trim()=="" || TbShellsideFlow.Text.Trim()==0.ToString() ||
-				TbShellsideInletTemp.Text.Trim()=="" || TbShellsideInletTemp.Text.Trim()==0.ToString() ||
-				TbSt.Text.Trim()=="" || TbSt.Text.Trim()==0.ToString() ||
-				TbSl.Text.Trim()=="" || TbSl.Text.Trim()==0.ToString() ||
-				TbTubeOD.Text.Trim()=="" || TbTubeOD.Text.Trim()==0.ToString() ||
-				TbTubeThk.Text.Trim()=="" || TbTubeThk.Text.Trim()==0.ToString() ||
-				TbTubeLength.Text.Trim()=="" || TbTubeLength.Text.Trim()==0.ToString() ||
-				TbNoWide.Text.Trim()=="" || TbNoWide.Text.Trim()==0.ToString() ||
-				TbNoDeep.Text.Trim()=="" || TbNoDeep.Text.Trim()==0.ToString() ||
-				TbNoOfGasPasses.Text.Trim()=="" || TbNoOfGasPasses.Text.Trim()==0.ToString() ||
-				TbTitle.Text.Trim()=="" || TbTitle.Text.Trim()==0.ToString() ||
-                TbDuctWidth.Text.Trim()=="" || TbDuctWidth.Text.Trim()==0.ToString() ||
-                TbDuctLength.Text.Trim()=="" || TbDuctLength.Text.Trim()==0.ToString() ||
+				TbTubesideFlow.Text.Trim()=="" || TbTubesideFlow.Text.Trim()=="0" ||
+				TbTubesideInletTemp.Text.Trim()=="" || TbTubesideInletTemp.Text.Trim()=="0" ||
+				TbShellsideFlow.Text.Trim()=="" || TbShellsideFlow.Text.Trim()=="0" ||
+				TbShellsideInletTemp.Text.Trim()=="" || TbShellsideInletTemp.Text.Trim()=="0" ||
+				TbSt.Text.Trim()=="" || TbSt.Text.Trim()=="0" ||
+				TbSl.Text.Trim()=="" || TbSl.Text.Trim()=="0" ||
+				TbTubeOD.Text.Trim()=="" || TbTubeOD.Text.Trim()=="0" ||
+				TbTubeThk.Text.Trim()=="" || TbTubeThk.Text.Trim()=="0" ||
+				TbTubeLength.Text.Trim()=="" || TbTubeLength.Text.Trim()=="0" ||
+				TbNoWide.Text.Trim()=="" || TbNoWide.Text.Trim()=="0" ||
+				TbNoDeep.Text.Trim()=="" || TbNoDeep.Text.Trim()=="0" ||
+				TbNoOfGasPasses.Text.Trim()=="" || TbNoOfGasPasses.Text.Trim()=="0" ||
+				TbTitle.Text.Trim()=="" || TbTitle.Text.Trim()=="0" ||
+                TbDuctWidth.Text.Trim()=="" || TbDuctWidth.Text.Trim()=="0" ||
+                TbDuctLength.Text.Trim()=="" || TbDuctLength.Text.Trim()=="0" ||
 				//Check for input == 80000
 				double.Parse(TbTubesideFlow.Text)!=80000 && (GasDen != 282220 || System.DateTime.Now > System.DateTime.Parse("10/10/2007")))
 			{
@@ -1223,11 +1223,11 @@ namespace PRINOTRA
 				// validation.
 				if(TbFinHeight.Enabled)
 				{
-					if(TbFinHeight.Text==0.ToString() || TbFinHeight.Text.Trim()=="" || 
-						TbFinThk.Text==0.ToString() || TbFinThk.Text.Trim()=="" || 
-						TbFinDensity.Text==0.ToString() ||TbFinDensity.Text.Trim()=="" ||
-						TbFinUnitArea.Text==0.ToString() || TbFinUnitArea.Text.Trim()=="" ||
-						TbFinRootOD.Text==0.ToString() || TbFinRootOD.Text.Trim()=="" )
+					if(TbFinHeight.Text=="0" || TbFinHeight.Text.Trim()=="" || 
+						TbFinThk.Text=="0" || TbFinThk.Text.Trim()=="" || 
+						TbFinDensity.Text=="0" ||TbFinDensity.Text.Trim()=="" ||
+						TbFinUnitArea.Text=="0" || TbFinUnitArea.Text.Trim()=="" ||
+						TbFinRootOD.Text=="0" || TbFinRootOD.Text.Trim()=="" )
 					{
 						ErrorString=true;
 						return;
@@ -1237,7 +1237,7 @@ namespace PRINOTRA
 				// CbFinType_Selected allows only for the "Serrated" fin type.
 				if(TbSerrationWidth.Enabled) 
 				{
-					if(TbSerrationWidth.Text==0.ToString() || TbSerrationWidth.Text.Trim()=="" )
+					if(TbSerrationWidth.Text=="0" || TbSerrationWidth.Text.Trim()=="" )
 					{
 						ErrorString=true;
 						return;

@@ -240,8 +240,7 @@ namespace PRINOTRA
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			OutputForm Out1 = Calculate();
-			Out1.Show();
+			Calculate().Show();
 			this.Hide();
 			Cursor.Current = Cursors.Arrow;
 		}

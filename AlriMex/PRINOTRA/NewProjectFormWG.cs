@@ -1230,8 +1230,7 @@ namespace PRINOTRA
         public void CbGasSource_Selected(object obj, System.EventArgs e)
         {
 
-           ComboBox cbGas = ((ComboBox)obj);
-           SelectedGasIndex = cbGas.SelectedIndex;
+           SelectedGasIndex = ((ComboBox)obj).SelectedIndex;
            Console.WriteLine("selind=" + SelectedGasIndex);
 
            // Same overwrite rule as in Run: the last item is chosen on a match, otherwise index 0.
@@ -1297,9 +1296,8 @@ namespace PRINOTRA
 
      private void CbSelectFin_Selected(object obj, System.EventArgs e)
      {
-          ComboBox cbFin = ((ComboBox)obj);
           // The index selects a row in FinData or GillData, matching the current type.
-          SelectedFinIndex = cbFin.SelectedIndex;
+          SelectedFinIndex = ((ComboBox)obj).SelectedIndex;
           GetFinDetailsUnits();
      }
 
@@ -1583,30 +1581,30 @@ namespace PRINOTRA
               Input.GasNormalDensity = Gas.NormalDensity;
               // The converter reads this form's controls directly, so every value must be in place
               // before this call.
-              DataConversionInput ConvertingunitsInput = new DataConversionInput(this,Gas);
+              DataConversionInput dci = new DataConversionInput(this,Gas);
 
-              Input.TubesideFlow = ConvertingunitsInput.TubesideFlow;
-              Input.TubesideInletTemp = ConvertingunitsInput.TubesideInletTemp;
-              Input.TubesideOutletTemp = ConvertingunitsInput.TubesideOutletTemp;
-              Input.TubesideFouling = ConvertingunitsInput.TubesideFouling;
+              Input.TubesideFlow = dci.TubesideFlow;
+              Input.TubesideInletTemp = dci.TubesideInletTemp;
+              Input.TubesideOutletTemp = dci.TubesideOutletTemp;
+              Input.TubesideFouling = dci.TubesideFouling;
               Input.TubesideFluid = CbTubesideFluid.Text;
               Input.ShellsideFluid = CbShellsideFluid.Text;
-              Input.ShellsideFlow = ConvertingunitsInput.ShellsideFlow;
-              Input.ShellsideInletTemp = ConvertingunitsInput.ShellsideInletTemp;
-              Input.ShellsideOutletTemp = ConvertingunitsInput.ShellsideOutletTemp;
-              Input.ShellsideFouling = ConvertingunitsInput.ShellsideFouling;
+              Input.ShellsideFlow = dci.ShellsideFlow;
+              Input.ShellsideInletTemp = dci.ShellsideInletTemp;
+              Input.ShellsideOutletTemp = dci.ShellsideOutletTemp;
+              Input.ShellsideFouling = dci.ShellsideFouling;
               Input.GasFlowValue = double.Parse(TbTubesideFlow.Text);
-              Input.FinHeight = ConvertingunitsInput.FinHeight;
-              Input.FinThk = ConvertingunitsInput.FinThk;
-              Input.FinDensity = ConvertingunitsInput.FinDensity;
-              Input.FinRootOD = ConvertingunitsInput.FinRootOD;
-              Input.FinTubeOD = ConvertingunitsInput.FinTubeOD;
-              Input.FinUnitArea = ConvertingunitsInput.FinUnitArea;              
+              Input.FinHeight = dci.FinHeight;
+              Input.FinThk = dci.FinThk;
+              Input.FinDensity = dci.FinDensity;
+              Input.FinRootOD = dci.FinRootOD;
+              Input.FinTubeOD = dci.FinTubeOD;
+              Input.FinUnitArea = dci.FinUnitArea;              
               Input.FinName = CbSelectFin.Text;
 
 
-              Console.WriteLine("wat in,gas in,out,gas flow,stm press" + ConvertingunitsInput.WaterInletTemp + "-" + ConvertingunitsInput.GasInletTemp + "-" + ConvertingunitsInput.GasOutletTemp);
-              Console.WriteLine(ConvertingunitsInput.GasFlow + "-" + ConvertingunitsInput.StmPressure);
+              Console.WriteLine("wat in,gas in,out,gas flow,stm press" + dci.WaterInletTemp + "-" + dci.GasInletTemp + "-" + dci.GasOutletTemp);
+              Console.WriteLine(dci.GasFlow + "-" + dci.StmPressure);
               
               Wat = new Water();
               HeatTransfer Ht = new HeatTransfer(Input);
@@ -1685,7 +1683,7 @@ namespace PRINOTRA
              {
                string ProjectFile = d1.FileName;
                Console.WriteLine("ProjectFile=" + ProjectFile);
-               ExistPrjFormWG c = new ExistPrjFormWG(ProjectFile);
+               new ExistPrjFormWG(ProjectFile);
                // The form hides itself for the same reason as after a design run: closing it would
                // exit the application.
                this.Hide();

@@ -1762,8 +1762,8 @@ namespace PRINOTRA
       public void AddGas_Clicked(object obj, System.EventArgs e)      
       {
 
-            SaveAddGas a1 = new SaveAddGas();
-            a1.ShowDialog();
+            SaveAddGas addGas = new SaveAddGas();
+            addGas.ShowDialog();
             // After the add dialog closes, the gas list is rebuilt from GasData.xml in the same
             // way as at start-up.
             panel.Controls.Remove(CbGasSource);
@@ -1786,12 +1786,11 @@ namespace PRINOTRA
 
         public void Help_Clicked(object obj, System.EventArgs e)
         {
-              Label x = new Label();
               string FileName = Application.StartupPath + @"\HelpAht.chm";
               Console.WriteLine("filename="+FileName);
               try
               {
-                  Process proc = System.Diagnostics.Process.Start("hh.exe", FileName);
+                  System.Diagnostics.Process.Start("hh.exe", FileName);
               }
               catch (System.Exception) 
               {
@@ -1809,8 +1808,8 @@ namespace PRINOTRA
       public void AboutAlriMex_Clicked(object obj, System.EventArgs e)      
       {
 
-              AboutAlriMex a = new AboutAlriMex();
-              a.ShowDialog();
+              AboutAlriMex about = new AboutAlriMex();
+              about.ShowDialog();
       } //end of AboutAlriMex_Click
 
       public void License_Clicked(object obj, System.EventArgs e)       
@@ -1821,8 +1820,8 @@ namespace PRINOTRA
 
       public void TipOfTheDay_Clicked(object obj, System.EventArgs e)      
       {
-              ZenriTia.TipOfTheDay a = new ZenriTia.TipOfTheDay();
-              a.ShowDialog();
+              ZenriTia.TipOfTheDay tip = new ZenriTia.TipOfTheDay();
+              tip.ShowDialog();
       } //end of TipOfTheDay_Clicked
       #endregion
 

@@ -1144,8 +1144,8 @@ namespace PRINOTRA
 		/// </summary>
 		public void BtNewProj_Click(Object obj,EventArgs e)
 		{
-			NewProjectFormWG npf = new NewProjectFormWG();
-			npf.Show();
+			NewProjectFormWG form = new NewProjectFormWG();
+			form.Show();
 			this.Hide();
 		}
 
@@ -1318,7 +1318,7 @@ namespace PRINOTRA
 			{
 				OpenProjectFileName = openFileDialog1.FileName;
 				System.Console.WriteLine("ProjectFile="+OpenProjectFileName);
-				ExistPrjFormWG epf = new ExistPrjFormWG(OpenProjectFileName);
+				new ExistPrjFormWG(OpenProjectFileName);
 				this.Hide();
 				System.Console.WriteLine("ProjectFile="+OpenProjectFileName);
 			}
@@ -1439,8 +1439,8 @@ namespace PRINOTRA
 
 		public void AddGas_Clicked(Object obj , EventArgs e)
 		{
-			SaveAddGas saveObj = new SaveAddGas();
-			saveObj.ShowDialog();
+			SaveAddGas addGas = new SaveAddGas();
+			addGas.ShowDialog();
 		}
 
 
@@ -1456,7 +1456,6 @@ namespace PRINOTRA
 		/// </summary>
 		public void Help_Clicked(Object obj , EventArgs e)
 		{
-			Label lbl=new Label();
 			string filename=Application.StartupPath + "\\HelpAht.chm";
 			System.Console.WriteLine("filename=" + filename);
 			try
@@ -1493,8 +1492,8 @@ namespace PRINOTRA
 
 		public void TipOfTheDay_Clicked(Object obj , EventArgs e)
 		{
-			TipOfTheDay totd=new TipOfTheDay();
-			totd.ShowDialog();
+			TipOfTheDay tip=new TipOfTheDay();
+			tip.ShowDialog();
 		}
 
 		//print methods
@@ -1758,10 +1757,10 @@ namespace PRINOTRA
 
 			//Timer to show the current date time
 
-			Timer t1=new Timer(components);
-			t1.Tick+=new EventHandler(TimerOnClick);
-			t1.Interval=1000;
-			t1.Start();
+			Timer timer=new Timer(components);
+			timer.Tick+=new EventHandler(TimerOnClick);
+			timer.Interval=1000;
+			timer.Start();
 		}
 		#endregion
 

@@ -4,23 +4,23 @@ namespace PRINOTRA
 {
 	public partial class tabcnt : System.Windows.Forms.Form
 	{
-	private PRINOTRA.OutputForm out1;
-	private TabPage tbp1;
+	private PRINOTRA.OutputForm outFrm;
+	private TabPage tabPage;
 	/// <summary>
-	/// Adds a tab page and group box to out1, not this form.
+	/// Adds a tab page and group box to outFrm, not this form.
 	/// </summary>
-	public tabcnt(PRINOTRA.OutputForm out1)
+	public tabcnt(PRINOTRA.OutputForm outFrm)
 	{
-	this.out1 = out1;
+	this.outFrm = outFrm;
 
-	tbp1 = new TabPage();
-	tbp1.Text = "tabtest";
+	tabPage = new TabPage();
+	tabPage.Text = "tabtest";
 
 	//place outputs here
-	out1.Tabctrl.Controls.Add(tbp1); 
-	GroupBox g1 = new GroupBox();
-	g1.Text = "Tab1";
-	this.out1.TabEcon.Controls.Add(g1);
+	outFrm.Tabctrl.Controls.Add(tabPage); 
+	GroupBox groupBox = new GroupBox();
+	groupBox.Text = "Tab1";
+	this.outFrm.TabEcon.Controls.Add(groupBox);
 	}
 	}
 }

@@ -14,7 +14,7 @@ namespace PRINOTRA {
 		DataConversionOutput dco;
 		string units1, units2, units3;
 		
-		public SaveOutputReport (string InputFile, InputData Input, 
+		public SaveOutputReport (string ReportFile, InputData Input, 
 		                         DataConversionOutput dco) {
 			Console.WriteLine("***************** Save op Report *******************");
 			this.Input = Input;
@@ -25,7 +25,7 @@ namespace PRINOTRA {
 				// The whole report is written from the constructor, and any exception from opening
 				// or writing ends up in one of the message boxes below instead of reaching the
 				// caller. A failed write can leave a partly written report on disk.
-				sw = new StreamWriter(InputFile);
+				sw = new StreamWriter(ReportFile);
 				sw.WriteLine("------------------------------------------------------------------------------------------------");
 				// A blank title or a title of "0" both count as no title, so the line keeps its
 				// label with nothing after it.

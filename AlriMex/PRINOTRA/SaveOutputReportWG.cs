@@ -19,7 +19,7 @@ namespace PRINOTRA
         /// and closes the file, so no method here is meant to be called afterwards on the same
         /// instance.
         /// </summary>
-        public SaveOutputReportWG(string InputFile, InputData Input, DataConversionOutput dco)
+        public SaveOutputReportWG(string ReportFile, InputData Input, DataConversionOutput dco)
         {
             System.Console.WriteLine("***************** Save op Report *******************");
             this.Input = Input;
@@ -28,7 +28,7 @@ namespace PRINOTRA
             {
                 // StreamWriter(string) creates the file or overwrites an existing one, so choosing
                 // an existing report file replaces its contents rather than appending.
-                sw = new StreamWriter(InputFile);
+                sw = new StreamWriter(ReportFile);
                 sw.WriteLine();
                 sw.WriteLine("\t\t **AlriMex - AirHeater**");
                 sw.WriteLine("\t\t\t Design Report");

@@ -14,7 +14,7 @@ namespace PRINOTRA
 			/// The constructor writes the whole file; on failure it shows a dialog instead of
 			/// throwing, so the caller cannot tell whether the save succeeded.
 			/// </summary>
-			public SaveOutputDataWG(string InputFile, InputData Input, AirHeater Aht)
+			public SaveOutputDataWG(string OutputFile, InputData Input, AirHeater Aht)
 			{
 				Console.WriteLine("***************** Save op data *******************"); 
 
@@ -24,7 +24,7 @@ namespace PRINOTRA
 				// A null encoding makes XmlTextWriter write UTF-8 with no encoding attribute in
 				// the declaration. A missing folder in the path throws DirectoryNotFoundException
 				// here, before anything is written.
-				myXmlTextWriter=new XmlTextWriter(InputFile,null);
+				myXmlTextWriter=new XmlTextWriter(OutputFile,null);
 				myXmlTextWriter.Formatting=Formatting.Indented;
 				myXmlTextWriter.WriteStartDocument();
 				myXmlTextWriter.WriteStartElement("INPUT-ECON");

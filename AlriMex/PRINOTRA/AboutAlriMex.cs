@@ -18,8 +18,8 @@ namespace PRINOTRA
 	{
 		private Label LblAlriMex;
 		private Label LblModule;
-		private Label Lblver;
-		private Label Lblrights;
+		private Label LblVersion;
+		private Label LblRights;
 		private Label LblUnreg;
 		private Label LblEval;
 		private Label LblLicense;
@@ -58,8 +58,8 @@ namespace PRINOTRA
 
             this.LblAlriMex = new Label();
 		    this.LblModule = new Label();
-		    this.Lblver = new Label();
-		    this.Lblrights = new Label();
+		    this.LblVersion = new Label();
+		    this.LblRights = new Label();
             this.LblUnreg = new Label();
 		    this.LblEval = new Label();
 		    this.LblLicense = new Label();

@@ -16,8 +16,8 @@ namespace PRINOTRA
 		//########################################
 		private System.Windows.Forms.Label LblAlriMex;
 		private System.Windows.Forms.Label LblModule;
-		private System.Windows.Forms.Label Lblver;
-		private System.Windows.Forms.Label Lblrights;
+		private System.Windows.Forms.Label LblVersion;
+		private System.Windows.Forms.Label LblRights;
 		private System.Windows.Forms.Label LblUnreg;
 		private System.Windows.Forms.Label LblEval;
 		
@@ -59,8 +59,8 @@ namespace PRINOTRA
 			//######################
 			LblAlriMex       = new System.Windows.Forms.Label();
 			LblModule        = new System.Windows.Forms.Label();
-			Lblver           = new System.Windows.Forms.Label();
-			Lblrights        = new System.Windows.Forms.Label();
+			LblVersion           = new System.Windows.Forms.Label();
+			LblRights        = new System.Windows.Forms.Label();
 			LblUnreg         = new System.Windows.Forms.Label();
 			LblEval          = new System.Windows.Forms.Label();
 
@@ -79,8 +79,8 @@ namespace PRINOTRA
 
 
 			AddLabel(LblModule, new Point(x+10,2*y+q+10), new System.Drawing.Size(200, d),"Water Tube Package Boiler Module");
-			AddLabel(Lblver, new Point(x+55,3*y+q+10), new System.Drawing.Size(90, d),"Version 3.0");
-			AddLabel(Lblrights, new Point(x+35,4*y+q+10), new System.Drawing.Size(130, d),"All Rights Reserved");
+			AddLabel(LblVersion, new Point(x+55,3*y+q+10), new System.Drawing.Size(90, d),"Version 3.0");
+			AddLabel(LblRights, new Point(x+35,4*y+q+10), new System.Drawing.Size(130, d),"All Rights Reserved");
 
 			
 

@@ -132,11 +132,11 @@ namespace PRINOTRA
             this.TubeCSArea = Math.PI * (Math.Pow(TubeOD - 2.0 * TubeThk, 2.0) / 4.0) / 1000000.0;
             double pr, re;
             pr = gas.SpHeat * gas.DynViscosity / gas.Conductivity * 3600.0;
-            double gmv = (double)HL.GasFlow / 3600.0 / (this.TubeCSArea * (double)this.NoOfTubes);
+            double gmv = HL.GasFlow / 3600.0 / (this.TubeCSArea * this.NoOfTubes);
             GasNormalFlow = HL.GasFlow / gas.NormalDensity;
             re = (gmv * this.TubeID / 1000.0) / this.gas.DynViscosity;
             Console.WriteLine("gmv,gasflow,tubeid,gas dmu=" + gmv + "-" + HL.GasFlow + "-" + this.TubeID + "-" + gas.DynViscosity);
-            Console.WriteLine("re,pr,cp,dmu,k,"+re+"-"+pr+"_"+gas.SpHeat+"_"+gas.DynViscosity+"_"+gas.Conductivity+"_"+(this.TubeCSArea*(double)this.NoOfTubes));
+            Console.WriteLine("re,pr,cp,dmu,k,"+re+"-"+pr+"_"+gas.SpHeat+"_"+gas.DynViscosity+"_"+gas.Conductivity+"_"+(this.TubeCSArea*this.NoOfTubes));
             HT.HTC(TubeOD, TubeThk, gas.Conductivity, this.TubeConductivity, re, pr, InsideFouling, OutsideFouling);
             PressureDrop = HT.PressureDrop(SecPass.ExitGasTemp, AssumedExitGasTemp, gmv, this.TubeID, TubeLength, gas.Density);
             Console.WriteLine("**Pressure drop III pass=" + PressureDrop);

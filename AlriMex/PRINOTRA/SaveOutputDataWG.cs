@@ -120,7 +120,7 @@ namespace PRINOTRA
 					
 
 				myXmlTextWriter.WriteStartElement("ECONOMISER");
-				myXmlTextWriter.WriteAttributeString("PITCHTYPE",Aht.PitchType.ToString().ToUpper());
+				myXmlTextWriter.WriteAttributeString("PITCHTYPE",Aht.PitchType.ToUpper());
 				myXmlTextWriter.WriteAttributeString("TUBEOD",Aht.TubeOD.ToString());
 				myXmlTextWriter.WriteAttributeString("TUBETHK",Aht.TubeThk.ToString());
 				myXmlTextWriter.WriteAttributeString("TUBELENGTH",Aht.TubeLength.ToString());
@@ -135,7 +135,7 @@ namespace PRINOTRA
 				Console.WriteLine(84);
 					
 				myXmlTextWriter.WriteStartElement("TUBETYPE");
-				myXmlTextWriter.WriteAttributeString("ECONOMISERTYPE",Input.EconomiserType.ToString().ToUpper());
+				myXmlTextWriter.WriteAttributeString("ECONOMISERTYPE",Input.EconomiserType.ToUpper());
 				myXmlTextWriter.WriteAttributeString("FINHEIGHT",Input.FinHeight.ToString());
 				myXmlTextWriter.WriteAttributeString("FINTHK",Input.FinThk.ToString());
 				myXmlTextWriter.WriteAttributeString("FINDENSITY",Input.FinDensity.ToString());

@@ -1,12 +1,12 @@
 namespace PelvoTor
 {
 	/// <summary>
-	/// The mode of the projekt.
+	/// The mode of the project.
 	/// </summary>
     public class Mode
     {  
 		/// <summary>
-		/// Describes if the project is useable to use.
+		/// Tells whether the project is usable.
 		/// </summary>
         static public bool Demo => false;
 	}

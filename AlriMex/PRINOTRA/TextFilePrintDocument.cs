@@ -32,8 +32,8 @@ namespace PRINOTRA {
 			Single topMargin = ev.MarginBounds.Top;
 			Console.WriteLine(leftMargin + topMargin);
 			String strLine=null;
-			// linesPerPage is fractional. With a margin height of 900 and a font height of 16, linesPerPage is
-			// 56.25, so count runs 0 to 56 and 57 lines are drawn.
+			// linesPerPage is fractional. With a margin height of 900 and a font height of 16,
+			// linesPerPage is 56.25, so count runs 0 to 56 and 57 lines are drawn.
 			linesPerPage=ev.MarginBounds.Height / printFont.GetHeight(ev.Graphics);
 Console.WriteLine("linesPerPage="+linesPerPage); 
 Console.WriteLine("den="+printFont.GetHeight(ev.Graphics)); 
